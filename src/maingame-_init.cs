@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using UnityEngine.SocialPlatforms;
-using GooglePlayGames;
 using UnityEngine.Purchasing;
 using UnityEngine.Advertisements;
 

@@ -284,7 +284,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
 		hintstatus = 1;
 		hinttimer = hinttimerscrolltime;
 		TextMesh tm = gobjHintText[0].GetComponent<TextMesh>();
-		tm.fontSize = OBJfont1questionsize;
+		tm.fontSize = (int)OBJfont1questionsize;
 		tm.characterSize = OBJfont1basesize;
 		tm.alignment = TextAlignment.Center;
 		int hind = hintindexquestionpassed;
@@ -297,7 +297,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
 
 		
 		
-		tm.fontSize = OBJfont1questionsize;
+		tm.fontSize = (int)OBJfont1questionsize;
 		tm.characterSize = OBJfont1basesize;
 		tm.alignment = TextAlignment.Center;
 		// Wrap width is the hint texture width less maxframes and 191; with a width of 1000 and
@@ -339,7 +339,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
 		convertscreentodisplayxy(hintbuttonxloc[0],hintbuttonyloc[0],1.0f);
 		gobjHintButton[0].transform.position = new Vector3(convx,convy,hintlayer - 0.2f);
 		tm = gobjHintButtonText[0].GetComponent<TextMesh>();
-		tm.fontSize = OBJfont1alertsize;
+		tm.fontSize = (int)OBJfont1alertsize;
 		tm.characterSize = OBJfont1basesize;
 		tm.alignment = TextAlignment.Center;
 		tm.text = "Done";
@@ -386,7 +386,7 @@ void inittransitionfrompasshint()
 
 		TextMesh tm = gobjSplashText.GetComponent<TextMesh>();
 		
-		tm.fontSize = OBJfont1questionsize;
+		tm.fontSize = (int)OBJfont1questionsize;
 		tm.characterSize = OBJfont1basesize;
 		tm.alignment = TextAlignment.Center;
 		

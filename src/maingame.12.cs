@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 
-using Stores;
 using System.Xml.Serialization;
 using System.IO;
 using UnityEngine.Advertisements;

@@ -748,6 +748,67 @@ public partial class maingame : MonoBehaviour,IStoreListener
 	    }
     }
     
+    // Clears the alert, info and promo dialogs so a new dialog is the only one taking taps.
+    private void killotheralerts()
+    {
+	    if(alertstatus!=0) {alertstatus=3;}
+	    if(infostatus!=0) {
+		    infostatus=3;
+		    infotimer=infotimerset;
+	    }
+	    if(promostatus!=0) {promostatus=4;}
+    }
+
+    // Opens the promo in place of the main menu; it grows in, settles (status 3) and waits for
+    // its Done or Store button.
+    private void initpromomessage()
+    {
+	    showPROMO=false;
+	    gamestate=gamestatepromomsg;
+	    promostatus=1;
+	    promoscale=0.0f;
+	    promoxloc=wxsize/2.0f;
+	    promoyloc=wysize/2.0f;
+	    for(int i=0;i<2;i++) {
+		    promobuttonxloc[i]=promoxloc-texturepromo.width/4+i*texturepromo.width/2;
+		    promobuttonyloc[i]=promoyloc+texturepromo.height/2-texturepromobutton[i].height;
+	    }
+    }
+
+    // Scales the promo in (status 1 to 1.2, 2 back to 1.0, 3 open) and out (status 4 to 0).
+    private void handlepromo()
+    {
+	    if(promostatus==0) {return;}
+	    if(promostatus==1) {
+		    promoscale+=3.0f*Time.deltaTime;
+		    if(promoscale>1.2f) {
+			    promoscale=1.2f;
+			    promostatus=2;
+		    }
+	    } else if(promostatus==2) {
+		    promoscale-=2.0f*Time.deltaTime;
+		    if(promoscale<1.0f) {
+			    promoscale=1.0f;
+			    promostatus=3;
+		    }
+	    } else if(promostatus==4) {
+		    promoscale-=5.0f*Time.deltaTime;
+		    if(promoscale<0.0f) {
+			    promoscale=0.0f;
+			    promostatus=0;
+		    }
+	    }
+	    convertscreentodisplayxy(promoxloc,promoyloc,1.0f);
+	    gobjPromo.transform.position=new Vector3(convx,convy,promolayer);
+	    gobjPromo.transform.localScale=new Vector3(promoscale,promoscale,0.0f);
+	    gobjPromo.SetActive(promostatus!=0);
+	    for(int i=0;i<2;i++) {
+		    convertscreentodisplayxy(promobuttonxloc[i],promobuttonyloc[i],1.0f);
+		    gobjPromoButton[i].transform.position=new Vector3(convx,convy,promolayer-.1f);
+		    gobjPromoButton[i].SetActive(promostatus==3);
+	    }
+    }
+
     // Check for promo based transition.
     private void checkpromoclick(float x,float y)
     {

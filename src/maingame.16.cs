@@ -1,10 +1,7 @@
 using UnityEngine;
-using UnityEngine.Networking;
 using System;
-using UnityEngine.SceneManagement;
 using UnityEngine.Purchasing;
 
-using UnityEngine.Audio;
 
 public partial class maingame : MonoBehaviour, IStoreListener {
 

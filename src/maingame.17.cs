@@ -1,9 +1,5 @@
 using UnityEngine;
-using UnityEngine.UI;
-using UnityEngine.Audio;
-using UnityEngine.Monetization;
 using UnityEngine.Purchasing; 
-using Stores;
 using System;
 
 

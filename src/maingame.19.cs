@@ -1,12 +1,12 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
-using Stores;
 using UnityEngine.Purchasing;
 using UnityEngine.Advertisements;
 using System.IO;
 public partial class maingame : MonoBehaviour, IStoreListener
 {
+    private const int FALSE = 0;
+
     private void initstoremenu()
     {
         // Earlier frames are cleared first so that every getframeindex call below can find a free

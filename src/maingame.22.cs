@@ -5,7 +5,6 @@ using System.Security.Cryptography;
 
 
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.Purchasing;
 using UnityEngine.Advertisements;
 using System.Runtime.CompilerServices;

@@ -6,15 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using System.IO;
-using UnityEngine.UI;
-using UnityEngine.SocialPlatforms;
 using UnityEngine.Purchasing;
-#if (!UNITY_5_3_OR_NEWER || UNITY_5_5_OR_NEWER)
-using UnityEngine.SceneManagement;
-#endif
-#if (UNITY_5_3_OR_NEWER)
-using UnityEngine.Analytics;
-#endif
 
 
 public partial class maingame : MonoBehaviour, IStoreListener {
@@ -484,34 +476,54 @@ public partial class maingame : MonoBehaviour, IStoreListener {
         }
 
         for(cc = 0; cc < nc; cc++) {
-            if(push_command[cc].Equals("popup")) {
-                alerttitle = "Push";
-                alertmessage = push_msg[cc];
-                alertbutton = "Done";
-                alertcoins = 0;
-                initalertmessage();
-            } else if(push_command[cc].Equals("pushready")) {
-                PushReady = true;
-                pinginterval = pingintervalslow;
-            } else if(push_command[cc].Equals("gameready")) {
-                gamesready = parselong(push_msg[cc]);
-                if(gamestate == 20) {
-                    initgameready();
-                }
-            } else if(push_command[cc].Equals("challenge")) {
-                challengeready = true;
-                challengemessage = push_msg[cc];
-            } else if(push_command[cc].Equals("defeat")) {
-                defeatready = true;
-                defeatmessage = push_msg[cc];
-            } else if(push_command[cc].Equals("winner")) {
-                winnerready = true;
-                winnermessage = push_msg[cc];
-            } else if(push_command[cc].Equals("gametoken")) {
-                pingtimer = 0;
-            }
+            handlepushcommand(push_command[cc], push_msg[cc]);
         }
         m_receivedNotifications.RemoveAt(0);
+    }
+
+    /// <summary>
+    /// Acts on one push command, whether it came in a notification or over the websocket.
+    /// </summary>
+    private void handlepushcommand(string command, string msg) {
+        if(command.Equals("popup")) {
+            alerttitle = "Push";
+            alertmessage = msg;
+            alertbutton = "Done";
+            alertcoins = 0;
+            initalertmessage();
+        } else if(command.Equals("pushready")) {
+            PushReady = true;
+            pinginterval = pingintervalslow;
+        } else if(command.Equals("gameready")) {
+            gamesready = parselong(msg);
+            if(gamestate == 20) {
+                initgameready();
+            }
+        } else if(command.Equals("challenge")) {
+            challengeready = true;
+            challengemessage = msg;
+        } else if(command.Equals("defeat")) {
+            defeatready = true;
+            defeatmessage = msg;
+        } else if(command.Equals("winner")) {
+            winnerready = true;
+            winnermessage = msg;
+        } else if(command.Equals("gametoken")) {
+            pingtimer = 0;
+        }
+    }
+
+    /// <summary>
+    /// Handles the commands that replies queued in the WSready slots, in slot order, and frees
+    /// each slot.
+    /// </summary>
+    private void handleWSpush() {
+        for(int c = 0; c < maxwspush; c++) {
+            if(WSready[c] == 1) {
+                WSready[c] = 0;
+                handlepushcommand(WScom[c], WSdata[c]);
+            }
+        }
     }
 
     private void CreateScheduledNotification()

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Stores;
 using System;
 
 using UnityEngine.Advertisements;
@@ -19,14 +18,14 @@ public partial class maingame : MonoBehaviour, IStoreListener {
         TextMesh T1;
 
         T1 = gobjInfoTitleText.GetComponent<TextMesh>();
-        T1.fontSize = OBJfont1alertsize;
+        T1.fontSize = (int)OBJfont1alertsize;
         T1.characterSize = OBJfont1basesize;
         T1.alignment = TextAlignment.Center;
         ST = "PURCHASE DOLL";
         T1.text = ST;
 
         T1 = gobjInfoMessageText.GetComponent<TextMesh>();
-        T1.fontSize = OBJfont1questionsize;
+        T1.fontSize = (int)OBJfont1questionsize;
         T1.characterSize = OBJfont1basesize;
         T1.alignment = TextAlignment.Center;
         ST = "Would you like to purchase\nthis doll for .99 USD?";
@@ -75,7 +74,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
         convertscreentodisplayxy(infobuttonxloc[0] + infoxloc, infobuttonyloc[0] + infoyloc, 1.0f);
         gobjInfoButton[0].transform.position = new Vector3(convx, convy, infolayer - 1.0f);
         T1 = gobjInfoButtonText[0].GetComponent<TextMesh>();
-        T1.fontSize = OBJfont1alertsize;
+        T1.fontSize = (int)OBJfont1alertsize;
         T1.characterSize = OBJfont1basesize;
         T1.alignment = TextAlignment.Center;
         ST = "Cancel";
@@ -97,7 +96,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
             convertscreentodisplayxy(infobuttonxloc[1] + infoxloc, infobuttonyloc[1] + infoyloc, 1.0f);
             gobjInfoButton[1].transform.position = new Vector3(convx, convy, infolayer - 1.0f);
             T1 = gobjInfoButtonText[1].GetComponent<TextMesh>();
-            T1.fontSize = OBJfont1alertsize;
+            T1.fontSize = (int)OBJfont1alertsize;
             T1.characterSize = OBJfont1basesize;
             T1.alignment = TextAlignment.Center;
             ST = "Purchase";
@@ -116,7 +115,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
             convertscreentodisplayxy(infobuttonxloc[6] + infoxloc, infobuttonyloc[6] + infoyloc, 1.0f);
             gobjInfoButton[6].transform.position = new Vector3(convx, convy, infolayer - 1.0f);
             T1 = gobjInfoButtonText[6].GetComponent<TextMesh>();
-            T1.fontSize = OBJfont1alertsize;
+            T1.fontSize = (int)OBJfont1alertsize;
             T1.characterSize = OBJfont1basesize;
             T1.alignment = TextAlignment.Center;
             ST = "";
@@ -192,14 +191,14 @@ public partial class maingame : MonoBehaviour, IStoreListener {
         TextMesh T1;
 
         T1 = gobjInfoTitleText.GetComponent<TextMesh>();
-        T1.fontSize = OBJfont1alertsize;
+        T1.fontSize = (int)OBJfont1alertsize;
         T1.characterSize = OBJfont1basesize;
         T1.alignment = TextAlignment.Center;
         ST = "PURCHASE COINS";
         T1.text = ST;
 
         T1 = gobjInfoMessageText.GetComponent<TextMesh>();
-        T1.fontSize = OBJfont1questionsize;
+        T1.fontSize = (int)OBJfont1questionsize;
         T1.characterSize = OBJfont1basesize;
         T1.alignment = TextAlignment.Center;
         ST = "Would you like to purchase " + coinamount + " coins?";
@@ -238,7 +237,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
         convertscreentodisplayxy(infobuttonxloc[0] + infoxloc, infobuttonyloc[0] + infoyloc, 1.0f);
         gobjInfoButton[0].transform.position = new Vector3(convx, convy, infolayer - 1.0f);
         T1 = gobjInfoButtonText[0].GetComponent<TextMesh>();
-        T1.fontSize = OBJfont1alertsize;
+        T1.fontSize = (int)OBJfont1alertsize;
         T1.characterSize = OBJfont1basesize;
         T1.alignment = TextAlignment.Center;
         ST = "Cancel";
@@ -257,7 +256,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
         convertscreentodisplayxy(infobuttonxloc[1] + infoxloc, infobuttonyloc[1] + infoyloc, 1.0f);
         gobjInfoButton[1].transform.position = new Vector3(convx, convy, infolayer-1.0f);
         T1 = gobjInfoButtonText[1].GetComponent<TextMesh>();
-        T1.fontSize = OBJfont1alertsize;
+        T1.fontSize = (int)OBJfont1alertsize;
         T1.characterSize = OBJfont1basesize;
         T1.alignment = TextAlignment.Center;
         ST = "Purchase";
@@ -292,14 +291,14 @@ public partial class maingame : MonoBehaviour, IStoreListener {
         TextMesh T1;
 
         T1 = gobjInfoTitleText.GetComponent<TextMesh>();
-        T1.fontSize = OBJfont1alertsize;
+        T1.fontSize = (int)OBJfont1alertsize;
         T1.characterSize = OBJfont1basesize;
         T1.alignment = TextAlignment.Center;
         ST = "PURCHASE TOKENS";
         T1.text = ST;
 
         T1 = gobjInfoMessageText.GetComponent<TextMesh>();
-        T1.fontSize = OBJfont1questionsize;
+        T1.fontSize = (int)OBJfont1questionsize;
         T1.characterSize = OBJfont1basesize;
         T1.alignment = TextAlignment.Center;
         ST = "Would you like to purchase " + tokenamount + " Tokens?";
@@ -338,7 +337,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
         convertscreentodisplayxy(infobuttonxloc[0] + infoxloc, infobuttonyloc[0] + infoyloc, 1.0f);
         gobjInfoButton[0].transform.position = new Vector3(convx, convy, infolayer-1.0f);
         T1 = gobjInfoButtonText[0].GetComponent<TextMesh>();
-        T1.fontSize = OBJfont1alertsize;
+        T1.fontSize = (int)OBJfont1alertsize;
         T1.characterSize = OBJfont1basesize;
         T1.alignment = TextAlignment.Center;
         ST = "Cancel";
@@ -357,7 +356,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
         convertscreentodisplayxy(infobuttonxloc[1] + infoxloc, infobuttonyloc[1] + infoyloc, 1.0f);
         gobjInfoButton[1].transform.position = new Vector3(convx, convy, infolayer-1.0f);
         T1 = gobjInfoButtonText[1].GetComponent<TextMesh>();
-        T1.fontSize = OBJfont1alertsize;
+        T1.fontSize = (int)OBJfont1alertsize;
         T1.characterSize = OBJfont1basesize;
         T1.alignment = TextAlignment.Center;
         ST = "Purchase";

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Linq;
-using UnityEngine.SocialPlatforms;
 using UnityEngine.Advertisements;
 using UnityEngine.Purchasing;
 

@@ -1,8 +1,7 @@
 using UnityEngine;
 using System;
-using Facebook;
 using System.Security.Cryptography;
-using WebSocketSharp;
+using BestHTTP.WebSocket;
 using UnityEngine.Purchasing;
 public partial class maingame : MonoBehaviour , IStoreListener {
     /// <summary>
@@ -221,6 +220,97 @@ public partial class maingame : MonoBehaviour , IStoreListener {
         }
     }
     /// <summary>
+    /// Queues a request for managenetworkWS to send. While one request waits for its reply, a new
+    /// one is staged in websocketmsgqueueNEXT and goes out when the reply has come.
+    /// </summary>
+    private void sendwebsocketmessage(string msg) {
+        if (websocketsending) {
+            websocketmsgqueueNEXT = msg;
+            return;
+        }
+        websocketmsgqueue = msg;
+        websocketsending = true;
+        sendingMessage = true;
+        websocketconnectstart = CurrentTimeMillis ();
+    }
+    /// <summary>
+    /// Runs every frame: opens the socket to gameurlWS when a request waits, sends it once the
+    /// socket is open, hands each reply to unpackwwwdata through wwwbuff, and ends a request that
+    /// fails or takes longer than networktimeout in websockettimedout.
+    /// </summary>
+    private void managenetworkWS() {
+        if (receivedMessage) {
+            receivedMessage = false;
+            for (int i = 0; i < websocketmsgs.Length && websocketmsgs [i] != null; i++) {
+                lastResponseWS = websocketmsgs [i];
+                websocketmsgs [i] = null;
+                wwwbufflength = Math.Min (lastResponseWS.Length, wwwbuff.Length);
+                lastResponseWS.CopyTo (0, wwwbuff, 0, wwwbufflength);
+                websocketsending = false;
+                websocketmsgqueue = null;
+                unpackwwwdata ();
+            }
+            if (websocketmsgqueueNEXT != null && !websocketsending) {
+                string next = websocketmsgqueueNEXT;
+                websocketmsgqueueNEXT = null;
+                sendwebsocketmessage (next);
+            }
+        }
+        if (websocketstatus == websocketstatuserror) {
+            if (websocketsending) {
+                websockettimedout (lastResponseWS);
+                return;
+            }
+            webSocket = null;
+            websocketstatus = websocketstatusnone;
+        }
+        if (!websocketsending) {
+            return;
+        }
+        if (webSocket == null) {
+            webSocket = new WebSocket (new Uri (gameurlWS));
+            webSocket.OnOpen += OnWebSocketOpen;
+            webSocket.OnMessage += OnWebSocketMessage;
+            webSocket.OnError += OnWebSocketError;
+            webSocket.OnClosed += OnWebSocketClosed;
+            websocketstatus = websocketstatusconnecting;
+            webSocket.Open ();
+        }
+        if (sendingMessage && websocketstatus == websocketstatusconnected) {
+            sendingMessage = false;
+            webSocket.Send (websocketmsgqueue);
+        }
+        if (CurrentTimeMillis () - websocketconnectstart > networktimeout) {
+            websockettimedout ("timeout");
+        }
+    }
+    private void OnWebSocketOpen(WebSocket ws) {
+        if (ws == webSocket) {
+            websocketstatus = websocketstatusconnected;
+        }
+    }
+    private void OnWebSocketMessage(WebSocket ws, string message) {
+        for (int i = 0; i < websocketmsgs.Length; i++) {
+            if (websocketmsgs [i] == null) {
+                websocketmsgs [i] = message;
+                receivedMessage = true;
+                return;
+            }
+        }
+    }
+    private void OnWebSocketError(WebSocket ws, Exception ex) {
+        if (ws == webSocket) {
+            websocketstatus = websocketstatuserror;
+            lastResponseWS = ex == null ? "error" : ex.Message;
+        }
+    }
+    private void OnWebSocketClosed(WebSocket ws, ushort code, string message) {
+        if (ws == webSocket) {
+            websocketstatus = websocketstatuserror;
+            lastResponseWS = "closed " + code;
+        }
+    }
+    /// <summary>
     /// Login actions use the fixed codes 2000 to 2002. Every other request takes its action code
     /// from a link string, through parseint.
     /// </summary>
@@ -237,6 +327,18 @@ public partial class maingame : MonoBehaviour , IStoreListener {
         // The data is saved before sending, so the device credentials are stored whatever the
         // reply is.
         savedata ();
+        sendwebsocketmessage (jsonobj.toString ());
+    }
+    private void loadcompletegameslist() {
+        JSONObject jsonobj = new JSONObject ();
+        jsonobj.put ("action", parseint (completegamelink));
+        jsonobj.put ("UID", UID);
+        jsonobj.put ("LT", gamedata.LoginType);
+        jsonobj.put ("LID", gamedata.LoginID);
+        jsonobj.put ("LP", gamedata.LoginPassword);
+        jsonobj.put ("SRC", UnitySource);
+        jsonobj.put ("SUB", subscribedint);
+        gamestaterestore = gamestate;
         sendwebsocketmessage (jsonobj.toString ());
     }
     private void loadactivegameslist() {
@@ -559,6 +661,134 @@ public partial class maingame : MonoBehaviour , IStoreListener {
         jsonobj.put ("SRC", UnitySource);
         jsonobj.put ("SUB", subscribedint);
         sendwebsocketmessage (jsonobj.toString ());
+    }
+    private void reportFBshare() {
+        gamestaterestore = gamestate;
+        JSONObject jsonobj = new JSONObject ();
+        jsonobj.put ("action", parseint (FBsharelink));
+        jsonobj.put ("LT", gamedata.LoginType);
+        jsonobj.put ("LID", gamedata.LoginID);
+        jsonobj.put ("LP", gamedata.LoginPassword);
+        jsonobj.put ("UID", UID);
+        jsonobj.put ("SRC", UnitySource);
+        jsonobj.put ("SUB", subscribedint);
+        sendwebsocketmessage (jsonobj.toString ());
+    }
+    /// <summary>
+    /// The code is the four entry fields run together.
+    /// </summary>
+    public void reportsubmitcode() {
+        gamestaterestore = gamestate;
+        JSONObject jsonobj = new JSONObject ();
+        jsonobj.put ("action", parseint (submitcodelink));
+        jsonobj.put ("LT", gamedata.LoginType);
+        jsonobj.put ("LID", gamedata.LoginID);
+        jsonobj.put ("LP", gamedata.LoginPassword);
+        jsonobj.put ("UID", UID);
+        jsonobj.put ("SRC", UnitySource);
+        jsonobj.put ("SUB", subscribedint);
+        jsonobj.put ("code", parsestring (strinputcode1 + strinputcode2 + strinputcode3 + strinputcode4));
+        sendwebsocketmessage (jsonobj.toString ());
+    }
+    public void reportvideowatched() {
+        gamestaterestore = gamestate;
+        JSONObject jsonobj = new JSONObject ();
+        jsonobj.put ("action", parseint (videowatchedlink));
+        jsonobj.put ("LT", gamedata.LoginType);
+        jsonobj.put ("LID", gamedata.LoginID);
+        jsonobj.put ("LP", gamedata.LoginPassword);
+        jsonobj.put ("UID", UID);
+        jsonobj.put ("SRC", UnitySource);
+        jsonobj.put ("SUB", subscribedint);
+        sendwebsocketmessage (jsonobj.toString ());
+    }
+    /// <summary>
+    /// A paid coin or token pack is reported with its amount; the server adds it to the wallet.
+    /// </summary>
+    public void purchasecoins(int amount) {
+        gamestaterestore = gamestate;
+        JSONObject jsonobj = new JSONObject ();
+        jsonobj.put ("action", parseint (purchasecreditslink));
+        jsonobj.put ("LT", gamedata.LoginType);
+        jsonobj.put ("LID", gamedata.LoginID);
+        jsonobj.put ("LP", gamedata.LoginPassword);
+        jsonobj.put ("UID", UID);
+        jsonobj.put ("SRC", UnitySource);
+        jsonobj.put ("SUB", subscribedint);
+        jsonobj.put ("amount", amount);
+        sendwebsocketmessage (jsonobj.toString ());
+    }
+    public void purchasetokens(int amount) {
+        gamestaterestore = gamestate;
+        JSONObject jsonobj = new JSONObject ();
+        jsonobj.put ("action", parseint (purchasetokenslink));
+        jsonobj.put ("LT", gamedata.LoginType);
+        jsonobj.put ("LID", gamedata.LoginID);
+        jsonobj.put ("LP", gamedata.LoginPassword);
+        jsonobj.put ("UID", UID);
+        jsonobj.put ("SRC", UnitySource);
+        jsonobj.put ("SUB", subscribedint);
+        jsonobj.put ("amount", amount);
+        sendwebsocketmessage (jsonobj.toString ());
+    }
+    /// <summary>
+    /// Sends the push registration id once, from the main menu, when the server has handed out
+    /// its link.
+    /// </summary>
+    private void registerpush() {
+        if (SentRegister || gamestate != 20 || websocketsending || PushID.Length < 2 || registerpushlink.Length < 2) {
+            return;
+        }
+        SentRegister = true;
+        gamestaterestore = gamestate;
+        JSONObject jsonobj = new JSONObject ();
+        jsonobj.put ("action", parseint (registerpushlink));
+        jsonobj.put ("LT", gamedata.LoginType);
+        jsonobj.put ("LID", gamedata.LoginID);
+        jsonobj.put ("LP", gamedata.LoginPassword);
+        jsonobj.put ("UID", UID);
+        jsonobj.put ("SRC", UnitySource);
+        jsonobj.put ("SUB", subscribedint);
+        jsonobj.put ("PID", PushID);
+        sendwebsocketmessage (jsonobj.toString ());
+    }
+    /// <summary>
+    /// Asks the server for fresh main menu data every pinginterval seconds while the main menu is
+    /// open. Its MAINMENU reply finds pingingserver set, so initmainmenu keeps the background.
+    /// </summary>
+    private void checkpingserver() {
+        if (websocketsending) {
+            return;
+        }
+        pingingserver = false;
+        if (pingserverlink.Length < 2 || CurrentTimeMillis () - pingtimer < pinginterval * 1000) {
+            return;
+        }
+        pingtimer = CurrentTimeMillis ();
+        pingingserver = true;
+        JSONObject jsonobj = new JSONObject ();
+        jsonobj.put ("action", parseint (pingserverlink));
+        jsonobj.put ("LT", gamedata.LoginType);
+        jsonobj.put ("LID", gamedata.LoginID);
+        jsonobj.put ("LP", gamedata.LoginPassword);
+        jsonobj.put ("UID", UID);
+        jsonobj.put ("SRC", UnitySource);
+        jsonobj.put ("SUB", subscribedint);
+        sendwebsocketmessage (jsonobj.toString ());
+    }
+    private void resetpingtimer() {
+        pingtimer = CurrentTimeMillis ();
+    }
+    /// <summary>
+    /// Leaves the game: the data is saved, the socket closed and the application quits.
+    /// </summary>
+    private void processlogout() {
+        savedata ();
+        if (webSocket != null) {
+            webSocket.Close ();
+            webSocket = null;
+        }
+        Application.Quit ();
     }
     /// <summary>
     /// The logout, bad-purchase, no-ads, unlimited-tokens and accept-challenges reports all share

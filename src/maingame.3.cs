@@ -64,6 +64,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
 
     void Start()
     {
+        init();
     }
 
     void OnApplicationFocus(bool focusStatus)

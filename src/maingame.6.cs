@@ -2,9 +2,7 @@ using UnityEngine;
 using System;
 using System.IO;
 using System.Security.Cryptography;
-using Stores;
 using UnityEngine.Purchasing;
-using Soomla.Store;
 using UnityEngine.Advertisements;
 
 public partial class maingame : MonoBehaviour, IStoreListener

@@ -203,7 +203,7 @@ void convertdisplaytoscreenxy(float x, float y, float scale)
   convy=wysize-convy;  
   }
 
-void convertscreentodisplayxy(float x, float y, float scale)
+void convertscreentodisplayxy(float x, float y, float scale = 1f)
   {
   // Maps top-left pixel coordinates to a world space centred on the screen with y pointing up;
   // with scale 1 and wxsize 1080 for example, x=540 gives 0.
@@ -752,6 +752,47 @@ void removetarotcards()
       {
       tarotstatus[i]=3;
       }
+  }
+
+// Starts the tarot highlight for a new question: once the cards have settled, they pulse
+// twice to draw the eye.
+void inittarotHL()
+  {
+  tarotHLstatus=1;
+  tarotHLcount=0;
+  tarotHLtimer=0;
+  tarotHLscale=1.0f;
+  }
+
+// Status 1 waits for the cards to settle (tarot status 2), status 2 pulses each settled card's
+// scale 1.0 -> 1.15 -> 1.0 over 0.5 s, twice, on top of the scale that handletarot sets.
+void handletarotHL()
+  {
+  int i;
+  if (tarotHLstatus==0)
+      return;
+  if (tarotHLstatus==1)
+      {
+      for (i=0;i<5;i++)
+          if (tarotstatus[i]!=2)
+              return;
+      tarotHLstatus=2;
+      }
+  tarotHLtimer+=Time.deltaTime;
+  if (tarotHLtimer>=0.5f)
+      {
+      tarotHLtimer=0;
+      tarotHLcount++;
+      }
+  tarotHLscale=1.0f+0.15f*Mathf.Sin(Mathf.PI*tarotHLtimer/0.5f);
+  if (tarotHLcount>=2)
+      {
+      tarotHLstatus=0;
+      tarotHLscale=1.0f;
+      }
+  for (i=0;i<5;i++)
+      if (tarotstatus[i]==2)
+          gobjTarot[i].transform.localScale=new Vector3(tarotscale[i]*tarotHLscale,tarotscale[i]*tarotHLscale,0);
   }
 
 void handletarot()

@@ -733,6 +733,18 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 		inittransitionquestion(PassQuestion-1);
 	}
 
+	// Counts the spots already taken on this board (status 0, no potion left).
+	int countboardspots()
+	{
+		int count=0;
+		for (int i=0;i<25;i++) {
+			if (SpotStatus[i]==0) {
+				count++;
+			}
+		}
+		return count;
+	}
+
 	void inittransitionquestion(int ind)
 	{
 		removesavegame();

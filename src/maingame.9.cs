@@ -11,12 +11,6 @@ using Facebook.MiniJSON;
 #endif
 
 #pragma warning disable 618
-using Result = ProyectoVoodoo.Result;
-using GetInventoryResult = ProyectoVoodoo.GetInventoryResult;
-using ConsumePurchaseResult = ProyectoVoodoo.ConsumePurchaseResult;
-using SetupResult = ProyectoVoodoo.SetupResult;
-using PurchaseFailureReason = ProyectoVoodoo.PurchaseFailureReason;
-using Purchase = ProyectoVoodoo.Purchase;
 #pragma warning restore 618
 
 #if UNITY_PURCHASING
@@ -25,6 +19,30 @@ public partial class maingame:MonoBehaviour,IStoreListener
 public partial class maingame:MonoBehaviour
 #endif
 {
+const float CGAME_ZERO=0f;
+const float CGAME_ONE=1f;
+const float CGAME_ONEPOINTTWO=1.2f;
+const int CDATA_ZERO=0;
+const int CDATA_ONE=1;
+const float CUTIL_POINTFIVE=0.5f;
+const int CUTIL_SIXTEEN=16;
+const int CUTIL_TEN=10;
+const int CHINT_POPCARDX=339;
+const int CHINT_POPCARDY=219;
+const int CPOTION_TAROTROT=30;
+const int CSTATUS_FLYTOTARGET=1;
+const int MAXTAROTCARDS=5;
+const int HINTSTATUSPOPUPOPEN=1;
+const int HINTCARDSTATUSIDLE=0;
+const int HINTCARDSTATUSOPEN=1;
+const int HINTCARDSTATUSOPENWAIT=2;
+const int HINTCARDSTATUSOPEN2=3;
+const int HINTCARDSTATUSCLOSE=4;
+const float cardhintscaleopenspeed=3.0f;
+const float cardhintscaleopenspeed2=2.0f;
+const float cardhintscaleclosespeed=5.0f;
+const int FBfriendlimit=100;
+
 void checkinittransitionachv()
 {if(hintstatus!=0)return;
  if(achvflag==0)return;

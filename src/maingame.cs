@@ -4,12 +4,7 @@ using BestHTTP.WebSocket;
 
 using UnityEngine;
 using UnityEngine.Purchasing;
-using UnityEngine.Purchasing.Security;
-using Stores;
 
-using Uniject;
-using GoogleMobileAds.Api;
-using GoogleMobileAds.Common;
 
 using UnityEngine.Advertisements;
 

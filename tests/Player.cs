@@ -1,0 +1,75 @@
+using System.Diagnostics;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Drives one player's game as the example does: the scene's object with liveweb off, the engine's
+// player loop, taps at the points that the screen shows. Each player has its own save folder and
+// device id; a new player ends the previous one's scene.
+public class Player
+{
+    public readonly maingame Game;
+    public readonly string Device;
+    readonly StringWriter errors = new StringWriter();
+
+    public Player(string device = null)
+    {
+        Device = device ?? Guid.NewGuid().ToString("N");
+        Engine.Clear();
+        Engine.PersistentDataPath = Path.Combine(Path.GetTempPath(), "maingame-tests", Device);
+        Engine.DeviceId = Device;
+        Console.SetError(errors);
+        Game = new GameObject("maingame").AddComponent<maingame>();
+        Game.liveweb = false;
+        Frames(30);
+    }
+
+    // Runs frames (game time at the engine's fixed step, as fast as they go) until the condition
+    // holds or the wall-clock seconds are up.
+    public bool Until(Func<bool> condition, float seconds = 10)
+    {
+        Stopwatch clock = Stopwatch.StartNew();
+        while (!condition())
+        {
+            if (clock.Elapsed.TotalSeconds > seconds) return false;
+            Engine.Frame();
+            Thread.Sleep(1);
+        }
+        return true;
+    }
+
+    public void Frames(int count)
+    {
+        for (int i = 0; i < count; i++) Engine.Frame();
+    }
+
+    public Shown Find(string text) => Engine.Showing().LastOrDefault(s => s.Text == text);
+
+    public bool Shows(string text) => Engine.Showing().Any(s => s.Text != null && s.Text.Contains(text));
+
+    // Waits for the thing to show and settle, then taps on it.
+    public void Tap(string text)
+    {
+        Assert.True(Until(() => Find(text) != null), "not on screen: " + text + "\n" + Screen());
+        Frames(60);
+        Shown s = Find(text);
+        Engine.Tap(s.X, s.Y);
+        Frames(5);
+    }
+
+    public void Expect(string text, float seconds = 10)
+    {
+        Assert.True(Until(() => Shows(text), seconds), "not on screen: " + text + "\n" + Screen());
+    }
+
+    public void ExpectState(int state, float seconds = 10)
+    {
+        Assert.True(Until(() => Game.gamestate == state, seconds), "gamestate " + Game.gamestate + ", not " + state + "\n" + Screen());
+    }
+
+    public static string Screen() => string.Join("\n", Engine.Showing());
+
+    // What the game wrote to stderr: the engine logs each exception thrown in its code there.
+    public string Errors => errors.ToString();
+}
