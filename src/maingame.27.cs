@@ -220,10 +220,12 @@ public partial class maingame : MonoBehaviour , IStoreListener {
         }
     }
     /// <summary>
-    /// Queues a request for managenetworkWS to send. While one request waits for its reply, a new
-    /// one is staged in websocketmsgqueueNEXT and goes out when the reply has come.
+    /// Queues a request for managenetworkWS to send; the game waits in gamestatenetworking, which
+    /// takes no taps, until the reply sets the next state. While one request waits for its reply,
+    /// a new one is staged in websocketmsgqueueNEXT and goes out when the reply has come.
     /// </summary>
     private void sendwebsocketmessage(string msg) {
+        gamestate = gamestatenetworking;
         if (websocketsending) {
             websocketmsgqueueNEXT = msg;
             return;

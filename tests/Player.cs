@@ -1,4 +1,6 @@
 using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -6,9 +8,12 @@ using Xunit;
 
 // Drives one player's game as the example does: the scene's object with liveweb off, the engine's
 // player loop, taps at the points that the screen shows. Each player has its own save folder and
-// device id; a new player ends the previous one's scene.
+// device id; a new player ends the previous one's scene. The game server's port is this run's own,
+// so that runs side by side don't meet.
 public class Player
 {
+    public static readonly int Port = FreePort();
+
     public readonly maingame Game;
     public readonly string Device;
     readonly StringWriter errors = new StringWriter();
@@ -23,6 +28,23 @@ public class Player
         Game = new GameObject("maingame").AddComponent<maingame>();
         Game.liveweb = false;
         Frames(30);
+        Game.gameurlWS = Game.gameurlWS.Replace(":8080/", ":" + Port + "/");
+    }
+
+    public static GameServer.Server Server()
+    {
+        GameServer.Server server = new GameServer.Server(Port);
+        server.Start();
+        return server;
+    }
+
+    static int FreePort()
+    {
+        TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
     }
 
     // Runs frames (game time at the engine's fixed step, as fast as they go) until the condition

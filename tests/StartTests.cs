@@ -28,8 +28,7 @@ public class StartTests
         Assert.Contains("\"DID\":\"" + p.Device + "\"", login);
 
         // Retry sends the queued login again: with the server back, it completes.
-        GameServer.Server server = new GameServer.Server();
-        server.Start();
+        GameServer.Server server = Player.Server();
         try
         {
             p.Tap("Retry");

@@ -29,13 +29,13 @@ public partial class Server
 
     public void Stop()
     {
-        listener?.Close();
-        listener = null;
         lock (sockets)
         {
             foreach (var s in sockets) s.Abort();
             sockets.Clear();
         }
+        listener?.Close();
+        listener = null;
     }
 
     async Task Accept(HttpListener l)
