@@ -90,6 +90,30 @@ public class Player
         Assert.True(Until(() => Game.gamestate == state, seconds), "gamestate " + Game.gamestate + ", not " + state + "\n" + Screen());
     }
 
+    // A new device player: title, splash, the new-player button, then the main menu with the
+    // server's welcome panel closed.
+    public void SignUp()
+    {
+        Tap("taldavio_1920");
+        Tap("login_new");
+        ExpectState(maingame.gamestatemainmenu);
+        Tap("Done");
+        Assert.True(Until(() => Game.infostatus == 0));
+    }
+
+    // Taps a main menu link (options, play, dolls, store, stats, rename): a hot spot of the
+    // menu's foreground art, which hangs from its top centre.
+    public void MenuLink(string link)
+    {
+        Shown fg = Find("splashscreen_foreground");
+        float x = (Field(link + "xloc1") + Field(link + "xloc2")) / 2 - 960;
+        float y = (Field(link + "yloc1") + Field(link + "yloc2")) / 2;
+        Engine.Tap(fg.X + x, fg.Y - fg.H / 2 + y);
+        Frames(5);
+    }
+
+    float Field(string name) => (float)typeof(maingame).GetField(name).GetValue(Game);
+
     public static string Screen() => string.Join("\n", Engine.Showing());
 
     // What the game wrote to stderr: the engine logs each exception thrown in its code there.
