@@ -5,7 +5,7 @@ using System.Text;
 
 namespace GameServer;
 
-public partial class Server
+public partial class Server : IDisposable
 {
     readonly int port;
     HttpListener listener;
@@ -37,6 +37,8 @@ public partial class Server
         listener?.Close();
         listener = null;
     }
+
+    public void Dispose() => Stop();
 
     async Task Accept(HttpListener l)
     {
