@@ -1,0 +1,304 @@
+using UnityEngine;
+using Xunit;
+
+// Playing a game against the stand-in server: start, turns, tarot cards, pins, the end, saving.
+public class PlayTests
+{
+    const int Board = maingame.gamestateboard, Question = maingame.gamestatequestion, Menu = maingame.gamestatemainmenu;
+
+    // A new player starts a random game (General Knowledge) and waits on the board.
+    static Player Start(GameServer.Server s, string length = "Long Game\n9 Pins", Player p = null)
+    {
+        if (p == null)
+        {
+            p = new Player();
+            p.SignUp();
+        }
+        p.MenuLink("play");
+        p.Tap("Random Opponent");
+        p.Tap("General Knowledge");
+        p.Tap(length);
+        OnBoard(p);
+        return p;
+    }
+
+    static void OnBoard(Player p)
+    {
+        Assert.True(p.Until(() => p.Game.gamestate == Board || p.Game.gamestate == maingame.gamestatetransitionhint));
+        Hints(p);
+        p.ExpectState(Board);
+    }
+
+    // Waits for the main menu with no request running (the push registration follows a login).
+    static void Settle(Player p) =>
+        Assert.True(p.Until(() => p.Game.gamestate == Menu && p.Game.SentRegister && !p.Game.websocketsending));
+
+    // The player on this device logs in again from the title screen.
+    static Player Login(string device)
+    {
+        Player p = new Player(device);
+        p.Tap("taldavio_1920");
+        Settle(p);
+        return p;
+    }
+
+    // Closes the first-time hints (icon, board and question hints) that stand in the way.
+    static void Hints(Player p)
+    {
+        p.Frames(60);
+        while (p.Game.gamestate == maingame.gamestatetransitioniconhint || p.Game.gamestate == maingame.gamestatetransitionhint)
+        {
+            p.Tap("Done");
+            p.Frames(30);
+        }
+    }
+
+    // Back on the main menu after a lost turn; the promo that may open in the interstitial's place
+    // is closed.
+    static void ToMenu(Player p)
+    {
+        Assert.True(p.Until(() => p.Game.gamestate == Menu || p.Game.promostatus == 3));
+        if (p.Game.promostatus == 3) p.Tap("button_done2");
+        p.ExpectState(Menu);
+    }
+
+    // Hints closed, the question waits for an answer.
+    static void Ask(Player p)
+    {
+        Hints(p);
+        p.ExpectState(Question);
+    }
+
+    // Taps the first live spot of the type on the board; returns its index.
+    static int Spot(Player p, int type)
+    {
+        maingame g = p.Game;
+        int i = Enumerable.Range(0, 25).First(i => g.SpotStatus[i] != 0 && g.SpotType[i] == type);
+        Engine.Tap((g.potionxloc[i] + g.potionxsize[i]) / 2, (g.potionyloc[i] + g.potionysize[i]) / 2);
+        p.Frames(5);
+        return i;
+    }
+
+    // Waits for the question and taps the right answer or a wrong one.
+    static void Answer(Player p, bool right)
+    {
+        Ask(p);
+        maingame g = p.Game;
+        int i = right ? g.correctanswerind : Enumerable.Range(0, 5).First(i => i != g.correctanswerind && g.answerstr[i] != null);
+        p.Tap(g.answerstr[i]);
+    }
+
+    static GameServer.Game Game(GameServer.Server s) => s.Games.Last();
+
+    static string Pins(int n) => n == 0 ? "0,0," : string.Concat(Enumerable.Range(0, n).Select(i => 70 + 10 * i + "," + (150 + 30 * i) + ","));
+
+    // Puts the game on the server back on the board: the player hands the turn to the computer
+    // opponent with a wrong answer, the test sets up the server's game, and the game-ready plaque
+    // opens it again.
+    static void Reopen(Player p, GameServer.Server s, Action<GameServer.Game> setup)
+    {
+        Spot(p, 0);
+        Answer(p, false);
+        ToMenu(p);
+        setup(Game(s));
+        p.Tap("gameready");
+        OnBoard(p);
+    }
+
+    [Fact]
+    public void StartRandomGame()
+    {
+        using GameServer.Server s = Player.Server();
+            Player p = new Player();
+            p.SignUp();
+            p.MenuLink("play");
+            p.Tap("Random Opponent");
+            p.Tap("History & Places");
+            p.Expect("Geography");
+            p.Tap("Cancel");
+            p.Tap("General Knowledge");
+            p.Expect("Short Game\n5 Pins");
+            p.Tap("Long Game\n9 Pins");
+            OnBoard(p);
+            Assert.NotNull(p.Find("Mystic Bot"));
+            Assert.NotNull(p.Find("General Knowledge"));
+            Assert.Contains("\"action\":2010,\"CAT\":1,\"PINS\":9", s.Requests.Last());
+            Assert.Equal(9, Game(s).WinPins);
+            Assert.Equal(4, s.Users.Last().Tokens);
+            Assert.Equal("", p.Errors);
+    }
+
+    [Fact]
+    public void ShortGameOnlyWithPasAndNoTokensOpensStore()
+    {
+        using GameServer.Server s = Player.Server();
+            s.Pas = 0;
+            Player p = new Player();
+            p.SignUp();
+            p.MenuLink("play");
+            p.Tap("Random Opponent");
+            p.Tap("General Knowledge");
+            int sent = s.Requests.Count;
+            p.Tap("Short Game\n5 Pins\n(coming soon)");
+            p.Frames(30);
+            Assert.Equal(maingame.gamestategamelength, p.Game.gamestate);
+
+            // Out of tokens: the returning player's wallet has none.
+            s.Users.Last().Tokens = 0;
+            p = Login(p.Device);
+            p.MenuLink("play");
+            p.Tap("Random Opponent");
+            p.Expect("Out of Tokens");
+            sent = s.Requests.Count;
+            p.Tap("button_store");
+            p.ExpectState(maingame.gamestatestore);
+            Assert.Equal(sent, s.Requests.Count);
+            Assert.Empty(s.Games);
+            Assert.Equal("", p.Errors);
+    }
+
+    [Fact]
+    public void ChallengeFriend()
+    {
+        using GameServer.Server s = Player.Server();
+            Player b = new Player();
+            b.SignUp();
+            GameServer.User ub = s.Users.Last();
+            Player a = new Player();
+            a.SignUp();
+            s.Users.Last().Friends.Add(ub.Id);
+            a = Login(a.Device);
+            a.MenuLink("play");
+            a.Tap("Challenge Friend");
+            a.Tap(ub.Name);
+            a.Tap("General Knowledge");
+            a.Tap("Long Game\n9 Pins");
+            OnBoard(a);
+            Assert.NotNull(a.Find(ub.Name));
+            Assert.Contains("\"opp\":\"" + ub.Id + "\"", s.Requests.Last());
+            Assert.Equal("", a.Errors);
+
+            // The friend sees the game in its active games.
+            b = Login(b.Device);
+            b.Expect("has\nchallenged you");
+            b.Tap("Done");
+            b.MenuLink("play");
+            b.Tap("Active Games");
+            b.Expect("Waiting for\n" + a.Game.gamedata.UserName);
+            Assert.Equal("", b.Errors);
+    }
+
+    [Fact]
+    public void TakeTurn()
+    {
+        using GameServer.Server s = Player.Server();
+        Player p = Start(s);
+        GameServer.User u = s.Users.Last();
+        int coins = u.Coins;
+
+        // The first coin spot explains itself; then the question, its four answers and its timer.
+        int i = Spot(p, 3);
+        p.Expect("COIN");
+        p.Tap("Done");
+
+        // The tarot cards, once settled, pulse and come back to their size.
+        float most = 0;
+        Assert.True(p.Until(() =>
+        {
+            most = Math.Max(most, p.Find("tarot_spirits")?.W ?? 0);
+            return most > 120 && p.Game.tarotHLstatus == 0;
+        }));
+        Assert.Equal(120, p.Find("tarot_spirits").W);
+        Ask(p);
+        Assert.Equal(4, p.Game.answercount);
+        Assert.All(p.Game.answerstr.Take(4), a => Assert.NotNull(p.Find(a)));
+        Assert.Contains(Engine.Showing(), x => x.Text.StartsWith("timer_digit_"));
+
+        // The right answer: the result, reportcorrect and the next board.
+        Answer(p, true);
+        p.ExpectState(maingame.gamestateresult);
+        p.ExpectState(Board);
+        Assert.Contains("\"action\":2030", s.Requests.Last());
+        Assert.Contains("\"spot\":" + i + ",", s.Requests.Last());
+        Assert.Equal(1, u.Correct);
+        Assert.Equal(coins + 1, u.Coins);
+
+        // A wrong answer: reportmistake, the main menu and the turn goes to the opponent.
+        Spot(p, 0);
+        Answer(p, false);
+        ToMenu(p);
+        Assert.Contains(s.Requests, r => r.Contains("\"action\":2031"));
+        Assert.Equal(1, u.Wrong);
+        Assert.Equal(2, Game(s).Moves[1] + Game(s).Moves[0]);
+        Assert.Equal("", p.Errors);
+    }
+
+    [Fact]
+    public void TimerRunningOutIsAMistake()
+    {
+        using GameServer.Server s = Player.Server();
+        Player p = Start(s);
+        Spot(p, 0);
+        Ask(p);
+        ToMenu(p);
+        Assert.Contains(s.Requests, r => r.Contains("\"action\":2031"));
+        Assert.Equal(1, s.Users.Last().Wrong);
+        Assert.Equal("", p.Errors);
+    }
+
+    // A cursed pin costs the turn with no question, but is a plain question on the first board
+    // and once more than 20 spots of the board are taken (countboardspots).
+    [Fact]
+    public void CursedPin()
+    {
+        using GameServer.Server s = Player.Server();
+        Player p = Start(s);
+        Assert.Equal(1, p.Game.NewBoard);
+        GameServer.Game g = Game(s);
+        g.Board = 1;
+        foreach (GameServer.Spot x in g.Spots) x.Type = 1;
+        Spot(p, 0);
+        Answer(p, true);
+        p.ExpectState(Board);
+
+        Spot(p, 1);
+        p.Expect("CURSED PIN");
+        p.Tap("Done");
+        bool asked = false;
+        Assert.True(p.Until(() => (asked |= p.Game.gamestate == Question) || p.Game.gamestate == Menu));
+        Assert.False(asked);
+        Assert.Contains("\"action\":2032", s.Requests.Last(r => !r.Contains("2064")));
+        Assert.Equal(1, g.PinCount(0));
+
+        // With 21 spots taken the cursed pin asks its question.
+        for (int i = 0; i < 21; i++) g.Spots[i].Status = 0;
+        p.Tap("gameready");
+        OnBoard(p);
+        int j = Spot(p, 1);
+        Ask(p);
+        Assert.Equal(0, p.Game.SpotType[j]);
+        Assert.Equal("", p.Errors);
+    }
+
+    // Three to five answers, by the buffs that the server hands out.
+    [Fact]
+    public void AnswerCountFollowsBuffs()
+    {
+        using GameServer.Server s = Player.Server();
+        Player p = Start(s);
+        Reopen(p, s, g => g.Buffs[0, 2] = 1);
+        Spot(p, 0);
+        Ask(p);
+        Assert.Equal(5, p.Game.answercount);
+        Assert.All(p.Game.answerstr.Take(5), a => Assert.NotNull(p.Find(a)));
+        Answer(p, false);
+        ToMenu(p);
+        Game(s).Buffs[0, 3] = 1;
+        p.Tap("gameready");
+        OnBoard(p);
+        Spot(p, 0);
+        Ask(p);
+        Assert.Equal(3, p.Game.answercount);
+        Assert.Equal("", p.Errors);
+    }
+}
