@@ -7,7 +7,7 @@ public class PlayTests
     const int Board = maingame.gamestateboard, Question = maingame.gamestatequestion, Menu = maingame.gamestatemainmenu;
 
     // A new player starts a random game (General Knowledge) and waits on the board.
-    static Player Start(GameServer.Server s, string length = "Long Game\n9 Pins", Player p = null)
+    static Player Start(string length = "Long Game\n9 Pins", Player p = null)
     {
         if (p == null)
         {
@@ -65,8 +65,18 @@ public class PlayTests
     // Hints closed, the question waits for an answer.
     static void Ask(Player p)
     {
-        Hints(p);
-        p.ExpectState(Question);
+        do
+        {
+            Assert.True(p.Until(() => p.Game.gamestate is Question or maingame.gamestatetransitionhint or maingame.gamestatetransitioniconhint));
+            Hints(p);
+        } while (p.Game.gamestate != Question);
+    }
+
+    // Taps a tarot card once the last card played has flown off (the game takes no other before).
+    static void Card(Player p, string card)
+    {
+        Assert.True(p.Until(() => p.Game.gobjcard == null));
+        p.Tap(card);
     }
 
     // Taps the first live spot of the type on the board; returns its index.
@@ -109,90 +119,100 @@ public class PlayTests
     public void StartRandomGame()
     {
         using GameServer.Server s = Player.Server();
-            Player p = new Player();
-            p.SignUp();
-            p.MenuLink("play");
-            p.Tap("Random Opponent");
-            p.Tap("History & Places");
-            p.Expect("Geography");
-            p.Tap("Cancel");
-            p.Tap("General Knowledge");
-            p.Expect("Short Game\n5 Pins");
-            p.Tap("Long Game\n9 Pins");
-            OnBoard(p);
-            Assert.NotNull(p.Find("Mystic Bot"));
-            Assert.NotNull(p.Find("General Knowledge"));
-            Assert.Contains("\"action\":2010,\"CAT\":1,\"PINS\":9", s.Requests.Last());
-            Assert.Equal(9, Game(s).WinPins);
-            Assert.Equal(4, s.Users.Last().Tokens);
-            Assert.Equal("", p.Errors);
+        Player p = new Player();
+        p.SignUp();
+        p.MenuLink("play");
+        p.Tap("Random Opponent");
+        p.Tap("History & Places");
+        p.Expect("Geography");
+        p.Tap("Cancel");
+        p.Expect("Entertainment");
+        p.Tap("Cancel");
+        p.ExpectState(maingame.gamestateplaymenu);
+        p.Tap("Random Opponent");
+        p.Tap("General Knowledge");
+        p.Expect("Short Game\n5 Pins");
+        p.Tap("Long Game\n9 Pins");
+        OnBoard(p);
+        Assert.NotNull(p.Find("Mystic Bot"));
+        Assert.NotNull(p.Find("General Knowledge"));
+        Assert.Contains("\"action\":2010,\"CAT\":1,\"PINS\":9", s.Requests.Last());
+        Assert.Equal(9, Game(s).WinPins);
+        Assert.Equal(4, s.Users.Last().Tokens);
+        Assert.Equal("", p.Errors);
     }
 
     [Fact]
-    public void ShortGameOnlyWithPasAndNoTokensOpensStore()
+    public void GameLengthAndTokenChecks()
     {
         using GameServer.Server s = Player.Server();
-            s.Pas = 0;
-            Player p = new Player();
-            p.SignUp();
-            p.MenuLink("play");
-            p.Tap("Random Opponent");
-            p.Tap("General Knowledge");
-            int sent = s.Requests.Count;
-            p.Tap("Short Game\n5 Pins\n(coming soon)");
-            p.Frames(30);
-            Assert.Equal(maingame.gamestategamelength, p.Game.gamestate);
+        s.Pas = 0;
+        Player p = new Player();
+        p.SignUp();
+        p.MenuLink("play");
+        p.Tap("Random Opponent");
+        p.Tap("General Knowledge");
+        p.Tap("Short Game\n5 Pins\n(coming soon)");
+        p.Frames(30);
+        Assert.Equal(maingame.gamestategamelength, p.Game.gamestate);
 
-            // Out of tokens: the returning player's wallet has none.
-            s.Users.Last().Tokens = 0;
-            p = Login(p.Device);
-            p.MenuLink("play");
-            p.Tap("Random Opponent");
-            p.Expect("Out of Tokens");
-            sent = s.Requests.Count;
-            p.Tap("button_store");
-            p.ExpectState(maingame.gamestatestore);
-            Assert.Equal(sent, s.Requests.Count);
-            Assert.Empty(s.Games);
-            Assert.Equal("", p.Errors);
+        // Out of tokens: the returning player's wallet has none.
+        s.Users.Last().Tokens = 0;
+        p = Login(p.Device);
+        p.MenuLink("play");
+        p.Tap("Random Opponent");
+        p.Expect("Out of Tokens");
+        int sent = s.Requests.Count;
+        p.Tap("button_store");
+        p.ExpectState(maingame.gamestatestore);
+        Assert.Equal(sent, s.Requests.Count);
+        Assert.Empty(s.Games);
+
+        // Unlimited tokens need none.
+        s.Users.Last().Unlt = 1;
+        p = Login(p.Device);
+        p.MenuLink("play");
+        p.Tap("Random Opponent");
+        p.ExpectState(maingame.gamestatecatlist2);
+        Assert.Equal("", p.Errors);
     }
 
     [Fact]
     public void ChallengeFriend()
     {
         using GameServer.Server s = Player.Server();
-            Player b = new Player();
-            b.SignUp();
-            GameServer.User ub = s.Users.Last();
-            Player a = new Player();
-            a.SignUp();
-            s.Users.Last().Friends.Add(ub.Id);
-            a = Login(a.Device);
-            a.MenuLink("play");
-            a.Tap("Challenge Friend");
-            a.Tap(ub.Name);
-            a.Tap("General Knowledge");
-            a.Tap("Long Game\n9 Pins");
-            OnBoard(a);
-            Assert.NotNull(a.Find(ub.Name));
-            Assert.Contains("\"opp\":\"" + ub.Id + "\"", s.Requests.Last());
-            Assert.Equal("", a.Errors);
+        Player b = new Player();
+        b.SignUp();
+        GameServer.User ub = s.Users.Last();
+        Player a = new Player();
+        a.SignUp();
+        s.Users.Last().Friends.Add(ub.Id);
+        a = Login(a.Device);
+        a.MenuLink("play");
+        a.Tap("Challenge Friend");
+        a.Tap(ub.Name);
+        a.Tap("General Knowledge");
+        a.Tap("Long Game\n9 Pins");
+        OnBoard(a);
+        Assert.NotNull(a.Find(ub.Name));
+        Assert.Contains("\"opp\":\"" + ub.Id + "\"", s.Requests.Last());
+        Assert.Equal("", a.Errors);
 
-            // The friend sees the game in its active games.
-            b = Login(b.Device);
-            b.Expect("has\nchallenged you");
-            b.Tap("Done");
-            b.MenuLink("play");
-            b.Tap("Active Games");
-            b.Expect("Waiting for\n" + a.Game.gamedata.UserName);
-            Assert.Equal("", b.Errors);
+        // The friend sees the game in its active games.
+        b = Login(b.Device);
+        b.Expect("has\nchallenged you");
+        b.Tap("Done");
+        b.MenuLink("play");
+        b.Tap("Active Games");
+        b.Expect("Waiting for\n" + a.Game.gamedata.UserName);
+        Assert.Equal("", b.Errors);
     }
 
     [Fact]
     public void TakeTurn()
     {
         using GameServer.Server s = Player.Server();
-        Player p = Start(s);
+        Player p = Start();
         GameServer.User u = s.Users.Last();
         int coins = u.Coins;
 
@@ -205,8 +225,8 @@ public class PlayTests
         float most = 0;
         Assert.True(p.Until(() =>
         {
-            most = Math.Max(most, p.Find("tarot_spirits")?.W ?? 0);
-            return most > 120 && p.Game.tarotHLstatus == 0;
+        most = Math.Max(most, p.Find("tarot_spirits")?.W ?? 0);
+        return most > 120 && p.Game.tarotHLstatus == 0;
         }));
         Assert.Equal(120, p.Find("tarot_spirits").W);
         Ask(p);
@@ -237,7 +257,7 @@ public class PlayTests
     public void TimerRunningOutIsAMistake()
     {
         using GameServer.Server s = Player.Server();
-        Player p = Start(s);
+        Player p = Start();
         Spot(p, 0);
         Ask(p);
         ToMenu(p);
@@ -252,7 +272,7 @@ public class PlayTests
     public void CursedPin()
     {
         using GameServer.Server s = Player.Server();
-        Player p = Start(s);
+        Player p = Start();
         Assert.Equal(1, p.Game.NewBoard);
         GameServer.Game g = Game(s);
         g.Board = 1;
@@ -285,7 +305,7 @@ public class PlayTests
     public void AnswerCountFollowsBuffs()
     {
         using GameServer.Server s = Player.Server();
-        Player p = Start(s);
+        Player p = Start();
         Reopen(p, s, g => g.Buffs[0, 2] = 1);
         Spot(p, 0);
         Ask(p);
@@ -299,6 +319,165 @@ public class PlayTests
         Spot(p, 0);
         Ask(p);
         Assert.Equal(3, p.Game.answercount);
+        Assert.Equal("", p.Errors);
+    }
+
+    [Fact]
+    public void TarotCards()
+    {
+        using GameServer.Server s = Player.Server();
+        Player p = Start();
+        GameServer.User u = s.Users.Last();
+        Spot(p, 0);
+        Ask(p);
+
+        // 50/50: its card hint first; Use leaves two answers for 4 coins.
+        Card(p, "tarot_5050");
+        p.Expect("Cost: 4 Coins");
+        p.Tap("Use");
+        Assert.Equal(2, p.Game.answercount);
+        Assert.Equal(96, p.Game.coins);
+
+        // TIME: Cancel on its hint costs nothing; the next tap adds 30 seconds for 2 coins.
+        Card(p, "tarot_time");
+        p.Tap("Cancel");
+        Assert.Equal(Question, p.Game.gamestate);
+        Assert.Equal(96, p.Game.coins);
+        int left = p.Game.timeleft;
+        Card(p, "tarot_time");
+        Assert.InRange(p.Game.timeleft, left + 25, left + 30);
+        Assert.Equal(94, p.Game.coins);
+
+        // SPIRIT: the right answer alone, once a game.
+        Card(p, "tarot_spirits");
+        p.Tap("Use");
+        Assert.Equal(1, p.Game.answercount);
+        Assert.Equal(84, p.Game.coins);
+        Card(p, "tarot_spirits");
+        Assert.Equal(84, p.Game.coins);
+
+        // SWAP: the server puts a new question on the spot.
+        string q = p.Game.questionstr;
+        Card(p, "tarot_swap");
+        p.Tap("Use");
+        Ask(p);
+        Assert.NotEqual(q, p.Game.questionstr);
+        Assert.Contains("\"action\":2034", s.Requests.Last());
+        Assert.Equal(2, u.Swaps);
+
+        // SKIP: the server takes the spot and the board comes back.
+        Card(p, "tarot_skip");
+        p.Tap("Use");
+        p.ExpectState(Board);
+        Assert.Contains("\"action\":2033", s.Requests.Last());
+        Assert.Equal(2, u.Skips);
+        Assert.Equal(100 - 4 - 2 - 10 - 3 - 5, u.Coins);
+
+        // The spirit card stays used for the rest of the game.
+        Spot(p, 0);
+        Ask(p);
+        Card(p, "tarot_spirits");
+        Assert.Equal(4, p.Game.answercount);
+        Assert.Equal(u.Coins, p.Game.coins);
+        Assert.Equal("", p.Errors);
+    }
+
+    // Without the coins a card does nothing, not even its hint.
+    [Fact]
+    public void TarotCardRefusedWithoutCoins()
+    {
+        using GameServer.Server s = Player.Server();
+        Player p = Start();
+        Reopen(p, s, g => s.Users.Last().Coins = 3);
+        Spot(p, 0);
+        Ask(p);
+        int sent = s.Requests.Count;
+        foreach (string card in new[] { "tarot_spirits", "tarot_5050", "tarot_skip" })
+        {
+        p.Tap(card);
+        Assert.Equal(Question, p.Game.gamestate);
+        }
+        Assert.Equal(3, p.Game.coins);
+        Assert.Equal(4, p.Game.answercount);
+        Assert.Equal(sent, s.Requests.Count);
+        Assert.Equal(0, p.Game.gamedata.Hints2);
+        Assert.Equal("", p.Errors);
+    }
+
+    [Fact]
+    public void PinsByHand()
+    {
+        using GameServer.Server s = Player.Server();
+        Player p = new Player();
+        p.SignUp();
+        p.MenuLink("options");
+        p.Tap("Auto Pins: ON");
+        p.Expect("Auto Pins: OFF");
+        p.Tap("Done");
+        Settle(p);
+        Start(p: p);
+        Spot(p, 2);
+        Answer(p, true);
+        Assert.True(p.Until(() => p.Game.gamestate == maingame.gamestatemanualpin || p.Game.gamestate == maingame.gamestatetransitionhint));
+        Hints(p);
+        p.ExpectState(maingame.gamestatemanualpin);
+
+        // A tap beside the doll does nothing; a tap on it places the pin there.
+        maingame g = p.Game;
+        Engine.Tap(g.dollsxloc[1] - 140, g.dollsyloc[1]);
+        p.Frames(30);
+        Assert.Equal(maingame.gamestatemanualpin, g.gamestate);
+        Engine.Tap(g.dollsxloc[1] + 10, g.dollsyloc[1] - 20);
+        p.ExpectState(Board);
+        Assert.Contains("\"OL\":\"138,236,\"", s.Requests.Last());
+        Assert.Equal(1, Game(s).PinCount(1));
+        Assert.Equal("", p.Errors);
+    }
+
+    // The last pin wins (put by Auto Pins where there is room on the doll), and a spirit pin
+    // answered wrong gives the player the last pin and loses; the server counts both.
+    [Fact]
+    public void WinAndLose()
+    {
+        using GameServer.Server s = Player.Server();
+        Player p = Start("Short Game\n5 Pins");
+        GameServer.User u = s.Users.Last();
+        Reopen(p, s, g => { g.Ids[1] = "1111"; g.Locs[1] = Pins(4); });
+        Assert.Equal(4, p.Game.opppins);
+        Spot(p, 2);
+        Answer(p, true);
+        p.ExpectState(maingame.gamestatewinner);
+        p.Expect("YOU DEFEATED\nMystic Bot\n5 Pins - 0 Pins");
+        Assert.Matches("\"OL\":\"(\\d+,\\d+,){5}\"", s.Requests.Last());
+        p.Tap("Continue");
+        p.ExpectState(Menu);
+        Assert.Equal(1, u.Wins);
+        Assert.Equal(1, s.Bot.Losses);
+
+        Start("Short Game\n5 Pins", p);
+        Reopen(p, s, g => { g.Ids[0] = "1111"; g.Locs[0] = Pins(4); g.Spots.First(x => x.Status > 0).Type = 4; });
+        Spot(p, 4);
+        Answer(p, false);
+        p.ExpectState(maingame.gamestateloser);
+        p.Expect("Mystic Bot");
+        p.Tap("Continue");
+        ToMenu(p);
+        Assert.Equal(1, u.Losses);
+        Assert.Equal(1, s.Bot.Wins);
+        Assert.Equal("", p.Errors);
+    }
+
+    [Fact]
+    public void SaveAndLeave()
+    {
+        using GameServer.Server s = Player.Server();
+        Player p = Start();
+        p.Tap("savegamesign");
+        p.ExpectState(Menu);
+        Assert.Contains("\"action\":2035", s.Requests.Last(r => !r.Contains("2064")));
+        p.MenuLink("play");
+        p.Tap("Active Games");
+        p.Expect("Mystic Bot\nGeneral Knowledge");
         Assert.Equal("", p.Errors);
     }
 }

@@ -354,7 +354,8 @@ public partial class Server
         o.T("New", g.Board == 0 ? 1 : 0);
     }
 
-    string Play(User u, Game g, Reply o)
+    // A skip's report has no YST: its reply leaves the spirit card as the device holds it.
+    string Play(User u, Game g, Reply o, bool spirit = true)
     {
         u.Current = g.Id;
         int me = g.Of(u.Id), op = 1 - me;
@@ -363,8 +364,9 @@ public partial class Server
         o.T("GID", g.Id).T("Cat", g.Cat.Name).T("OppName", opp.Name).T("OppDoll", opp.Doll).T("YouDoll", u.Doll);
         Board(g, o);
         o.T("YouPins", g.PinCount(me)).T("OppPins", g.PinCount(op)).T("YouIDs", g.Ids[me]).T("OppIDs", g.Ids[op])
-            .T("YouLocs", g.Locs[me]).T("OppLocs", g.Locs[op]).T("UnpackPins", "").T("YST", g.Yst[me])
-            .T("YouXT", g.Buffs[me, 0]).T("YouLT", g.Buffs[me, 1]).T("YouMA", g.Buffs[me, 2]).T("YouLA", g.Buffs[me, 3]);
+            .T("YouLocs", g.Locs[me]).T("OppLocs", g.Locs[op]).T("UnpackPins", "");
+        if (spirit) o.T("YST", g.Yst[me]);
+        o.T("YouXT", g.Buffs[me, 0]).T("YouLT", g.Buffs[me, 1]).T("YouMA", g.Buffs[me, 2]).T("YouLA", g.Buffs[me, 3]);
         return End(o, u, "PLAY");
     }
 
@@ -408,7 +410,7 @@ public partial class Server
         {
             u.Skips = Math.Max(0, u.Skips - 1);
             NextBoard(g);
-            return Play(u, g, o);
+            return Play(u, g, o, false);
         }
         int before = g.PinCount(op);
         g.Ids[me] = q.S("YI");
