@@ -1,3 +1,4 @@
+using GameServer;
 using UnityEngine;
 using Xunit;
 
@@ -20,13 +21,6 @@ public class PlayTests
         p.Tap(length);
         OnBoard(p);
         return p;
-    }
-
-    static void OnBoard(Player p)
-    {
-        Assert.True(p.Until(() => p.Game.gamestate == Board || p.Game.gamestate == maingame.gamestatetransitionhint));
-        Hints(p);
-        p.ExpectState(Board);
     }
 
     // Waits for the main menu with no request running (the push registration follows a login).
@@ -62,15 +56,19 @@ public class PlayTests
         p.ExpectState(Menu);
     }
 
-    // Hints closed, the question waits for an answer.
-    static void Ask(Player p)
+    // Waits for the board or the question, closing the hints that open on the way.
+    static void Reach(Player p, int state)
     {
         do
         {
-            Assert.True(p.Until(() => p.Game.gamestate is Question or maingame.gamestatetransitionhint or maingame.gamestatetransitioniconhint));
+            Assert.True(p.Until(() => p.Game.gamestate is maingame.gamestatetransitionhint or maingame.gamestatetransitioniconhint || p.Game.gamestate == state));
             Hints(p);
-        } while (p.Game.gamestate != Question);
+        } while (p.Game.gamestate != state);
     }
+
+    static void OnBoard(Player p) => Reach(p, Board);
+
+    static void Ask(Player p) => Reach(p, Question);
 
     // Taps a tarot card once the last card played has flown off (the game takes no other before).
     static void Card(Player p, string card)
@@ -98,19 +96,19 @@ public class PlayTests
         p.Tap(g.answerstr[i]);
     }
 
-    static GameServer.Game Game(GameServer.Server s) => s.Games.Last();
+    static Game Current(Server s) => s.Games.Last();
 
     static string Pins(int n) => n == 0 ? "0,0," : string.Concat(Enumerable.Range(0, n).Select(i => 70 + 10 * i + "," + (150 + 30 * i) + ","));
 
     // Puts the game on the server back on the board: the player hands the turn to the computer
     // opponent with a wrong answer, the test sets up the server's game, and the game-ready plaque
     // opens it again.
-    static void Reopen(Player p, GameServer.Server s, Action<GameServer.Game> setup)
+    static void Reopen(Player p, Server s, Action<Game> setup)
     {
         Spot(p, 0);
         Answer(p, false);
         ToMenu(p);
-        setup(Game(s));
+        setup(Current(s));
         p.Tap("gameready");
         OnBoard(p);
     }
@@ -118,7 +116,7 @@ public class PlayTests
     [Fact]
     public void StartRandomGame()
     {
-        using GameServer.Server s = Player.Server();
+        using Server s = Player.Server();
         Player p = new Player();
         p.SignUp();
         p.MenuLink("play");
@@ -137,7 +135,7 @@ public class PlayTests
         Assert.NotNull(p.Find("Mystic Bot"));
         Assert.NotNull(p.Find("General Knowledge"));
         Assert.Contains("\"action\":2010,\"CAT\":1,\"PINS\":9", s.Requests.Last());
-        Assert.Equal(9, Game(s).WinPins);
+        Assert.Equal(9, Current(s).WinPins);
         Assert.Equal(4, s.Users.Last().Tokens);
         Assert.Equal("", p.Errors);
     }
@@ -145,7 +143,7 @@ public class PlayTests
     [Fact]
     public void GameLengthAndTokenChecks()
     {
-        using GameServer.Server s = Player.Server();
+        using Server s = Player.Server();
         s.Pas = 0;
         Player p = new Player();
         p.SignUp();
@@ -180,10 +178,10 @@ public class PlayTests
     [Fact]
     public void ChallengeFriend()
     {
-        using GameServer.Server s = Player.Server();
+        using Server s = Player.Server();
         Player b = new Player();
         b.SignUp();
-        GameServer.User ub = s.Users.Last();
+        User ub = s.Users.Last();
         Player a = new Player();
         a.SignUp();
         s.Users.Last().Friends.Add(ub.Id);
@@ -211,9 +209,9 @@ public class PlayTests
     [Fact]
     public void TakeTurn()
     {
-        using GameServer.Server s = Player.Server();
+        using Server s = Player.Server();
         Player p = Start();
-        GameServer.User u = s.Users.Last();
+        User u = s.Users.Last();
         int coins = u.Coins;
 
         // The first coin spot explains itself; then the question, its four answers and its timer.
@@ -225,8 +223,8 @@ public class PlayTests
         float most = 0;
         Assert.True(p.Until(() =>
         {
-        most = Math.Max(most, p.Find("tarot_spirits")?.W ?? 0);
-        return most > 120 && p.Game.tarotHLstatus == 0;
+            most = Math.Max(most, p.Find("tarot_spirits")?.W ?? 0);
+            return most > 120 && p.Game.tarotHLstatus == 0;
         }));
         Assert.Equal(120, p.Find("tarot_spirits").W);
         Ask(p);
@@ -249,14 +247,14 @@ public class PlayTests
         ToMenu(p);
         Assert.Contains(s.Requests, r => r.Contains("\"action\":2031"));
         Assert.Equal(1, u.Wrong);
-        Assert.Equal(2, Game(s).Moves[1] + Game(s).Moves[0]);
+        Assert.Equal(2, Current(s).Moves[1] + Current(s).Moves[0]);
         Assert.Equal("", p.Errors);
     }
 
     [Fact]
     public void TimerRunningOutIsAMistake()
     {
-        using GameServer.Server s = Player.Server();
+        using Server s = Player.Server();
         Player p = Start();
         Spot(p, 0);
         Ask(p);
@@ -271,12 +269,12 @@ public class PlayTests
     [Fact]
     public void CursedPin()
     {
-        using GameServer.Server s = Player.Server();
+        using Server s = Player.Server();
         Player p = Start();
         Assert.Equal(1, p.Game.NewBoard);
-        GameServer.Game g = Game(s);
+        Game g = Current(s);
         g.Board = 1;
-        foreach (GameServer.Spot x in g.Spots) x.Type = 1;
+        foreach (var x in g.Spots) x.Type = 1;
         Spot(p, 0);
         Answer(p, true);
         p.ExpectState(Board);
@@ -304,7 +302,7 @@ public class PlayTests
     [Fact]
     public void AnswerCountFollowsBuffs()
     {
-        using GameServer.Server s = Player.Server();
+        using Server s = Player.Server();
         Player p = Start();
         Reopen(p, s, g => g.Buffs[0, 2] = 1);
         Spot(p, 0);
@@ -313,7 +311,7 @@ public class PlayTests
         Assert.All(p.Game.answerstr.Take(5), a => Assert.NotNull(p.Find(a)));
         Answer(p, false);
         ToMenu(p);
-        Game(s).Buffs[0, 3] = 1;
+        Current(s).Buffs[0, 3] = 1;
         p.Tap("gameready");
         OnBoard(p);
         Spot(p, 0);
@@ -325,9 +323,9 @@ public class PlayTests
     [Fact]
     public void TarotCards()
     {
-        using GameServer.Server s = Player.Server();
+        using Server s = Player.Server();
         Player p = Start();
-        GameServer.User u = s.Users.Last();
+        User u = s.Users.Last();
         Spot(p, 0);
         Ask(p);
 
@@ -386,7 +384,7 @@ public class PlayTests
     [Fact]
     public void TarotCardRefusedWithoutCoins()
     {
-        using GameServer.Server s = Player.Server();
+        using Server s = Player.Server();
         Player p = Start();
         Reopen(p, s, g => s.Users.Last().Coins = 3);
         Spot(p, 0);
@@ -394,8 +392,8 @@ public class PlayTests
         int sent = s.Requests.Count;
         foreach (string card in new[] { "tarot_spirits", "tarot_5050", "tarot_skip" })
         {
-        p.Tap(card);
-        Assert.Equal(Question, p.Game.gamestate);
+            p.Tap(card);
+            Assert.Equal(Question, p.Game.gamestate);
         }
         Assert.Equal(3, p.Game.coins);
         Assert.Equal(4, p.Game.answercount);
@@ -407,7 +405,7 @@ public class PlayTests
     [Fact]
     public void PinsByHand()
     {
-        using GameServer.Server s = Player.Server();
+        using Server s = Player.Server();
         Player p = new Player();
         p.SignUp();
         p.MenuLink("options");
@@ -430,7 +428,7 @@ public class PlayTests
         Engine.Tap(g.dollsxloc[1] + 10, g.dollsyloc[1] - 20);
         p.ExpectState(Board);
         Assert.Contains("\"OL\":\"138,236,\"", s.Requests.Last());
-        Assert.Equal(1, Game(s).PinCount(1));
+        Assert.Equal(1, Current(s).PinCount(1));
         Assert.Equal("", p.Errors);
     }
 
@@ -439,18 +437,22 @@ public class PlayTests
     [Fact]
     public void WinAndLose()
     {
-        using GameServer.Server s = Player.Server();
+        using Server s = Player.Server();
         Player p = Start("Short Game\n5 Pins");
-        GameServer.User u = s.Users.Last();
+        User u = s.Users.Last();
         Reopen(p, s, g => { g.Ids[1] = "1111"; g.Locs[1] = Pins(4); });
         Assert.Equal(4, p.Game.opppins);
         Spot(p, 2);
         Answer(p, true);
         p.ExpectState(maingame.gamestatewinner);
         p.Expect("YOU DEFEATED\nMystic Bot\n5 Pins - 0 Pins");
-        Assert.Matches("\"OL\":\"(\\d+,\\d+,){5}\"", s.Requests.Last());
+        Assert.NotNull(p.Find(u.Name));
+        string[] ol = Current(s).Locs[1].Split(',');
+        Assert.Equal(11, ol.Length);
+        Assert.InRange(int.Parse(ol[8]), 25, 230);
+        Assert.InRange(int.Parse(ol[9]), 51, 460);
         p.Tap("Continue");
-        p.ExpectState(Menu);
+        ToMenu(p);
         Assert.Equal(1, u.Wins);
         Assert.Equal(1, s.Bot.Losses);
 
@@ -459,7 +461,7 @@ public class PlayTests
         Spot(p, 4);
         Answer(p, false);
         p.ExpectState(maingame.gamestateloser);
-        p.Expect("Mystic Bot");
+        p.Expect("YOU WERE\nDEFEATED BY\nMystic Bot\n5 Pins - 0 Pins");
         p.Tap("Continue");
         ToMenu(p);
         Assert.Equal(1, u.Losses);
@@ -470,7 +472,7 @@ public class PlayTests
     [Fact]
     public void SaveAndLeave()
     {
-        using GameServer.Server s = Player.Server();
+        using Server s = Player.Server();
         Player p = Start();
         p.Tap("savegamesign");
         p.ExpectState(Menu);
