@@ -70,11 +70,13 @@ public class Player
 
     public bool Shows(string text) => Engine.Showing().Any(s => s.Text != null && s.Text.Contains(text));
 
-    // Waits for the thing to show and settle, then taps on it.
+    // Waits for the thing to show and settle, and for no request to be running (the game takes
+    // no taps then), then taps on it.
     public void Tap(string text)
     {
         Assert.True(Until(() => Find(text) != null), "not on screen: " + text + "\n" + Screen());
         Frames(60);
+        Assert.True(Until(() => Game.gamestate != maingame.gamestatenetworking));
         Shown s = Find(text);
         Engine.Tap(s.X, s.Y);
         Frames(5);

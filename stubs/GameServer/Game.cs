@@ -603,9 +603,12 @@ public partial class Server
         else
         {
             u.CodesUsed.Add(code);
-            u.Coins += gift.Coins;
             u.Tokens += gift.Tokens;
             Alert(o, "Game Code", gift.Tokens > 0 ? "You received " + gift.Tokens + " game tokens!" : "You received " + gift.Coins + " coins!", gift.Coins);
+            // The game adds the alert's coins to its wallet as they slide in, so Coins goes without them.
+            Wallet(u, o);
+            u.Coins += gift.Coins;
+            return;
         }
         Wallet(u, o);
     }
