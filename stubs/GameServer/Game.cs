@@ -167,6 +167,8 @@ public partial class Server
             if (state == "MAINMENU" && u.AchvWaiting.Count > 0)
             {
                 var a = Achvs[u.AchvWaiting.Dequeue()];
+                // Credited after the wallet went out: the game slides these coins onto it.
+                u.Coins += a.Coins;
                 o.T("Achv0", a.Title).T("Achv1", a.Text).T("Achv2", a.Coins).T("Achv3", a.Share).T("Achv4", 1);
             }
         }
@@ -288,7 +290,6 @@ public partial class Server
     {
         if (u.Achievements.Contains(id)) return;
         u.Achievements.Add(id);
-        u.Coins += Achvs[id].Coins;
         u.AchvWaiting.Enqueue(id);
     }
 
