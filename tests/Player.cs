@@ -107,6 +107,8 @@ public class Player
     // menu's foreground art, which hangs from its top centre.
     public void MenuLink(string link)
     {
+        Frames(60);
+        Assert.True(Until(() => Game.gamestate != maingame.gamestatenetworking));
         Shown fg = Find("splashscreen_foreground");
         float x = (Field(link + "xloc1") + Field(link + "xloc2")) / 2 - 960;
         float y = (Field(link + "yloc1") + Field(link + "yloc2")) / 2;
