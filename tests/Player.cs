@@ -71,12 +71,12 @@ public class Player
     public bool Shows(string text) => Engine.Showing().Any(s => s.Text != null && s.Text.Contains(text));
 
     // Waits for the thing to show and settle, and for no request to be running (the game takes
-    // no taps then), then taps on it.
+    // no taps then, but for the network error dialog's), then taps on it.
     public void Tap(string text)
     {
         Assert.True(Until(() => Find(text) != null), "not on screen: " + text + "\n" + Screen());
         Frames(60);
-        Assert.True(Until(() => Game.gamestate != maingame.gamestatenetworking));
+        Assert.True(Until(() => Game.gamestate != maingame.gamestatenetworking || Game.netalertstatus != 0));
         Shown s = Find(text);
         Engine.Tap(s.X, s.Y);
         Frames(5);
@@ -107,6 +107,8 @@ public class Player
     // menu's foreground art, which hangs from its top centre.
     public void MenuLink(string link)
     {
+        Frames(60);
+        Assert.True(Until(() => Game.gamestate != maingame.gamestatenetworking));
         Shown fg = Find("splashscreen_foreground");
         float x = (Field(link + "xloc1") + Field(link + "xloc2")) / 2 - 960;
         float y = (Field(link + "yloc1") + Field(link + "yloc2")) / 2;
