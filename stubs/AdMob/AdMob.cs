@@ -7,14 +7,19 @@ public enum AdMobAdPlacement { TopLeft }
 
 public static class AdMobAndroid
 {
-    internal static bool interstitialReady;
+    internal static bool interstitialReady, bannerCreated;
+
+    // What the player would see of the ads: the banner up, and how many interstitials came.
+    public static bool bannerShowing { get; internal set; }
+    public static int interstitialsShown { get; internal set; }
 
     public static void createBanner(string adUnitId, AdMobAndroidAd type, AdMobAdPlacement placement)
     {
+        bannerCreated = bannerShowing = true;
         Engine.Post(AdMobAndroidManager.BannerLoaded);
     }
 
-    public static void hideBanner(bool shouldHide) { }
+    public static void hideBanner(bool shouldHide) { bannerShowing = bannerCreated && !shouldHide; }
 
     public static void requestInterstital(string adUnitId)
     {
@@ -26,6 +31,7 @@ public static class AdMobAndroid
     public static void displayInterstital()
     {
         interstitialReady = false;
+        interstitialsShown++;
         Engine.Post(AdMobAndroidManager.InterstitialShown);
     }
 }
@@ -44,7 +50,8 @@ public static class AdMobAndroidManager
         Engine.Cleared += () =>
         {
             receivedAdEvent = interstitialReceivedAdEvent = interstitialPresentingScreenEvent = interstitialDismissingScreenEvent = null;
-            AdMobAndroid.interstitialReady = false;
+            AdMobAndroid.interstitialReady = AdMobAndroid.bannerCreated = AdMobAndroid.bannerShowing = false;
+            AdMobAndroid.interstitialsShown = 0;
         };
     }
 

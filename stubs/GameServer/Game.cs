@@ -598,15 +598,20 @@ public partial class Server
     void SubmitCode(User u, Req q, Reply o)
     {
         string code = new string(q.S("code").Where(char.IsLetterOrDigit).ToArray()).ToUpperInvariant();
-        if (!Codes.TryGetValue(code, out var gift)) Alert(o, "Game Code", "That code is not valid.");
-        else if (u.CodesUsed.Contains(code)) Alert(o, "Game Code", "You have already used this code.");
+        string msg;
+        int coins = 0;
+        if (!Codes.TryGetValue(code, out var gift)) msg = "That code is not valid.";
+        else if (u.CodesUsed.Contains(code)) msg = "You have already used this code.";
         else
         {
             u.CodesUsed.Add(code);
-            u.Coins += gift.Coins;
+            coins = gift.Coins;
             u.Tokens += gift.Tokens;
-            Alert(o, "Game Code", gift.Tokens > 0 ? "You received " + gift.Tokens + " game tokens!" : "You received " + gift.Coins + " coins!", gift.Coins);
+            msg = gift.Tokens > 0 ? "You received " + gift.Tokens + " game tokens!" : "You received " + gift.Coins + " coins!";
         }
+        // The wallet goes out before the gift's coins: the client adds the alert's coins as they slide in.
         Wallet(u, o);
+        u.Coins += coins;
+        Alert(o, "Game Code", msg, coins);
     }
 }
