@@ -167,6 +167,8 @@ public partial class Server
             if (state == "MAINMENU" && u.AchvWaiting.Count > 0)
             {
                 var a = Achvs[u.AchvWaiting.Dequeue()];
+                // Credited after the wallet went out: the game slides these coins onto it.
+                u.Coins += a.Coins;
                 o.T("Achv0", a.Title).T("Achv1", a.Text).T("Achv2", a.Coins).T("Achv3", a.Share).T("Achv4", 1);
             }
         }
@@ -288,7 +290,6 @@ public partial class Server
     {
         if (u.Achievements.Contains(id)) return;
         u.Achievements.Add(id);
-        u.Coins += Achvs[id].Coins;
         u.AchvWaiting.Enqueue(id);
     }
 
@@ -600,15 +601,20 @@ public partial class Server
     void SubmitCode(User u, Req q, Reply o)
     {
         string code = new string(q.S("code").Where(char.IsLetterOrDigit).ToArray()).ToUpperInvariant();
-        if (!Codes.TryGetValue(code, out var gift)) Alert(o, "Game Code", "That code is not valid.");
-        else if (u.CodesUsed.Contains(code)) Alert(o, "Game Code", "You have already used this code.");
+        string msg;
+        int coins = 0;
+        if (!Codes.TryGetValue(code, out var gift)) msg = "That code is not valid.";
+        else if (u.CodesUsed.Contains(code)) msg = "You have already used this code.";
         else
         {
             u.CodesUsed.Add(code);
-            u.Coins += gift.Coins;
+            coins = gift.Coins;
             u.Tokens += gift.Tokens;
-            Alert(o, "Game Code", gift.Tokens > 0 ? "You received " + gift.Tokens + " game tokens!" : "You received " + gift.Coins + " coins!", gift.Coins);
+            msg = gift.Tokens > 0 ? "You received " + gift.Tokens + " game tokens!" : "You received " + gift.Coins + " coins!";
         }
+        // The wallet goes out before the gift's coins: the client adds the alert's coins as they slide in.
         Wallet(u, o);
+        u.Coins += coins;
+        Alert(o, "Game Code", msg, coins);
     }
 }
