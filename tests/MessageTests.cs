@@ -14,15 +14,6 @@ public class MessageTests
         p.Frames(5);
     }
 
-    // Taps the open alert's button (a list under it may show a button of the same name).
-    static void CloseAlert(Player p)
-    {
-        p.Frames(60);
-        Shown b = Engine.Showing().First(s => s.Text == p.Game.alertbutton);
-        Engine.Tap(b.X, b.Y);
-        Assert.True(p.Until(() => p.Game.alertstatus == 0));
-    }
-
     static List<Shown> Fields(Player p, int count)
     {
         Assert.True(p.Until(() => Engine.Showing().Count(s => s.Kind == "field") == count), Player.Screen());
@@ -60,7 +51,7 @@ public class MessageTests
         p.Frames(60);
         Assert.Equal(200, p.Game.coins);
         Assert.Equal(200, UserOf(server, p).Coins);
-        CloseAlert(p);
+        p.CloseAlert();
         Assert.False(p.Shows("You received"));
         Assert.Equal("", p.Errors);
     });
@@ -119,20 +110,18 @@ public class MessageTests
         a.SignUp();
         a.MenuLink("play");
         a.Tap("Find Friends");
-        Shown field = Fields(a, 1)[0];
-        Engine.Tap(field.X, field.Y);
-        Engine.Type(name);
+        a.Type(name);
         a.Tap("Find");
         a.Tap(name + "\nAdd Friend");
         a.Expect(name + " is now");
-        CloseAlert(a);
+        a.CloseAlert();
 
         // The friend's next reply carries the push: its popup shows at once.
         b = new Player(b.Device);
         b.Tap("taldavio_1920");
         b.Expect(a.Game.gamedata.UserName + " added");
         Assert.Equal("Push", b.Game.alerttitle);
-        CloseAlert(b);
+        b.CloseAlert();
         Assert.Equal("", b.Errors);
     });
 

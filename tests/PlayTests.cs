@@ -24,11 +24,11 @@ public class PlayTests
     }
 
     // Waits for the main menu with no request running (the push registration follows a login).
-    static void Settle(Player p) =>
+    internal static void Settle(Player p) =>
         Assert.True(p.Until(() => p.Game.gamestate == Menu && p.Game.SentRegister && !p.Game.websocketsending));
 
     // The player on this device logs in again from the title screen.
-    static Player Login(string device)
+    internal static Player Login(string device)
     {
         Player p = new Player(device);
         p.Tap("taldavio_1920");
@@ -49,7 +49,7 @@ public class PlayTests
 
     // Back on the main menu after a lost turn; the promo that may open in the interstitial's place
     // is closed.
-    static void ToMenu(Player p)
+    internal static void ToMenu(Player p)
     {
         Assert.True(p.Until(() => p.Game.gamestate == Menu || p.Game.promostatus == 3));
         if (p.Game.promostatus == 3) p.Tap("button_done2");
@@ -66,7 +66,7 @@ public class PlayTests
         } while (p.Game.gamestate != state);
     }
 
-    static void OnBoard(Player p) => Reach(p, Board);
+    internal static void OnBoard(Player p) => Reach(p, Board);
 
     static void Ask(Player p) => Reach(p, Question);
 
@@ -78,7 +78,7 @@ public class PlayTests
     }
 
     // Taps the first live spot of the type on the board; returns its index.
-    static int Spot(Player p, int type)
+    internal static int Spot(Player p, int type)
     {
         maingame g = p.Game;
         int i = Enumerable.Range(0, 25).First(i => g.SpotStatus[i] != 0 && g.SpotType[i] == type);
@@ -88,7 +88,7 @@ public class PlayTests
     }
 
     // Waits for the question and taps the right answer or a wrong one.
-    static void Answer(Player p, bool right)
+    internal static void Answer(Player p, bool right)
     {
         Ask(p);
         maingame g = p.Game;

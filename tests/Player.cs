@@ -92,6 +92,26 @@ public class Player
         Assert.True(Until(() => Game.gamestate == state, seconds), "gamestate " + Game.gamestate + ", not " + state + "\n" + Screen());
     }
 
+    // Taps the text field shown and types into it.
+    public void Type(string text)
+    {
+        Assert.True(Until(() => Engine.Showing().Any(s => s.Kind == "field")), Screen());
+        Frames(60);
+        Shown f = Engine.Showing().Last(s => s.Kind == "field");
+        Engine.Tap(f.X, f.Y);
+        Engine.Type(text);
+        Frames(3);
+    }
+
+    // Taps the open alert's button (a list under it may show a button of the same name).
+    public void CloseAlert()
+    {
+        Frames(60);
+        Shown b = Engine.Showing().First(s => s.Text == Game.alertbutton);
+        Engine.Tap(b.X, b.Y);
+        Assert.True(Until(() => Game.alertstatus == 0));
+    }
+
     // A new device player: title, splash, the new-player button, then the main menu with the
     // server's welcome panel closed.
     public void SignUp()

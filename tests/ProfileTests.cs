@@ -6,17 +6,6 @@ public class ProfileTests
 {
     static GameServer.User Me(GameServer.Server s, Player p) => s.Users.Find(u => u.DeviceId == p.Device);
 
-    // Taps the text field shown and types into it.
-    static void Type(Player p, string text)
-    {
-        Assert.True(p.Until(() => Engine.Showing().Any(s => s.Kind == "field")), Player.Screen());
-        p.Frames(60);
-        Shown f = Engine.Showing().Last(s => s.Kind == "field");
-        Engine.Tap(f.X, f.Y);
-        Engine.Type(text);
-        p.Frames(3);
-    }
-
     // Taps a main menu link once the menu takes taps (no request running, no panel open).
     static void Link(Player p, string link, Func<bool> open)
     {
@@ -109,7 +98,7 @@ public class ProfileTests
         p.SignUp();
         Rename(p);
         p.Expect("Enter new name.");
-        Type(p, "Voodoo Queen Of The Night");
+        p.Type("Voodoo Queen Of The Night");
         Assert.NotNull(Engine.Showing().Find(s => s.Kind == "field" && s.Text == "Voodoo Queen Of "));
         p.Tap("Rename");
         Assert.True(p.Until(() => Me(server, p).Name == "Voodoo Queen Of"));
@@ -118,7 +107,7 @@ public class ProfileTests
 
         Options(p);
         p.Tap("Voodoo Queen Of\nRENAME");
-        Type(p, "Mambo");
+        p.Type("Mambo");
         p.Tap("Rename");
         p.Expect("Mambo\nRENAME");
         Assert.True(p.Until(() => Me(server, p).Name == "Mambo"));
@@ -136,12 +125,12 @@ public class ProfileTests
         p.SignUp();
         string name = Me(server, p).Name;
         Rename(p);
-        Type(p, "   ");
+        p.Type("   ");
         p.Tap("Rename");
         Assert.True(p.Until(() => p.Game.gamedata.UserName == name));
         p.Expect(name);
         Rename(p);
-        Type(p, "Other");
+        p.Type("Other");
         p.Tap("Cancel");
         Assert.True(p.Until(() => p.Game.infostatus == 0));
         p.Frames(30);
@@ -158,12 +147,12 @@ public class ProfileTests
         p.SignUp();
         Options(p);
         p.Tap("FEEDBACK");
-        Type(p, "X");
+        p.Type("X");
         p.Tap("Send");
         p.Frames(30);
         Assert.Empty(server.Feedback);
         Assert.NotNull(p.Find("Send"));
-        Type(p, "Love the pins");
+        p.Type("Love the pins");
         p.Tap("Send");
         Assert.True(p.Until(() => server.Feedback.Count == 1));
         Assert.Equal((Me(server, p).Id, "Love the pins"), server.Feedback[0]);
