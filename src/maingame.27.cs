@@ -708,22 +708,15 @@ public partial class maingame : MonoBehaviour , IStoreListener {
     /// A paid coin or token pack is reported with its amount; the server adds it to the wallet.
     /// </summary>
     public void purchasecoins(int amount) {
-        gamestaterestore = gamestate;
-        JSONObject jsonobj = new JSONObject ();
-        jsonobj.put ("action", parseint (purchasecreditslink));
-        jsonobj.put ("LT", gamedata.LoginType);
-        jsonobj.put ("LID", gamedata.LoginID);
-        jsonobj.put ("LP", gamedata.LoginPassword);
-        jsonobj.put ("UID", UID);
-        jsonobj.put ("SRC", UnitySource);
-        jsonobj.put ("SUB", subscribedint);
-        jsonobj.put ("amount", amount);
-        sendwebsocketmessage (jsonobj.toString ());
+        reportpurchase (purchasecreditslink, amount);
     }
     public void purchasetokens(int amount) {
+        reportpurchase (purchasetokenslink, amount);
+    }
+    private void reportpurchase(string link, int amount) {
         gamestaterestore = gamestate;
         JSONObject jsonobj = new JSONObject ();
-        jsonobj.put ("action", parseint (purchasetokenslink));
+        jsonobj.put ("action", parseint (link));
         jsonobj.put ("LT", gamedata.LoginType);
         jsonobj.put ("LID", gamedata.LoginID);
         jsonobj.put ("LP", gamedata.LoginPassword);

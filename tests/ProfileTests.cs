@@ -109,15 +109,15 @@ public class ProfileTests
         p.SignUp();
         Rename(p);
         p.Expect("Enter new name.");
-        Type(p, "Voodoo Queen Of The Night");
-        Assert.NotNull(Engine.Showing().Find(s => s.Kind == "field" && s.Text == "Voodoo Queen Of "));
+        Type(p, "Night Owl Of Thebes");
+        Assert.NotNull(Engine.Showing().Find(s => s.Kind == "field" && s.Text == "Night Owl Of The"));
         p.Tap("Rename");
-        Assert.True(p.Until(() => Me(server, p).Name == "Voodoo Queen Of"));
-        p.Expect("Voodoo Queen Of");
+        Assert.True(p.Until(() => Me(server, p).Name == "Night Owl Of The"));
+        p.Expect("Night Owl Of The");
         Assert.Equal(maingame.gamestatemainmenu, p.Game.gamestate);
 
         Options(p);
-        p.Tap("Voodoo Queen Of\nRENAME");
+        p.Tap("Night Owl Of The\nRENAME");
         Type(p, "Mambo");
         p.Tap("Rename");
         p.Expect("Mambo\nRENAME");
