@@ -60,7 +60,7 @@ public class StoreTests : IDisposable
         Player p = InStore();
         Buy(p, "    100 Coins", false);
         p.Frames(30);
-        Assert.False(s.Requests.Any(r => r.Contains("\"action\":" + Server.PCred + ",")));
+        Assert.DoesNotContain(s.Requests, r => r.Contains("\"action\":" + Server.PCred + ","));
         Assert.Equal(100, Me(p).Coins);
 
         Buy(p, "    100 Coins", true);
