@@ -332,20 +332,14 @@ public partial class maingame : MonoBehaviour , IStoreListener {
         sendwebsocketmessage (jsonobj.toString ());
     }
     private void loadcompletegameslist() {
-        JSONObject jsonobj = new JSONObject ();
-        jsonobj.put ("action", parseint (completegamelink));
-        jsonobj.put ("UID", UID);
-        jsonobj.put ("LT", gamedata.LoginType);
-        jsonobj.put ("LID", gamedata.LoginID);
-        jsonobj.put ("LP", gamedata.LoginPassword);
-        jsonobj.put ("SRC", UnitySource);
-        jsonobj.put ("SUB", subscribedint);
-        gamestaterestore = gamestate;
-        sendwebsocketmessage (jsonobj.toString ());
+        loadgameslist (completegamelink);
     }
     private void loadactivegameslist() {
+        loadgameslist (activegamelink);
+    }
+    private void loadgameslist(string link) {
         JSONObject jsonobj = new JSONObject ();
-        jsonobj.put ("action", parseint (activegamelink));
+        jsonobj.put ("action", parseint (link));
         jsonobj.put ("UID", UID);
         jsonobj.put ("LT", gamedata.LoginType);
         jsonobj.put ("LID", gamedata.LoginID);
