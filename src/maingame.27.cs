@@ -659,9 +659,15 @@ public partial class maingame : MonoBehaviour , IStoreListener {
         sendwebsocketmessage (jsonobj.toString ());
     }
     private void reportFBshare() {
+        reportlink (FBsharelink);
+    }
+    /// <summary>
+    /// A report that carries only the common fields; the reply comes back to gamestaterestore.
+    /// </summary>
+    private void reportlink(string link) {
         gamestaterestore = gamestate;
         JSONObject jsonobj = new JSONObject ();
-        jsonobj.put ("action", parseint (FBsharelink));
+        jsonobj.put ("action", parseint (link));
         jsonobj.put ("LT", gamedata.LoginType);
         jsonobj.put ("LID", gamedata.LoginID);
         jsonobj.put ("LP", gamedata.LoginPassword);
@@ -687,16 +693,7 @@ public partial class maingame : MonoBehaviour , IStoreListener {
         sendwebsocketmessage (jsonobj.toString ());
     }
     public void reportvideowatched() {
-        gamestaterestore = gamestate;
-        JSONObject jsonobj = new JSONObject ();
-        jsonobj.put ("action", parseint (videowatchedlink));
-        jsonobj.put ("LT", gamedata.LoginType);
-        jsonobj.put ("LID", gamedata.LoginID);
-        jsonobj.put ("LP", gamedata.LoginPassword);
-        jsonobj.put ("UID", UID);
-        jsonobj.put ("SRC", UnitySource);
-        jsonobj.put ("SUB", subscribedint);
-        sendwebsocketmessage (jsonobj.toString ());
+        reportlink (videowatchedlink);
     }
     /// <summary>
     /// A paid coin or token pack is reported with its amount; the server adds it to the wallet.
