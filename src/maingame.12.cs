@@ -363,12 +363,12 @@ private void checkframesclicked(float x, float y){
 					size = gobjFrames[frame].GetComponent<Renderer>().bounds.size.y;
 					bottom = frameyloc[frame]-size/2.0f;
 					top = frameyloc[frame]+size/2.0f;
-					// Doll frames use an uneven box, trimmed top and bottom, instead of the full
-					// sprite.
+					// Doll frames use an uneven box, the sprite trimmed on each side about its
+					// pivot (0.61, 0.57), instead of the full sprite.
 					if(frameaction[frame]==frameactionselectdoll){
 						size = gobjFrames[frame].GetComponent<Renderer>().bounds.size.x;
 						left = framexloc[frame]-size*0.5f;
-						right = framexloc[frame]+size*framedroptimeset;
+						right = framexloc[frame]+size*0.3f;
 						size = gobjFrames[frame].GetComponent<Renderer>().bounds.size.y;
 						bottom = frameyloc[frame]-size*0.33f;
 						top = frameyloc[frame]+size*0.47f;

@@ -226,8 +226,8 @@ public partial class maingame : MonoBehaviour,IStoreListener
 		txtmsg.fontSize=(int)OBJfont1questionsize;
 		txtmsg.characterSize=(float)(int)OBJfont1basesize;
 		txtmsg.alignment=TextAlignment.Center;
-		// Message text is wrapped to the alert frame width less gamestatevideoad.
-		str=getformatstring(txtmsg,msg,textureframes[frametypenetalert].width-gamestatevideoad);
+		// Message text is wrapped to the alert frame width less an 80-pixel margin.
+		str=getformatstring(txtmsg,msg,textureframes[frametypenetalert].width-80);
 		txtmsg.text=str;
 
 		netalertxloc=(float)wxsize/2.0f;

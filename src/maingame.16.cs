@@ -113,9 +113,9 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 		for (i=0;i<musicfiles.Length;i++) {
 			Music[i].GetComponent<AudioSource>().clip = Resources.Load<AudioClip>("sound/" + musicfiles[i]);
 			Music[i].GetComponent<AudioSource>().loop = loopaudio;
-			Music[0].GetComponent<AudioSource>().volume = musicvolume;
-			if (Music[0].GetComponent<AudioSource>().isPlaying) {
-				Music[0].GetComponent<AudioSource>().Stop();
+			Music[i].GetComponent<AudioSource>().volume = musicvolume;
+			if (Music[i].GetComponent<AudioSource>().isPlaying) {
+				Music[i].GetComponent<AudioSource>().Stop();
 			}
   		}
 
@@ -191,6 +191,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 				musicvolume = 0f;
 				musicvolume += faderatemusic;
 				Music[musictype].GetComponent<AudioSource>().volume = musicvolume;
+				Music[musictype].GetComponent<AudioSource>().loop = loopaudio;
 				Music[musictype].GetComponent<AudioSource>().Play();
 
 				lastmusicid = musictype;

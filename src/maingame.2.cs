@@ -181,7 +181,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
     public int frameactiongenlistback = 141;
     public int frameactionselectfriend = 142;
     public int frameactionselectFBfriend = 143;
-    public int frameactionselectRNDfriend = 143;
+    public int frameactionselectRNDfriend = 144;
     public int frameactionremovefriend = 145;
     /// <summary>
     /// Each row is an x and y pair, read by row index. The last three rows are in a different range
@@ -892,8 +892,8 @@ public partial class maingame : MonoBehaviour, IStoreListener
     /// Entry i is the texture name for digit i, for i = 0..9. texturedigitgreennames follows the
     /// same indexing. Both have 10 entries to match texturetimerdigits.
     /// </summary>
-    public string[] texturedigitrednames = new string[] { "timer_digit_1_small_red", "timer_digit_1_small_red", "timer_digit_2_small_red", "timer_digit_3_small_red", "timer_digit_4_small_red", "timer_digit_5_small_red", "timer_digit_6_small_red", "timer_digit_6_small_red", "timer_digit_8_small_red", "timer_digit_9_small_red" };
-    public string[] texturedigitgreennames = new string[] { "timer_digit_1_small", "timer_digit_1_small", "timer_digit_2_small", "timer_digit_3_small", "timer_digit_4_small", "timer_digit_5_small", "timer_digit_6_small", "timer_digit_6_small", "timer_digit_8_small", "timer_digit_9_small" };
+    public string[] texturedigitrednames = new string[] { "timer_digit_0_small_red", "timer_digit_1_small_red", "timer_digit_2_small_red", "timer_digit_3_small_red", "timer_digit_4_small_red", "timer_digit_5_small_red", "timer_digit_6_small_red", "timer_digit_7_small_red", "timer_digit_8_small_red", "timer_digit_9_small_red" };
+    public string[] texturedigitgreennames = new string[] { "timer_digit_0_small", "timer_digit_1_small", "timer_digit_2_small", "timer_digit_3_small", "timer_digit_4_small", "timer_digit_5_small", "timer_digit_6_small", "timer_digit_7_small", "timer_digit_8_small", "timer_digit_9_small" };
     /// <summary>
     /// The first 60 paths (indices 0..59) are real assets, which matches maxdollmodels = 60. The
     /// entries from index 60 onward are "x". A doll number is used as an index here.

@@ -390,7 +390,7 @@ if (gamestate == gamestatequestionSP)
         // On Android the back button arrives as Escape, and here it logs the player out.
         if (UnityEngine.Application.platform == RuntimePlatform.Android)
         {
-            if (UnityEngine.Input.GetKey(KeyCode.Escape))
+            if (UnityEngine.Input.GetKeyDown(KeyCode.Escape))
             {
                 processlogout();
             }

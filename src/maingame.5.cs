@@ -345,7 +345,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 	void savedata() {
 		try {
 			BinaryFormatter binaryFormatter = new BinaryFormatter();
-			FileStream fileStream = File.Create(Application.persistentDataPath + "/TVgamedata.dat");
+			using FileStream fileStream = File.Create(Application.persistentDataPath + "/TVgamedata.dat");
 			binaryFormatter.Serialize(fileStream, gamedata);
 			fileStream.Close();
 		} catch (Exception e) {
@@ -357,7 +357,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 		try {
 			if (File.Exists(Application.persistentDataPath + "/TVgamedata.dat")) {
 				BinaryFormatter binaryFormatter = new BinaryFormatter();
-				FileStream fileStream = File.Open(Application.persistentDataPath + "/TVgamedata.dat", FileMode.Open);
+				using FileStream fileStream = File.Open(Application.persistentDataPath + "/TVgamedata.dat", FileMode.Open);
 				gamedata = (TVGameData)binaryFormatter.Deserialize(fileStream);
 				fileStream.Close();
 			}
@@ -369,7 +369,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 	void savedataSP() {
 		try {
 			BinaryFormatter binaryFormatter = new BinaryFormatter();
-			FileStream fileStream = File.Create(Application.persistentDataPath + "/TVSPdata.dat");
+			using FileStream fileStream = File.Create(Application.persistentDataPath + "/TVSPdata.dat");
 			binaryFormatter.Serialize(fileStream, SPdata);
 			fileStream.Close();
 		} catch (Exception e) {
@@ -382,7 +382,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 		try {
 			if (File.Exists(Application.persistentDataPath + "/TVSPdata.dat")) {
 				BinaryFormatter binaryFormatter = new BinaryFormatter();
-				FileStream fileStream = File.Open(Application.persistentDataPath + "/TVSPdata.dat", FileMode.Open);
+				using FileStream fileStream = File.Open(Application.persistentDataPath + "/TVSPdata.dat", FileMode.Open);
 				SPdata = (TVSinglePlayer)binaryFormatter.Deserialize(fileStream);
 				fileStream.Close();
 			}

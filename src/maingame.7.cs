@@ -299,12 +299,11 @@ for (;;)
     textwidth=tobj.GetComponent<Renderer>().bounds.size.x;
     if (textwidth>textsize)
         {
-        // No space seen on this line yet: the accumulated break text is emitted as is and the
-        // characters already in currstr are dropped, so a single word wider than textsize loses
-        // its start.
+        // No space seen on this line yet: the characters already in currstr are emitted as a
+        // line of their own, so a single word wider than textsize is broken where it overflows.
         if (blastspace==0)
             {
-            blaststr=blaststr.Trim();
+            blaststr=currstr.Trim();
             retstr=retstr+blaststr+"\n";
             currstr=String.Empty;
             blaststr=String.Empty;

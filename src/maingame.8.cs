@@ -25,8 +25,8 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 
 			if (cardzrot!=0) {
 
-				// Values below 180 wind down toward zero. Values of 180 or more are raised, and
-				// the clamp at zero then sets them to zero on the first frame.
+				// Values below 180 wind down toward zero. Values of 180 or more are raised
+				// toward 360, which is zero again.
 				if (cardzrot<180.0f) {
 
 					float rotzrot = 120.0f;
@@ -41,7 +41,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 					float rotzrot = 120.0f;
 					rotzrot*=Time.deltaTime;
 					cardzrot+=rotzrot;
-					if (cardzrot>0.0f) {
+					if (cardzrot>=360.0f) {
 						cardzrot=0.0f;
 					}
 

@@ -566,7 +566,7 @@ void createFBpassword()
 int tmpi;
    FBFNAME=(string)dict["first_name"];
    FBID=(string)dict["id"];
-   FBEMAIL=(string)dict["email"];
+   FBEMAIL=dict.ContainsKey("email")?(string)dict["email"]:string.Empty;
    FBfriends=DeserializeJSONFriends(result.RawResult);
    for(tmpi=0;tmpi<FBfriends.Count;tmpi++)
    {var dictf=(Dictionary<string,object>)FBfriends[tmpi];

@@ -20,7 +20,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
 	/// </summary>
 	public const string ANDROIDADunitId = "ca-app-pub-0000000000000000/0000000000";
 	public const string ANDROIDINTunitId = "ca-app-pub-0000000000000000/0000000001";
-	public const string ANDROIDINT2unitId = "ca-app-pub-0000000000000000/0000000002 ";
+	public const string ANDROIDINT2unitId = "ca-app-pub-0000000000000000/0000000002";
 
 	public const string iOSadunitId = "ca-app-pub-0000000000000000/0000000003";
 	public const string iOSINTunitId = "ca-app-pub-0000000000000000/0000000004";

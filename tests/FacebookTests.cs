@@ -10,6 +10,7 @@ public class FacebookTests
     {
         FBSettings.UserId = id;
         FBSettings.Name = name;
+        FBSettings.Email = "alex@example.com";
         FBSettings.Cancel = cancel;
         FBSettings.Fail = fail;
         FBSettings.Friends = friends.ToList();
@@ -47,6 +48,14 @@ public class FacebookTests
         Assert.Contains("\"action\":2000,\"LT\":2,\"LID\":\"" + u.Lid + "\"", server.Requests.Last(r => r.Contains("\"action\":200")));
         p.Expect("Alex");
         Assert.Single(server.Users, x => x.FbId == "100001");
+        Assert.Equal("", p.Errors);
+
+        // A player who declines the email permission signs up with no email.
+        Fb("100004", "Dee");
+        FBSettings.Email = null;
+        p = FbSignUp();
+        p.Expect("Dee");
+        Assert.Contains("\"FBID\":\"100004\"", server.Requests.Last(r => r.Contains("\"email\":\"\"")));
         Assert.Equal("", p.Errors);
     }
 

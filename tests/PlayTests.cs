@@ -298,13 +298,15 @@ public class PlayTests
         Assert.Equal("", p.Errors);
     }
 
-    // Three to five answers, by the buffs that the server hands out.
+    // Three to five answers, by the buffs that the server hands out; seven seconds more or less
+    // show as a green or a red 7.
     [Fact]
     public void AnswerCountFollowsBuffs()
     {
         using Server s = Player.Server();
         Player p = Start();
-        Reopen(p, s, g => g.Buffs[0, 2] = 1);
+        Reopen(p, s, g => { g.Buffs[0, 2] = 1; g.Buffs[0, 0] = 7; });
+        Assert.NotNull(p.Find("timer_digit_7_small"));
         Spot(p, 0);
         Ask(p);
         Assert.Equal(5, p.Game.answercount);
@@ -312,8 +314,11 @@ public class PlayTests
         Answer(p, false);
         ToMenu(p);
         Current(s).Buffs[0, 3] = 1;
+        Current(s).Buffs[0, 0] = 0;
+        Current(s).Buffs[0, 1] = 7;
         p.Tap("gameready");
         OnBoard(p);
+        Assert.NotNull(p.Find("timer_digit_7_small_red"));
         Spot(p, 0);
         Ask(p);
         Assert.Equal(3, p.Game.answercount);

@@ -31,7 +31,8 @@ public class ProfileTests
         p.SignUp();
         Options(p);
         Assert.NotNull(p.Game.Sound[0]);
-        Assert.Equal(3, p.Game.musicstate);
+        // The menu's track faded in (a blank clip that does not loop ends at once).
+        Assert.Equal(0.7f, p.Game.musicvolume);
         p.Tap("Sound: ON");
         p.Tap("Music: ON");
         p.Tap("Auto Pins: ON");
@@ -48,7 +49,7 @@ public class ProfileTests
         p.ExpectState(maingame.gamestatemainmenu);
         Options(p);
         Assert.All(p.Game.Sound, Assert.Null);
-        Assert.Equal(0, p.Game.musicstate);
+        Assert.Equal(0f, p.Game.musicvolume);
         Assert.False(p.Game.gamedata.autopins);
         foreach (string t in new[] { "Sound: OFF", "Music: OFF", "Auto Pins: OFF", "Allow Random\nChallengers: OFF" })
             Assert.NotNull(p.Find(t));

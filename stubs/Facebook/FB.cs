@@ -86,8 +86,10 @@ namespace Facebook.Unity
         {
             Dictionary<string, object> me = new Dictionary<string, object>
             {
-                ["id"] = FBSettings.UserId, ["first_name"] = FBSettings.Name, ["name"] = FBSettings.Name, ["email"] = FBSettings.Email
+                ["id"] = FBSettings.UserId, ["first_name"] = FBSettings.Name, ["name"] = FBSettings.Name
             };
+            // A user who declined the email permission has no email field.
+            if (FBSettings.Email != null) me["email"] = FBSettings.Email;
             if (formData != null && formData.TryGetValue("fields", out string fields) && fields.Contains("friends"))
             {
                 List<object> data = FBSettings.Friends.ConvertAll(f => (object)new Dictionary<string, object> { ["id"] = f.Id, ["first_name"] = f.Name, ["name"] = f.Name });

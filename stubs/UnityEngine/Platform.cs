@@ -21,7 +21,7 @@ namespace UnityEngine
         public static bool GetMouseButtonDown(int button) { return button == 0 && Engine.down; }
         public static bool GetMouseButton(int button) { return button == 0 && Engine.held; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && Engine.up; }
-        public static bool GetKey(KeyCode key) { return key != KeyCode.None && key == Engine.key; }
+        public static bool GetKeyDown(KeyCode key) { return key != KeyCode.None && key == Engine.key; }
         public static string[] GetJoystickNames() { return new string[0]; }
     }
 
