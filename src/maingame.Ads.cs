@@ -24,7 +24,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
         frametimer[b] = framedroptimeset;
         framexloc[b] = wxsize / 2;
         frameyloc[b] = 175;
-        frameyloc[b] += UnityEngine.Random.Range(0, maxframes);
+        frameyloc[b] += UnityEngine.Random.Range(0, 32);
         framezloc[b] = framelayer - 10;
         framexlocfinal[b] = framexloc[b];
         frameylocfinal[b] = frameyloc[b] - frameswinglength;
@@ -75,7 +75,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             framexloc[b] = 400 + l * 450;
             framexloc[b] += UnityEngine.Random.Range(0, 50);
             frameyloc[b] = 350 + m * 250;
-            frameyloc[b] += UnityEngine.Random.Range(0, gamestatetransitionstore);
+            frameyloc[b] += UnityEngine.Random.Range(0, 75);
             // Each name frame gets its own z (two apart per index), but the world position below
             // still uses framelayer, so this value is only kept in framezloc.
             framezloc[b] = framelayer + i * 2;

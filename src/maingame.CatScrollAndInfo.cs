@@ -33,13 +33,13 @@ public partial class maingame : MonoBehaviour, IStoreListener
         msg += "many Challenges as you want.\n";
         tm.text = msg;
 
-        infoxloc = (float)(wxsize / 2.0f);
+        infoxloc = wxsize / 2.0f;
         // The start point is two frame heights below the top edge. For a height of 300 it starts
         // at -600 and has to travel infoydist = wysize/2 + 600 to reach the centre.
         infoyloc = 0 - textureframes[frametypeinfo].height * 2;
 
-        infoxlocfinal = (float)(wxsize / 2.0f);
-        infoylocfinal = (float)(wysize / 2.0f);
+        infoxlocfinal = wxsize / 2.0f;
+        infoylocfinal = wysize / 2.0f;
 
         infoxdist = infoxlocfinal - infoxloc;
         infoydist = infoylocfinal - infoyloc;
@@ -85,7 +85,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
         convertscreentodisplayxy(infobuttonxloc[i] + infoxloc, infobuttonyloc[i] + infoyloc, 1.0f);
         // The caption's depth is taken away from infolayer the same way as the button's -1.0. This
         // decides which of the two is drawn on top.
-        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
         gobjInfoButtonText[i].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
         gobjInfoButtonText[i].GetComponent<Renderer>().material.color = infotextcolor;
 
@@ -106,7 +106,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
         tm.alignment = TextAlignment.Center;
         tm.text = "Purchase";
         convertscreentodisplayxy(infobuttonxloc[i] + infoxloc, infobuttonyloc[i] + infoyloc, 1.0f);
-        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
         gobjInfoButtonText[i].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
         gobjInfoButtonText[i].GetComponent<Renderer>().material.color = infotextcolor;
     }
@@ -116,13 +116,13 @@ public partial class maingame : MonoBehaviour, IStoreListener
     {
         catscrollstatus = 1;
         catscrolltimer = 0.65f;
-        catscrollxloc = (float)(wxsize / 2.0f);
+        catscrollxloc = wxsize / 2.0f;
         // The banner starts half its height above the top edge, which is just off screen. It comes
         // to rest 20 units below the top.
-        catscrollyloc = (float)wysize + texturecatscroll.height/2;
+        catscrollyloc = wysize + texturecatscroll.height/2;
 
-        catscrollxlocfinal = (float)(wxsize / 2.0f);
-        catscrollylocfinal = (float)wysize - texturecatscroll.height / 2 - 20.0f;
+        catscrollxlocfinal = wxsize / 2.0f;
+        catscrollylocfinal = wysize - texturecatscroll.height / 2 - 20.0f;
 
         TextMesh tm = gobjCatScrollText.GetComponent<TextMesh>();
         tm.fontSize = (int)OBJfont1alertsize;
@@ -141,11 +141,11 @@ public partial class maingame : MonoBehaviour, IStoreListener
         catscrolltimer = 0.65f;
         catscrolltimeset = 0.65f;
 
-        catscrollxlocfinal = (float)(wxsize / 2.0f);
+        catscrollxlocfinal = wxsize / 2.0f;
         // The banner goes back to the same off-screen spot it started from in initcatscrollin. The
         // distance is taken from where it is now, so calling this partway through the slide-in
         // still ends off screen.
-        catscrollylocfinal = (float)wysize + texturecatscroll.height / 2;
+        catscrollylocfinal = wysize + texturecatscroll.height / 2;
 
         catscrollxdist = catscrollxlocfinal - catscrollxloc;
         catscrollydist = catscrollylocfinal - catscrollyloc;
@@ -389,11 +389,11 @@ public partial class maingame : MonoBehaviour, IStoreListener
         string msg = "Enter your code to redeem it.";
         tm.text = msg;
 
-        infoxloc = (float)(wxsize / 2.0f);
+        infoxloc = wxsize / 2.0f;
         infoyloc = 0 - textureframes[frametypeinfo].height * 2;
 
-        infoxlocfinal = (float)(wxsize / 2.0f);
-        infoylocfinal = (float)(wysize / 2.0f);
+        infoxlocfinal = wxsize / 2.0f;
+        infoylocfinal = wysize / 2.0f;
 
         infoxdist = infoxlocfinal - infoxloc;
         infoydist = infoylocfinal - infoyloc;
@@ -429,7 +429,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
         tm.alignment = TextAlignment.Center;
         tm.text = "Cancel";
         convertscreentodisplayxy(infobuttonxloc[i] + infoxloc, infobuttonyloc[i] + infoyloc, 1.0f);
-        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
         gobjInfoButtonText[i].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
         gobjInfoButtonText[i].GetComponent<Renderer>().material.color = infotextcolor;
 
@@ -448,7 +448,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
         tm.alignment = TextAlignment.Center;
         tm.text = "Submit";
         convertscreentodisplayxy(infobuttonxloc[i] + infoxloc, infobuttonyloc[i] + infoyloc, 1.0f);
-        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
         gobjInfoButtonText[i].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
         gobjInfoButtonText[i].GetComponent<Renderer>().material.color = infotextcolor;
     }
@@ -479,11 +479,11 @@ public partial class maingame : MonoBehaviour, IStoreListener
         string msg = "Please tell us how we can improve the game\nor\nReport a problem with the game.\n(max 256 chars)";
         tm.text = msg;
 
-        infoxloc = (float)(wxsize / 2.0f);
+        infoxloc = wxsize / 2.0f;
         infoyloc = 0 - textureframes[frametypeinfo].height * 2;
 
-        infoxlocfinal = (float)(wxsize / 2.0f);
-        infoylocfinal = (float)(wysize / 2.0f);
+        infoxlocfinal = wxsize / 2.0f;
+        infoylocfinal = wysize / 2.0f;
 
         infoxdist = infoxlocfinal - infoxloc;
         infoydist = infoylocfinal - infoyloc;
@@ -519,7 +519,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
         tm.alignment = TextAlignment.Center;
         tm.text = "Cancel";
         convertscreentodisplayxy(infobuttonxloc[i] + infoxloc, infobuttonyloc[i] + infoyloc, 1.0f);
-        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
         gobjInfoButtonText[i].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
         gobjInfoButtonText[i].GetComponent<Renderer>().material.color = infotextcolor;
 
@@ -538,7 +538,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
         tm.alignment = TextAlignment.Center;
         tm.text = "Send";
         convertscreentodisplayxy(infobuttonxloc[i] + infoxloc, infobuttonyloc[i] + infoyloc, 1.0f);
-        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
         gobjInfoButtonText[i].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
         gobjInfoButtonText[i].GetComponent<Renderer>().material.color = infotextcolor;
     }
@@ -742,11 +742,11 @@ public partial class maingame : MonoBehaviour, IStoreListener
         tm.text = msg;
 
 
-        infoxloc = (float)(wxsize / 2.0f);
+        infoxloc = wxsize / 2.0f;
         infoyloc = 0 - textureframes[frametypeinfo].height * 2;
 
-        infoxlocfinal = (float)(wxsize / 2.0f);
-        infoylocfinal = (float)(wysize / 2.0f);
+        infoxlocfinal = wxsize / 2.0f;
+        infoylocfinal = wysize / 2.0f;
 
         infoxdist = infoxlocfinal - infoxloc;
         infoydist = infoylocfinal - infoyloc;
@@ -788,7 +788,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
         tm.alignment = TextAlignment.Center;
         tm.text = "Done";
         convertscreentodisplayxy(infobuttonxloc[i] + infoxloc, infobuttonyloc[i] + infoyloc, 1.0f);
-        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
         gobjInfoButtonText[i].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
         gobjInfoButtonText[i].GetComponent<Renderer>().material.color = infotextcolor;
     }

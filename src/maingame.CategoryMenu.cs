@@ -44,7 +44,7 @@ void initcatlist2menu() {
      frameyloc[i] = 175f;
      // The random offset gives each card a slightly different hanging height so the cards do not
      // look aligned.
-     frameyloc[i] += UnityEngine.Random.Range(0,maxframes);
+     frameyloc[i] += UnityEngine.Random.Range(0,32);
      framezloc[i] = framelayer - 10f;
      framexlocfinal[i] = framexloc[i];
      frameylocfinal[i] = frameyloc[i] - frameswinglength;
@@ -330,7 +330,7 @@ void initgamelengthmenu() {
      frametimer[i] = framedroptimeset;
      framexloc[i] = wxsize / 2f;
      frameyloc[i] = 175f;
-     frameyloc[i] += UnityEngine.Random.Range(0,maxframes);
+     frameyloc[i] += UnityEngine.Random.Range(0,32);
      framezloc[i] = framelayer - 10f;
      framexlocfinal[i] = framexloc[i];
      frameylocfinal[i] = frameyloc[i] - frameswinglength;

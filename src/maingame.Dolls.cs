@@ -410,7 +410,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 		frametimer[frameid] = framedroptimeset;
 		framexloc[frameid] = wxsize/2 - 200;
 		frameyloc[frameid] = 175;
-		frameyloc[frameid] += Random.Range(0,maxframes);
+		frameyloc[frameid] += Random.Range(0,32);
 		framezloc[frameid] = framelayer - 40;
 		framexlocfinal[frameid] = framexloc[frameid];
 		frameylocfinal[frameid] = frameyloc[frameid] - frameswinglength;

@@ -1056,16 +1056,16 @@ public partial class maingame : MonoBehaviour, IStoreListener
     /// resized.
     /// </summary>
     public byte[] questiondata = new byte[400000];
-    public string[] categories = new string[16];
+    public string[] categories = new string[maxcategories];
     /// <summary>
-    /// category, level, question, correctanswer and wronganswers are parallel, with room for 1000
-    /// questions.
+    /// category, level, question, correctanswer and wronganswers are parallel, with room for
+    /// maxquestions questions.
     /// </summary>
-    public int[] category = new int[1000];
-    public int[] level = new int[1000];
-    public string[] question = new string[1000];
-    public string[] correctanswer = new string[1000];
-    public string[,] wronganswers = new string[1000, 5];
+    public int[] category = new int[maxquestions];
+    public int[] level = new int[maxquestions];
+    public string[] question = new string[maxquestions];
+    public string[] correctanswer = new string[maxquestions];
+    public string[,] wronganswers = new string[maxquestions, 5];
     /// <summary>
     /// There are six entries, indexed 0 to 5.
     /// </summary>

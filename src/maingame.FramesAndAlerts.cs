@@ -143,20 +143,20 @@ public partial class maingame : MonoBehaviour,IStoreListener
 				framedroptime[index]=framedroptimeset;
 				frametimer[index]=framedroptimeset;
 
-				// Screen positions: x is joyxoff plus 0 to 1199, y is 250 to 749.
-				framexloc[index]=joyxoff+Random.Range(0,1200);
+				// Screen positions: x is 200 to 1399, y is 250 to 749.
+				framexloc[index]=200+Random.Range(0,1200);
 				frameyloc[index]=250+Random.Range(0,500);
 				// Each clutter frame gets its own z step so overlapping pieces layer in a fixed
 				// order.
-				framezloc[index]=clutterlayer+(float)i;
+				framezloc[index]=clutterlayer+i;
 
-				framexlocfinal[index]=(float)framexloc[index];
+				framexlocfinal[index]=framexloc[index];
 				// Final y is raised by the swing length, and the anchor starts one full frame-y
 				// above that; for frameyloc 400 and swing length 100, final is 300 and the anchor
 				// starts at -100, so ydist is 400.
-				frameylocfinal[index]=(float)frameyloc[index]-frameswinglength;
-				frameanchorxloc[index]=(float)framexlocfinal[index];
-				frameanchoryloc[index]=frameylocfinal[index]-(float)frameyloc[index];
+				frameylocfinal[index]=frameyloc[index]-frameswinglength;
+				frameanchorxloc[index]=framexlocfinal[index];
+				frameanchoryloc[index]=frameylocfinal[index]-frameyloc[index];
 				// The anchor starts at the final x, so the drop is straight down with xdist 0.
 				framexdist[index]=framexlocfinal[index]-frameanchorxloc[index];
 				frameydist[index]=frameylocfinal[index]-frameanchoryloc[index];
@@ -164,13 +164,13 @@ public partial class maingame : MonoBehaviour,IStoreListener
 				frameyscale[index]=1.0f;
 				framealpha[index]=1.0f;
 				frameaction[index]=frameactionclutter;
-				convertscreentodisplayxy((float)framexloc[index],(float)frameyloc[index],1.0f);
+				convertscreentodisplayxy(framexloc[index],frameyloc[index],1.0f);
 				gobjFrames[index].transform.position=new Vector3(convx,convy,framelayer);
 				gobjFramesText[index].transform.position=new Vector3(convx,convy,framelayer-0.1f);
 				// Picks one of 8 clutter textures, which must match the first dimension of
 				// clutteroffsets and the size of textureclutter.
 				sel=Random.Range(0,8);
-   			 	pv=new Vector2((float)clutteroffsets[sel,0],(float)clutteroffsets[sel,1]);
+   			 	pv=new Vector2(clutteroffsets[sel,0],clutteroffsets[sel,1]);
    			 	loc=new Rect(0,0,(float)textureclutter[sel].width,(float)textureclutter[sel].height);
    			 	// A new sprite is built each time with a pixels-per-unit of 1 and the chosen pivot
    			 	// offsets.
@@ -178,7 +178,7 @@ public partial class maingame : MonoBehaviour,IStoreListener
 				gobjFrames[index].transform.localScale=new Vector3(1.0f,1.0f,0.0f);
 				textmsg=gobjFramesText[index].GetComponent<TextMesh>();
 				textmsg.fontSize=(int)OBJbasefontsize;
-				textmsg.characterSize=(float)(int)OBJfontsize;
+				textmsg.characterSize=(int)OBJfontsize;
 				textmsg.alignment=TextAlignment.Center;
 				// Clutter frames show no text, but the text object is still set up and activated
 				// to keep the slot consistent.
@@ -218,23 +218,23 @@ public partial class maingame : MonoBehaviour,IStoreListener
 
 		txtmsg=gobjNetAlertTitleText.GetComponent<TextMesh>();
 		txtmsg.fontSize=(int)OBJfont1alertsize;
-		txtmsg.characterSize=(float)(int)OBJfont1basesize;
+		txtmsg.characterSize=(int)OBJfont1basesize;
 		txtmsg.alignment=TextAlignment.Center;
 		txtmsg.text="Network Error";
 
 		txtmsg=gobjNetAlertMessageText.GetComponent<TextMesh>();
 		txtmsg.fontSize=(int)OBJfont1questionsize;
-		txtmsg.characterSize=(float)(int)OBJfont1basesize;
+		txtmsg.characterSize=(int)OBJfont1basesize;
 		txtmsg.alignment=TextAlignment.Center;
 		// Message text is wrapped to the alert frame width less an 80-pixel margin.
 		str=getformatstring(txtmsg,msg,textureframes[frametypenetalert].width-80);
 		txtmsg.text=str;
 
-		netalertxloc=(float)wxsize/2.0f;
+		netalertxloc=wxsize/2.0f;
 		// The alert starts two frame-heights above the top of the screen and slides to the center.
 		netalertyloc=(float)(0-textureframes[frametypenetalert].height*2);
-		netalertxlocfinal=(float)wxsize/2.0f;
-		netalertylocfinal=(float)wysize/2.0f;
+		netalertxlocfinal=wxsize/2.0f;
+		netalertylocfinal=wysize/2.0f;
 		netalertxdist=netalertxlocfinal-netalertxloc;
 		netalertydist=netalertylocfinal-netalertyloc;
 
@@ -271,11 +271,11 @@ public partial class maingame : MonoBehaviour,IStoreListener
 		gobjNetAlertButton[0].transform.position=new Vector3(convx,convy,netalertlayer-1.0f);
 		txtmsg=gobjNetAlertButtonText[0].GetComponent<TextMesh>();
 		txtmsg.fontSize=(int)OBJfont1alertsize;
-		txtmsg.characterSize=(float)(int)OBJfont1basesize;
+		txtmsg.characterSize=(int)OBJfont1basesize;
 		txtmsg.alignment=TextAlignment.Center;
 		txtmsg.text="Done";
 		convertscreentodisplayxy(netalertbuttonxloc[0]+netalertxloc,netalertbuttonyloc[0]+netalertyloc,1.0f);
-		gobjNetAlertButtonText[0].transform.position=new Vector3(convx,convy,netalertlayer-digittimeset);
+		gobjNetAlertButtonText[0].transform.position=new Vector3(convx,convy,netalertlayer-1.1f);
 		gobjNetAlertButtonText[0].transform.localScale=new Vector3(1.0f,1.0f,0.0f);
 		gobjNetAlertButtonText[0].GetComponent<Renderer>().material.color=netbuttontextcolor;
 
@@ -291,11 +291,11 @@ public partial class maingame : MonoBehaviour,IStoreListener
 		    gobjNetAlertButton[1].transform.position=new Vector3(convx,convy,netalertlayer-1.0f);
 		    txtmsg=gobjNetAlertButtonText[1].GetComponent<TextMesh>();
 		    txtmsg.fontSize=(int)OBJfont1alertsize;
-		    txtmsg.characterSize=(float)(int)OBJfont1basesize;
+		    txtmsg.characterSize=(int)OBJfont1basesize;
 		    txtmsg.alignment=TextAlignment.Center;
 		    txtmsg.text="Retry";
 		    convertscreentodisplayxy(netalertbuttonxloc[1]+netalertxloc,netalertbuttonyloc[1]+netalertyloc,1.0f);
-		    gobjNetAlertButtonText[1].transform.position=new Vector3(convx,convy,netalertlayer-digittimeset);
+		    gobjNetAlertButtonText[1].transform.position=new Vector3(convx,convy,netalertlayer-1.1f);
 		    gobjNetAlertButtonText[1].transform.localScale=new Vector3(1.0f,1.0f,0.0f);
 		    gobjNetAlertButtonText[1].GetComponent<Renderer>().material.color=netbuttontextcolor;
 		}
@@ -374,7 +374,7 @@ public partial class maingame : MonoBehaviour,IStoreListener
 			    	gobjNetAlertButton[i].transform.position=new Vector3(convx,convy,netalertlayer-1);
 				    gobjNetAlertButton[i].SetActive(true);
 				    convertscreentodisplayxy(cx,cy,1.0f);                                                                           // Set position of text on button.
-        			gobjNetAlertButtonText[i].transform.position=new Vector3(convx,convy,netalertlayer-digittimeset);
+        			gobjNetAlertButtonText[i].transform.position=new Vector3(convx,convy,netalertlayer-1.1f);
 				    gobjNetAlertButtonText[i].SetActive(true);
 				}
 			}
@@ -472,7 +472,7 @@ public partial class maingame : MonoBehaviour,IStoreListener
 			    	gobjInfoButton[i].transform.position=new Vector3(convx,convy,infolayer-1);
 				    gobjInfoButton[i].SetActive(true);
 				    convertscreentodisplayxy(cx,cy,1.0f);                                                                           // Set position of text on button.
-        			gobjInfoButtonText[i].transform.position=new Vector3(convx,convy,infolayer-digittimeset);
+        			gobjInfoButtonText[i].transform.position=new Vector3(convx,convy,infolayer-1.1f);
 				    gobjInfoButtonText[i].SetActive(true);
 				} else {
 					gobjInfoButton[i].SetActive(false);

@@ -249,7 +249,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
 		textmeshst.alignment = TextAlignment.Center;
 		textmeshst.text = "Cancel";
 		convertscreentodisplayxy(infobuttonxloc[0] + infoxloc, infobuttonyloc[0] + infoyloc, 1.0f);
-		gobjInfoButtonText[0].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+		gobjInfoButtonText[0].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
 		gobjInfoButtonText[0].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
 		gobjInfoButtonText[0].GetComponent<Renderer>().material.color = infotextcolor;
 
@@ -270,7 +270,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
 		textmeshst.alignment = TextAlignment.Center;
 		textmeshst.text = "Rename";
 		convertscreentodisplayxy(infobuttonxloc[1] + infoxloc, infobuttonyloc[1] + infoyloc, 1.0f);
-		gobjInfoButtonText[1].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+		gobjInfoButtonText[1].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
 		gobjInfoButtonText[1].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
 		gobjInfoButtonText[1].GetComponent<Renderer>().material.color = infotextcolor;
 	}
@@ -338,7 +338,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
 		textmeshst.alignment = TextAlignment.Center;
 		textmeshst.text = "Cancel";
 		convertscreentodisplayxy(infobuttonxloc[0] + infoxloc, infobuttonyloc[0] + infoyloc, 1.0f);
-		gobjInfoButtonText[0].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+		gobjInfoButtonText[0].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
 		gobjInfoButtonText[0].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
 		gobjInfoButtonText[0].GetComponent<Renderer>().material.color = infotextcolor;
 
@@ -357,7 +357,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
 		textmeshst.alignment = TextAlignment.Center;
 		textmeshst.text = "Find";
 		convertscreentodisplayxy(infobuttonxloc[1] + infoxloc, infobuttonyloc[1] + infoyloc, 1.0f);
-		gobjInfoButtonText[1].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+		gobjInfoButtonText[1].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
 		gobjInfoButtonText[1].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
 		gobjInfoButtonText[1].GetComponent<Renderer>().material.color = infotextcolor;
 	}
@@ -448,7 +448,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
 		textmeshst.alignment = TextAlignment.Center;
 		textmeshst.text = "Done";
 		convertscreentodisplayxy(infobuttonxloc[index] + infoxloc, infobuttonyloc[index] + infoyloc, 1.0f);
-		gobjInfoButtonText[index].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+		gobjInfoButtonText[index].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
 		gobjInfoButtonText[index].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
 		gobjInfoButtonText[index].GetComponent<Renderer>().material.color = infotextcolor;
 
@@ -470,7 +470,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
 			textmeshst.alignment = TextAlignment.Center;
 			textmeshst.text = "Play";
 			convertscreentodisplayxy(infobuttonxloc[index] + infoxloc, infobuttonyloc[index] + infoyloc, 1.0f);
-			gobjInfoButtonText[index].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+			gobjInfoButtonText[index].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
 			gobjInfoButtonText[index].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
 			gobjInfoButtonText[index].GetComponent<Renderer>().material.color = infotextcolor;
 		}
@@ -491,7 +491,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
 		textmeshst.alignment = TextAlignment.Center;
 		textmeshst.text = "Friend";
 		convertscreentodisplayxy(infobuttonxloc[index] + infoxloc, infobuttonyloc[index] + infoyloc, 1.0f);
-		gobjInfoButtonText[index].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+		gobjInfoButtonText[index].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
 		gobjInfoButtonText[index].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
 		gobjInfoButtonText[index].GetComponent<Renderer>().material.color = infotextcolor;
 	}
@@ -591,7 +591,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
 		textmeshst.alignment = TextAlignment.Center;
 		textmeshst.text = "Done";
 		convertscreentodisplayxy(infobuttonxloc[index] + infoxloc, infobuttonyloc[index] + infoyloc, 1.0f);
-		gobjInfoButtonText[index].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+		gobjInfoButtonText[index].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
 		gobjInfoButtonText[index].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
 		gobjInfoButtonText[index].GetComponent<Renderer>().material.color = infotextcolor;
 
@@ -610,7 +610,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
 		textmeshst.alignment = TextAlignment.Center;
 		textmeshst.text = "Play Again";
 		convertscreentodisplayxy(infobuttonxloc[index] + infoxloc, infobuttonyloc[index] + infoyloc, 1.0f);
-		gobjInfoButtonText[index].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+		gobjInfoButtonText[index].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
 		gobjInfoButtonText[index].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
 		gobjInfoButtonText[index].GetComponent<Renderer>().material.color = infotextcolor;
 
@@ -629,7 +629,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
 		textmeshst.alignment = TextAlignment.Center;
 		textmeshst.text = "Friend";
 		convertscreentodisplayxy(infobuttonxloc[index] + infoxloc, infobuttonyloc[index] + infoyloc, 1.0f);
-		gobjInfoButtonText[index].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+		gobjInfoButtonText[index].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
 		gobjInfoButtonText[index].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
 		gobjInfoButtonText[index].GetComponent<Renderer>().material.color = infotextcolor;
 	}

@@ -44,10 +44,10 @@ public partial class maingame : MonoBehaviour, IStoreListener{
         gobjFrames[tem3].transform.localScale = new Vector3(1.0f,1.0f,0);
         int tem1,tem2;
         TextMesh textref = gobjFramesText[tem3].GetComponent<TextMesh>();
-		textref.fontSize = (int)maingame.OBJbasefontsize;
+		textref.fontSize = (int)OBJbasefontsize;
 		// The cast through int drops any fraction of the font size before it becomes a character
 		// size.
-		textref.characterSize = (float)(int)maingame.OBJfontsize;
+		textref.characterSize = (int)OBJfontsize;
 		textref.alignment = TextAlignment.Center;
 		textref.text = "Who will you Curse ?";
         // ---
@@ -70,9 +70,9 @@ public partial class maingame : MonoBehaviour, IStoreListener{
 			// Keeps the list entry this sign stands for, so a press can find the right name.
 			frameindex[tem3] = tem4;	
 			framexloc[tem3] = 500 + (evenrow * 450);
-		  	framexloc[tem3] += UnityEngine.Random.Range(0, gamestateloser);
+		  	framexloc[tem3] += UnityEngine.Random.Range(0, 55);
 		  	frameyloc[tem3] = 325 + (row * 250);
-		  	frameyloc[tem3] += UnityEngine.Random.Range(0, gamestateloser);
+		  	frameyloc[tem3] += UnityEngine.Random.Range(0, 55);
 			// Each later sign is two z units further, so signs overlap in a fixed order.
 			framezloc[tem3] = framelayer + (tem1 * 2);
 	  		framexlocfinal[tem3] = framexloc[tem3];
@@ -93,8 +93,8 @@ public partial class maingame : MonoBehaviour, IStoreListener{
 	        gobjFrames[tem3].GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureframes[6], loc, pv,1);
 	        gobjFrames[tem3].transform.localScale = new Vector3(1.0f,1.0f,0);
 	        textref = gobjFramesText[tem3].GetComponent<TextMesh>();
-			textref.fontSize = (int)maingame.OBJbasefontsize;
-			textref.characterSize = (float)(int)maingame.OBJfontsize;
+			textref.fontSize = (int)OBJbasefontsize;
+			textref.characterSize = (int)OBJfontsize;
 			textref.alignment = TextAlignment.Center;
 			textref.text = listName[tem4];
 			// ---
@@ -108,7 +108,7 @@ public partial class maingame : MonoBehaviour, IStoreListener{
 		framestatus[tem3] = 1;
 		framedroptime[tem3] = framedroptimeset;
 		frametimer[tem3] = framedroptimeset;
-		framexloc[tem3] = 1 * frameswinglength;
+		framexloc[tem3] = 1000;
 		frameyloc[tem3] = 1080 - 250;
 		framezloc[tem3] = framelayer + 20;
 		framexlocfinal[tem3] = framexloc[tem3];
@@ -129,8 +129,8 @@ public partial class maingame : MonoBehaviour, IStoreListener{
         gobjFrames[tem3].GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureframes[frametypedone], loc, pv,1);
         gobjFrames[tem3].transform.localScale = new Vector3(1.0f,1.0f,0);
         textref = gobjFramesText[tem3].GetComponent<TextMesh>();
-		textref.fontSize = (int)maingame.OBJbasefontsize;
-		textref.characterSize = (float)(int)maingame.OBJfontsize;
+		textref.fontSize = (int)OBJbasefontsize;
+		textref.characterSize = (int)OBJfontsize;
 		textref.alignment = TextAlignment.Center;
 		textref.text = "Done";
 		// ---
@@ -164,8 +164,8 @@ public partial class maingame : MonoBehaviour, IStoreListener{
 	        gobjFrames[tem3].GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureframes[frametypemore], loc, pv,1);
 	        gobjFrames[tem3].transform.localScale = new Vector3(1.0f,1.0f,0);
 	        textref = gobjFramesText[tem3].GetComponent<TextMesh>();
-			textref.fontSize = (int)maingame.OBJbasefontsize;
-			textref.characterSize = (float)(int)maingame.OBJfontsize;
+			textref.fontSize = (int)OBJbasefontsize;
+			textref.characterSize = (int)OBJfontsize;
 			textref.alignment = TextAlignment.Center;
 			textref.text = "More";
 			// ---
@@ -200,8 +200,8 @@ public partial class maingame : MonoBehaviour, IStoreListener{
 	        gobjFrames[tem3].GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureframes[frametypeback], loc, pv,1);
 	        gobjFrames[tem3].transform.localScale = new Vector3(1.0f,1.0f,0);
 	        textref = gobjFramesText[tem3].GetComponent<TextMesh>();
-			textref.fontSize = (int)maingame.OBJbasefontsize;
-			textref.characterSize = (float)(int)maingame.OBJfontsize;
+			textref.fontSize = (int)OBJbasefontsize;
+			textref.characterSize = (int)OBJfontsize;
 			textref.alignment = TextAlignment.Center;
 			textref.text = "Back";
 			// ---
@@ -246,8 +246,8 @@ public partial class maingame : MonoBehaviour, IStoreListener{
         addframerotation(tem3);
         int tem1,tem2;
         TextMesh textref = gobjFramesText[tem3].GetComponent<TextMesh>();
-		textref.fontSize = (int)maingame.OBJbasefontsize;
-		textref.characterSize = (float)(int)maingame.OBJfontsize;
+		textref.fontSize = (int)OBJbasefontsize;
+		textref.characterSize = (int)OBJfontsize;
 		textref.alignment = TextAlignment.Center;
 		textref.text = "Select game to play";
         // ---
@@ -270,7 +270,7 @@ public partial class maingame : MonoBehaviour, IStoreListener{
 			framexloc[tem3] = ((wxsize / 2) - 475) + (evenrow * 475);
 		  	framexloc[tem3] += UnityEngine.Random.Range(0, 50);
 		  	frameyloc[tem3] = 350 + (row * 260);
-		  	frameyloc[tem3] += UnityEngine.Random.Range(0, gamestatetransitionstore);
+		  	frameyloc[tem3] += UnityEngine.Random.Range(0, 75);
 			framezloc[tem3] = framelayer + (tem1 * 2);
 	  		framexlocfinal[tem3] = framexloc[tem3];
 			frameylocfinal[tem3] = frameyloc[tem3] - frameswinglength;
@@ -286,8 +286,8 @@ public partial class maingame : MonoBehaviour, IStoreListener{
 	        gobjFrames[tem3].transform.position = new Vector3(convx, convy, framelayer);
 	        gobjFramesText[tem3].transform.position = new Vector3(convx, convy, framelayer-0.1f);
 	        textref = gobjFramesText[tem3].GetComponent<TextMesh>();
-			textref.fontSize = (int)maingame.OBJbasefontsize;
-			textref.characterSize = (float)(int)maingame.OBJfontsize;
+			textref.fontSize = (int)OBJbasefontsize;
+			textref.characterSize = (int)OBJfontsize;
 			textref.alignment = TextAlignment.Center;
 			// A ready flag of 0 shows the waiting board and text. Any other value shows the ready
 			// board.
@@ -323,7 +323,7 @@ public partial class maingame : MonoBehaviour, IStoreListener{
 		framestatus[tem3] = 1;
 		framedroptime[tem3] = framedroptimeset;
 		frametimer[tem3] = framedroptimeset;
-		framexloc[tem3] = 1 * frameswinglength;
+		framexloc[tem3] = 1000;
 		frameyloc[tem3] = 1080 - 130;
 		framezloc[tem3] = framelayer + 20;
 		framexlocfinal[tem3] = framexloc[tem3];
@@ -344,8 +344,8 @@ public partial class maingame : MonoBehaviour, IStoreListener{
         gobjFrames[tem3].GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureframes[frametypedone], loc, pv,1);
         gobjFrames[tem3].transform.localScale = new Vector3(1.0f,1.0f,0);
         textref = gobjFramesText[tem3].GetComponent<TextMesh>();
-		textref.fontSize = (int)maingame.OBJbasefontsize;
-		textref.characterSize = (float)(int)maingame.OBJfontsize;
+		textref.fontSize = (int)OBJbasefontsize;
+		textref.characterSize = (int)OBJfontsize;
 		textref.alignment = TextAlignment.Center;
 		textref.text = "Done";
 		// ---
@@ -379,8 +379,8 @@ public partial class maingame : MonoBehaviour, IStoreListener{
 	        gobjFrames[tem3].GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureframes[frametypemore], loc, pv,1);
 	        gobjFrames[tem3].transform.localScale = new Vector3(1.0f,1.0f,0);
 	        textref = gobjFramesText[tem3].GetComponent<TextMesh>();
-			textref.fontSize = (int)maingame.OBJbasefontsize;
-			textref.characterSize = (float)(int)maingame.OBJfontsize;
+			textref.fontSize = (int)OBJbasefontsize;
+			textref.characterSize = (int)OBJfontsize;
 			textref.alignment = TextAlignment.Center;
 			textref.text = "More";
 			// ---
@@ -416,8 +416,8 @@ public partial class maingame : MonoBehaviour, IStoreListener{
 	        gobjFrames[tem3].GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureframes[frametypeback], loc, pv,1);
 	        gobjFrames[tem3].transform.localScale = new Vector3(1.0f,1.0f,0);
 	        textref = gobjFramesText[tem3].GetComponent<TextMesh>();
-			textref.fontSize = (int)maingame.OBJbasefontsize;
-			textref.characterSize = (float)(int)maingame.OBJfontsize;
+			textref.fontSize = (int)OBJbasefontsize;
+			textref.characterSize = (int)OBJfontsize;
 			textref.alignment = TextAlignment.Center;
 			textref.text = "Back";
 			// ---
@@ -463,8 +463,8 @@ public partial class maingame : MonoBehaviour, IStoreListener{
         gobjFrames[tem3].GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureframes[3], loc, pv,1);
         gobjFrames[tem3].transform.localScale = new Vector3(1.0f,1.0f,0);
         TextMesh textref = gobjFramesText[tem3].GetComponent<TextMesh>();
-		textref.fontSize = (int)maingame.OBJbasefontsize;
-		textref.characterSize = (float)(int)maingame.OBJfontsize;
+		textref.fontSize = (int)OBJbasefontsize;
+		textref.characterSize = (int)OBJfontsize;
 		textref.alignment = TextAlignment.Center;
 		textref.text = "LOGIN";
         // ---
@@ -500,8 +500,8 @@ public partial class maingame : MonoBehaviour, IStoreListener{
         gobjFrames[tem3].GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureframes[4], loc, pv,1);
         gobjFrames[tem3].transform.localScale = new Vector3(1.0f,1.0f,0);
         TextMesh textref = gobjFramesText[tem3].GetComponent<TextMesh>();
-		textref.fontSize = (int)maingame.OBJbasefontsize;
-		textref.characterSize = (float)(int)maingame.OBJfontsize;
+		textref.fontSize = (int)OBJbasefontsize;
+		textref.characterSize = (int)OBJfontsize;
 		textref.alignment = TextAlignment.Center;
 		textref.text = "LOGIN";
         // ---
@@ -520,7 +520,7 @@ public partial class maingame : MonoBehaviour, IStoreListener{
 		int tem3;
 		// Only slots with a nonzero status get a swing, so this must run after every sign for the
 		// menu has been claimed.
-		for(tem3 = 0 ; tem3 < maingame.maxframes ; tem3++) {
+		for(tem3 = 0 ; tem3 < maxframes ; tem3++) {
 			if(framestatus[tem3] == 0) continue;
 			initframeswing2(tem3);
 		}

@@ -367,9 +367,9 @@ float tmpy=hintyloc-(texturehint[0,0].height/2-130)*cardhintscale;
 void createtarotcards()
 {float tmpx,tmpz;
  for(int tmpi=CDATA_ZERO;tmpi<MAXTAROTCARDS;tmpi++)
- {tmpx=(wxsize/2-(texturetarot[tmpi].width+maxframes)*MAXTAROTCARDS/2);
-  tmpx+=(texturetarot[tmpi].width+maxframes)/2;
-  tmpx+=(texturetarot[tmpi]. width+maxframes)*tmpi;
+ {tmpx=(wxsize/2-(texturetarot[tmpi].width+32)*MAXTAROTCARDS/2);
+  tmpx+=(texturetarot[tmpi].width+32)/2;
+  tmpx+=(texturetarot[tmpi]. width+32)*tmpi;
   tmpz=wysize-texturetarot[tmpi].height+texturetarot[tmpi].height/2;
   tarotxlocfinal[tmpi]=tmpx;
   tarotylocfinal[tmpi]=tmpz;

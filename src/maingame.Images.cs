@@ -48,17 +48,12 @@ public partial class maingame : MonoBehaviour, IStoreListener
             textureframes[14] = Resources.Load<Texture2D>("menu_hanger_board6c"); //General Knowledge - Teen
             textureframes[15] = Resources.Load<Texture2D>("menu_hanger_board9"); //Quotatious
             textureframes[16] = Resources.Load<Texture2D>("menu_hanger_board10"); //TruOrFru
-            // Slots addressed through soundidsoul6, soundidsoul7 and soundidsoul8 must fall inside
-            // textureframes and must not collide with the numbered slots 0 to 16 or 20. Otherwise
-            // a board silently replaces another.
-            textureframes[soundidsoul6] = Resources.Load<Texture2D>("menu_hanger_board11"); //Classic
-            textureframes[soundidsoul7] = Resources.Load<Texture2D>("menu_hanger_board13"); //Horrors!
-            textureframes[soundidsoul8] = Resources.Load<Texture2D>("menu_hanger_board14"); //TBD!
+            textureframes[17] = Resources.Load<Texture2D>("menu_hanger_board11"); //Classic
+            textureframes[18] = Resources.Load<Texture2D>("menu_hanger_board13"); //Horrors!
+            textureframes[19] = Resources.Load<Texture2D>("menu_hanger_board14"); //TBD!
             textureframes[20] = Resources.Load<Texture2D>("menu_hanger_fb"); //Friends
-            // soundidcoins and soundidbones index textureframes the same way, so the same
-            // no-collision and in-range rule applies to them.
-            textureframes[soundidcoins] = Resources.Load<Texture2D>("menu_hanger_board9b"); //FG Quest
-            textureframes[soundidbones] = Resources.Load<Texture2D>("menu_hanger_board4_sale"); //FG Science
+            textureframes[21] = Resources.Load<Texture2D>("menu_hanger_board9b"); //FG Quest
+            textureframes[22] = Resources.Load<Texture2D>("menu_hanger_board4_sale"); //FG Science
             // The two players start with doll 0 and doll 1. The textures loaded just after take
             // the same two indices, so if these starting values change, the loads below still
             // fetch names 0 and 1.
@@ -1217,9 +1212,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             textureicon[14] = Resources.Load<Texture2D>("icon_lessanswers");
             textureicon[15] = Resources.Load<Texture2D>("icon_moreanswers");
             textureicon[16] = Resources.Load<Texture2D>("icon_bones");
-            // soundidsoul6 also indexes textureicon. Its value must stay inside that array and
-            // must not overwrite the numbered icons 0 to 16.
-            textureicon[soundidsoul6] = Resources.Load<Texture2D>("icon_gametoken");
+            textureicon[17] = Resources.Load<Texture2D>("icon_gametoken");
 
             createiconobjects();
 

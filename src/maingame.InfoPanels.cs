@@ -44,7 +44,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
         float y = infoyloc - ((Texture2D) textureframes[frametypeinfo]).height / 2;
         // The title sits half a frame up from the board centre, moved down by its own rendered
         // height, so the text must be set before this line reads its bounds.
-        y += (float) (gobjInfoTitleText.GetComponent<Renderer>().bounds.size.y / 1.0f);
+        y += gobjInfoTitleText.GetComponent<Renderer>().bounds.size.y;
         convertscreentodisplayxy(x, y, 1.0f);
         gobjInfoTitleText.transform.position = new Vector3(convx, convy, infolayer - 0.1f);
         gobjInfoTitleText.transform.localScale = new Vector3(infotitlescale, infotitlescale, 0.0f);
@@ -79,7 +79,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
         convertscreentodisplayxy(infobuttonxloc[i] + infoxloc, infobuttonyloc[i] + infoyloc, 1.0f);
         // Button text sits nearer the camera than the button body, using the same z offset used
         // for digit text.
-        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
         gobjInfoButtonText[i].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
         gobjInfoButtonText[i].GetComponent<Renderer>().material.color = infotextcolor;
     }
@@ -113,7 +113,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
 
         float x = infoxloc;
         float y = infoyloc - ((Texture2D) textureframes[frametypeinfo]).height / 2;
-        y += (float) (tm.GetComponent<Renderer>().bounds.size.y / 1.0f);
+        y += tm.GetComponent<Renderer>().bounds.size.y;
         convertscreentodisplayxy(x, y, 1.0f);
         gobjInfoTitleText.transform.position = new Vector3(convx, convy, infolayer - 0.1f);
         gobjInfoTitleText.transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
@@ -145,7 +145,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
         tm.alignment = TextAlignment.Center;
         tm.text = "Done";
         convertscreentodisplayxy(infobuttonxloc[i] + infoxloc, infobuttonyloc[i] + infoyloc, 1.0f);
-        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
         gobjInfoButtonText[i].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
         gobjInfoButtonText[i].GetComponent<Renderer>().material.color = infotextcolor;
         
@@ -199,7 +199,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             tm.alignment = TextAlignment.Center;
             tm.text = "Next";
             convertscreentodisplayxy(infobuttonxloc[1] + infoxloc, infobuttonyloc[1] + infoyloc, 1.0f);
-            gobjInfoButtonText[1].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+            gobjInfoButtonText[1].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
             gobjInfoButtonText[1].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
             gobjInfoButtonText[1].GetComponent<Renderer>().material.color = infotextcolor;
         }
@@ -222,7 +222,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             tm.alignment = TextAlignment.Center;
             tm.text = "Prev";
             convertscreentodisplayxy(infobuttonxloc[2] + infoxloc, infobuttonyloc[2] + infoyloc, 1.0f);
-            gobjInfoButtonText[2].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+            gobjInfoButtonText[2].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
             gobjInfoButtonText[2].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
             gobjInfoButtonText[2].GetComponent<Renderer>().material.color = infotextcolor;
         }
@@ -266,7 +266,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
 
         float x = infoxloc;
         float y = infoyloc - ((Texture2D) textureframes[frametypeinfo]).height / 2;
-        y += (float) (gobjInfoTitleText.GetComponent<Renderer>().bounds.size.y / 1.0f);
+        y += gobjInfoTitleText.GetComponent<Renderer>().bounds.size.y;
         convertscreentodisplayxy(x, y, 1.0f);
         gobjInfoTitleText.transform.position = new Vector3(convx, convy, infolayer - 0.1f);
         gobjInfoTitleText.transform.localScale = new Vector3(infotitlescale, infotitlescale, 0.0f);
@@ -297,7 +297,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
         tm.alignment = TextAlignment.Center;
         tm.text = "Done";
         convertscreentodisplayxy(infobuttonxloc[i] + infoxloc, infobuttonyloc[i] + infoyloc, 1.0f);
-        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
         gobjInfoButtonText[i].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
         gobjInfoButtonText[i].GetComponent<Renderer>().material.color = infotextcolor;
     }
@@ -335,7 +335,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
 
         float x = infoxloc;
         float y = infoyloc - ((Texture2D) textureframes[frametypeinfo]).height / 2;
-        y += (float) (gobjInfoTitleText.GetComponent<Renderer>().bounds.size.y / 1.0f);
+        y += gobjInfoTitleText.GetComponent<Renderer>().bounds.size.y;
         convertscreentodisplayxy(x, y, 1.0f);
         gobjInfoTitleText.transform.position = new Vector3(convx, convy, infolayer - 0.1f);
         gobjInfoTitleText.transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
@@ -367,7 +367,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
         tm.alignment = TextAlignment.Center;
         tm.text = "Done";
         convertscreentodisplayxy(infobuttonxloc[i] + infoxloc, infobuttonyloc[i] + infoyloc, 1.0f);
-        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
         gobjInfoButtonText[i].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
         gobjInfoButtonText[i].GetComponent<Renderer>().material.color = infotextcolor;
     }
@@ -381,17 +381,16 @@ public partial class maingame : MonoBehaviour, IStoreListener
             return;
         }
         candleson = true;
-        // Each flame takes its effect id from a sound id constant (and the literal 20), and
-        // destroycandles removes them by the same ids; changing one side without the other leaves
+        // The flames take effect ids 17 to 23, and destroycandles removes them by the same ids; changing one side without the other leaves
         // a flame behind. Offsets are from hpxloc/hpyloc, with every y raised by 15.
-        createeffect(soundidsoul6, "candleflame2a", hpxloc + 37, hpyloc + 129 - 15, toplayer - 0.2f);
-        createeffect(soundidsoul7, "candleflame2b", hpxloc + 100, hpyloc + 69 - 15, toplayer - 0.2f);
-        createeffect(soundidsoul8, "candleflame2a", hpxloc + 145, hpyloc + 47 - 15, toplayer - 0.2f);
+        createeffect(17, "candleflame2a", hpxloc + 37, hpyloc + 129 - 15, toplayer - 0.2f);
+        createeffect(18, "candleflame2b", hpxloc + 100, hpyloc + 69 - 15, toplayer - 0.2f);
+        createeffect(19, "candleflame2a", hpxloc + 145, hpyloc + 47 - 15, toplayer - 0.2f);
         createeffect(20, "candleflame2c", hpxloc + 201, hpyloc + 88 - 15, toplayer - 0.2f);
 
-        createeffect(soundidcoins, "candleflame2b", hpxloc + 650, hpyloc + 74 - 15, toplayer - 0.2f);
-        createeffect(soundidbones, "candleflame2a", hpxloc + 731, hpyloc + 57 - 15, toplayer - 0.2f);
-        createeffect(soundidspirits, "candleflame2c", hpxloc + 859, hpyloc + 109 - 15, toplayer - 0.2f);
+        createeffect(21, "candleflame2b", hpxloc + 650, hpyloc + 74 - 15, toplayer - 0.2f);
+        createeffect(22, "candleflame2a", hpxloc + 731, hpyloc + 57 - 15, toplayer - 0.2f);
+        createeffect(23, "candleflame2c", hpxloc + 859, hpyloc + 109 - 15, toplayer - 0.2f);
     }
 
     private void destroycandles()
@@ -401,14 +400,14 @@ public partial class maingame : MonoBehaviour, IStoreListener
             return;
         }
         candleson = false;
-        destroyeffect(soundidsoul6);
-        destroyeffect(soundidsoul7);
-        destroyeffect(soundidsoul8);
+        destroyeffect(17);
+        destroyeffect(18);
+        destroyeffect(19);
         destroyeffect(20);
 
-        destroyeffect(soundidcoins);
-        destroyeffect(soundidbones);
-        destroyeffect(soundidspirits);
+        destroyeffect(21);
+        destroyeffect(22);
+        destroyeffect(23);
     }
     
     
@@ -635,7 +634,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
         tm.alignment = TextAlignment.Center;
         tm.text = "Decline";
         convertscreentodisplayxy(infobuttonxloc[i] + infoxloc, infobuttonyloc[i] + infoyloc, 1.0f);
-        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
         gobjInfoButtonText[i].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
         gobjInfoButtonText[i].GetComponent<Renderer>().material.color = infotextcolor;
 
@@ -656,7 +655,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
         tm.alignment = TextAlignment.Center;
         tm.text = "Accept";
         convertscreentodisplayxy(infobuttonxloc[i] + infoxloc, infobuttonyloc[i] + infoyloc, 1.0f);
-        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+        gobjInfoButtonText[i].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
         gobjInfoButtonText[i].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
         gobjInfoButtonText[i].GetComponent<Renderer>().material.color = infotextcolor;
     }

@@ -62,7 +62,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 		TextMesh obj1 = gobjSplashText.GetComponent<TextMesh>();
 		
 		obj1.fontSize = (int)OBJfont1questionsize;
-		obj1.characterSize = (float)(int)OBJfont1basesize;
+		obj1.characterSize = (int)OBJfont1basesize;
 		obj1.alignment = TextAlignment.Center;
 		obj1.text = "COMING SOON";
 		
@@ -225,7 +225,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 	void initgameplay() {
 		turnADSoff();
 
-		gamestate = maingame.gamestateboard;
+		gamestate = gamestateboard;
 		initcandles();
 		initcatscrollin(currentgamecategory);
 		initsavegame();
@@ -273,19 +273,19 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 			if (SpotType[questionindex] == questiontypecoin) {
 				initdigit(digittypecoin1, iconxloc, iconyloc, plaquexloc[6] + 20.0f, plaqueyloc[6] - 50.0f);
 				createeffect(-1, "coin_explode", iconxloc, iconyloc, digitlayer);
-				playsound(maingame.soundidcoins);
+				playsound(soundidcoins);
 				return;
 			}
 			if (SpotType[questionindex] == questiontypecoins) {
 				initdigit(digittypecoin5, iconxloc, iconyloc, plaquexloc[6] + 20.0f, plaqueyloc[6] - 50.0f);
 				createeffect(-1, "coin_explode", iconxloc, iconyloc, digitlayer);
-				playsound(maingame.soundidcoins);
+				playsound(soundidcoins);
 				return;
 			}
 			if (SpotType[questionindex] == questiontypegametoken) {
 				initdigit(digittypetoken, iconxloc, iconyloc, plaquexloc[6] + 20.0f, plaqueyloc[6] - 50.0f);
 				createeffect(-1, "token_explode", iconxloc, iconyloc, digitlayer);
-				playsound(maingame.soundidcoins);
+				playsound(soundidcoins);
 				return;
 			}
 			return;
@@ -302,7 +302,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 
 		removetimer();
 		resultaction = action;
-		gamestate = maingame.gamestateresult;
+		gamestate = gamestateresult;
 		resultstatus = 1;
 		resulttimer = resulttimerset;
 		qboxstate = 4;
@@ -315,7 +315,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 		gobjPlacePin.SetActive(false);
 		removetimer();
 		resultaction = action;
-		gamestate = maingame.gamestateresult;
+		gamestate = gamestateresult;
 		resultstatus = 1;
 		resulttimer = resulttimerset;
 	}

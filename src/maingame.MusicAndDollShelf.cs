@@ -257,7 +257,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 		frametimer[frameind] = framedroptimeset;
 		framexloc[frameind] = wxsize / 2f;
 		frameyloc[frameind] = 175;
-		frameyloc[frameind] += UnityEngine.Random.Range(0, maxframes);
+		frameyloc[frameind] += UnityEngine.Random.Range(0, 32);
 		framezloc[frameind] = framelayer - 10f;
 		framexlocfinal[frameind] = framexloc[frameind];
 		// Each frame's final y is frameswinglength above its start, so the anchor offset works out
@@ -315,7 +315,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 			framexloc[frameind] = wxsize / 2f - 475 + (row * 475);
 			framexloc[frameind] += UnityEngine.Random.Range(0, 50);
 			frameyloc[frameind] = 330 + (col * 250);
-			frameyloc[frameind] += UnityEngine.Random.Range(0, gamestatetransitionstore);
+			frameyloc[frameind] += UnityEngine.Random.Range(0, 75);
 			// Each entry sits on its own depth, two units apart, so overlapping swinging frames
 			// keep a stable draw order.
 			framezloc[frameind] = framelayer + (i * 2);
@@ -729,10 +729,10 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 		gobjMyShelfDoll.transform.localScale = new Vector3(dollframescale, dollframescale, 0f);
 		gobjMyShelfDoll.GetComponent<Renderer>().material.color = new UnityEngine.Color(1f, 1f, 1f, dollshelfalpha);
 
-		tmovex = wxsize * plaquetimeset;
+		tmovex = wxsize * 0.75f;
 
 		// The three buttons (previous, close, next) sit at a quarter, half and three quarters of
-		// wxsize * plaquetimeset, and they follow the shelf's y as it slides.
+		// wxsize * 0.75, and they follow the shelf's y as it slides.
 		dollbuttonxloc[0] = tmovex / 4;
 		dollbuttonxloc[1] = tmovex / 2;
 		dollbuttonxloc[2] = (tmovex / 4) * 3;

@@ -20,12 +20,12 @@ public partial class maingame : MonoBehaviour , IStoreListener {
         TextMesh ttext = gobjInfoTitleText.GetComponent<TextMesh> ();
         ttext.fontSize = (int)OBJfont1alertsize;
         // The base size is cast to int before float, so any fractional part is dropped.
-        ttext.characterSize = (float)(int)OBJfont1basesize;
+        ttext.characterSize = (int)OBJfont1basesize;
         ttext.alignment = TextAlignment.Center;
         ttext.text = "Challenge!";
         ttext = gobjInfoMessageText.GetComponent<TextMesh> ();
         ttext.fontSize = (int)OBJfont1questionsize;
-        ttext.characterSize = (float)(int)OBJfont1basesize;
+        ttext.characterSize = (int)OBJfont1basesize;
         ttext.alignment = TextAlignment.Center;
         string combined = ac2 + " has challenged\nyou to a game of\n" + ac3 + "\n\nDo you accept the challenge?";
         ttext.text = combined;
@@ -77,11 +77,11 @@ public partial class maingame : MonoBehaviour , IStoreListener {
         gobjInfoButton [i].transform.position = new Vector3 (convx, convy, infolayer - 1f);
         ttext = gobjInfoButtonText [i].GetComponent<TextMesh> ();
         ttext.fontSize = (int)OBJfont1alertsize;
-        ttext.characterSize = (float)(int)OBJfont1basesize;
+        ttext.characterSize = (int)OBJfont1basesize;
         ttext.alignment = TextAlignment.Center;
         ttext.text = "Decline";
         convertscreentodisplayxy (infobuttonxloc [i] + infoxloc, infobuttonyloc [i] + infoyloc, 1);
-        gobjInfoButtonText [i].transform.position = new Vector3 (convx, convy, infolayer - digittimeset);
+        gobjInfoButtonText [i].transform.position = new Vector3 (convx, convy, infolayer - 1.1f);
         gobjInfoButtonText [i].transform.localScale = new Vector3 (1, 1, 0);
         gobjInfoButtonText [i].GetComponent<Renderer> ().material.color = infotextcolor;
         //1 Accept
@@ -98,11 +98,11 @@ public partial class maingame : MonoBehaviour , IStoreListener {
         gobjInfoButton [i].transform.position = new Vector3 (convx, convy, infolayer - 1f);
         ttext = gobjInfoButtonText [i].GetComponent<TextMesh> ();
         ttext.fontSize = (int)OBJfont1alertsize;
-        ttext.characterSize = (float)(int)OBJfont1basesize;
+        ttext.characterSize = (int)OBJfont1basesize;
         ttext.alignment = TextAlignment.Center;
         ttext.text = "Accept";
         convertscreentodisplayxy (infobuttonxloc [i] + infoxloc, infobuttonyloc [i] + infoyloc, 1);
-        gobjInfoButtonText [i].transform.position = new Vector3 (convx, convy, infolayer - digittimeset);
+        gobjInfoButtonText [i].transform.position = new Vector3 (convx, convy, infolayer - 1.1f);
         gobjInfoButtonText [i].transform.localScale = new Vector3 (1, 1, 0);
         gobjInfoButtonText [i].GetComponent<Renderer> ().material.color = infotextcolor;
     }

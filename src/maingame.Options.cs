@@ -31,10 +31,9 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 		
 		framexloc[frameindex] = wxsize / 2;
 		frameyloc[frameindex] = 175;
-		// The title height gets a random offset of 0 to maxframes - 1, because the int overload of
-		// Random.Range excludes its upper bound. For example, with maxframes of 20 the title rests
-		// between y 175 and 194.
-		frameyloc[frameindex] += UnityEngine.Random.Range(0, maxframes);
+		// The title height gets a random offset of 0 to 31, because the int overload of
+		// Random.Range excludes its upper bound, so the title rests between y 175 and 206.
+		frameyloc[frameindex] += UnityEngine.Random.Range(0, 32);
 		
 		// framezloc gives the stacking order relative to framelayer. The title goes 10 below the
 		// layer and Done goes 20 above it, while the transforms below are all placed at framelayer

@@ -80,7 +80,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
         ST = "Cancel";
         T1.text = ST;
         convertscreentodisplayxy(infobuttonxloc[0] + infoxloc, infobuttonyloc[0] + infoyloc, 1.0f);
-        gobjInfoButtonText[0].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+        gobjInfoButtonText[0].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
         gobjInfoButtonText[0].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
         gobjInfoButtonText[0].GetComponent<Renderer>().material.color = infotextcolor;
 
@@ -102,7 +102,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
             ST = "Purchase";
             T1.text = ST;
             convertscreentodisplayxy(infobuttonxloc[1] + infoxloc, infobuttonyloc[1] + infoyloc, 1.0f);
-            gobjInfoButtonText[1].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+            gobjInfoButtonText[1].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
             gobjInfoButtonText[1].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
             gobjInfoButtonText[1].GetComponent<Renderer>().material.color = infotextcolor;
         } else {
@@ -121,7 +121,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
             ST = "";
             T1.text = ST;
             convertscreentodisplayxy(infobuttonxloc[6] + infoxloc, infobuttonyloc[6] + infoyloc, 1.0f);
-            gobjInfoButtonText[6].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+            gobjInfoButtonText[6].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
             gobjInfoButtonText[6].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
             gobjInfoButtonText[6].GetComponent<Renderer>().material.color = infotextcolor;
         }
@@ -160,7 +160,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
         }
         else if (pid == purchasecoins1000) {
             infotype = infotypepurchasecoins1000;
-            coinamount = maxquestions;
+            coinamount = 1000;
         }
         else if (pid == purchasenewcoins50) {
             infotype = infotypepurchasenewcoins50;
@@ -172,7 +172,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
         }
         else if (pid == purchasenewcoins200) {
             infotype = infotypepurchasenewcoins200;
-            coinamount = joyxoff;
+            coinamount = 200;
         }
         else if (pid == purchasenewcoins800) {
             infotype = infotypepurchasenewcoins800;
@@ -243,7 +243,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
         ST = "Cancel";
         T1.text = ST;
         convertscreentodisplayxy(infobuttonxloc[0] + infoxloc, infobuttonyloc[0] + infoyloc, 1.0f);
-        gobjInfoButtonText[0].transform.position = new Vector3(convx, convy, infolayer - digittimeset);
+        gobjInfoButtonText[0].transform.position = new Vector3(convx, convy, infolayer - 1.1f);
         gobjInfoButtonText[0].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
         gobjInfoButtonText[0].GetComponent<Renderer>().material.color = infotextcolor;
 
@@ -262,7 +262,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
         ST = "Purchase";
         T1.text = ST;
         convertscreentodisplayxy(infobuttonxloc[1] + infoxloc, infobuttonyloc[1] + infoyloc, 1.0f);
-        gobjInfoButtonText[1].transform.position = new Vector3(convx, convy, infolayer-digittimeset);
+        gobjInfoButtonText[1].transform.position = new Vector3(convx, convy, infolayer-1.1f);
         gobjInfoButtonText[1].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
         gobjInfoButtonText[1].GetComponent<Renderer>().material.color = infotextcolor;
     }
@@ -343,7 +343,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
         ST = "Cancel";
         T1.text = ST;
         convertscreentodisplayxy(infobuttonxloc[0] + infoxloc, infobuttonyloc[0] + infoyloc, 1.0f);
-        gobjInfoButtonText[0].transform.position = new Vector3(convx, convy, infolayer-digittimeset);
+        gobjInfoButtonText[0].transform.position = new Vector3(convx, convy, infolayer-1.1f);
         gobjInfoButtonText[0].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
         gobjInfoButtonText[0].GetComponent<Renderer>().material.color = infotextcolor;
 
@@ -362,7 +362,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
         ST = "Purchase";
         T1.text = ST;
         convertscreentodisplayxy(infobuttonxloc[1] + infoxloc, infobuttonyloc[1] + infoyloc, 1.0f);
-        gobjInfoButtonText[1].transform.position = new Vector3(convx, convy, infolayer-digittimeset);
+        gobjInfoButtonText[1].transform.position = new Vector3(convx, convy, infolayer-1.1f);
         gobjInfoButtonText[1].transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
         gobjInfoButtonText[1].GetComponent<Renderer>().material.color = infotextcolor;
     }
@@ -380,7 +380,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
         plaquescreenside[4] = 0; //0=left side, 1=right side.
 
         plaquexloc[0] = rightedge + textureplaque[0].width / 2;
-        plaqueyloc[0] = wysize - textureplaque[0].height*plaquetimeset;
+        plaqueyloc[0] = wysize - textureplaque[0].height*0.75f;
         plaquexlocfinal[0] = rightedge - textureplaque[0].width / 2;
         plaquexdist[0] = plaquexlocfinal[0] - plaquexloc[0];
         plaquescreenside[0] = 1;
@@ -527,10 +527,10 @@ public partial class maingame : MonoBehaviour, IStoreListener {
     /// sliding out, 3 at rest on screen and 4 parked off screen.
     /// </summary>
     private void handleplaques() {
-        // The stats badge is raised by gamestatetransitionstore while ads are on. Otherwise it
+        // The stats badge is raised by 75 while ads are on. Otherwise it
         // sits 45 units lower than half its height, which is the same y that initplaques sets.
         if (ADSon) {
-            plaqueyloc[6] = 0 + textureplaque[6].height / 2 + gamestatetransitionstore;
+            plaqueyloc[6] = 0 + textureplaque[6].height / 2 + 75;
         }
         else {
             plaqueyloc[6] = 0 + (textureplaque[6].height / 2 - 45);

@@ -28,8 +28,8 @@ private void initplaymenu(){
 		framexloc[frame] = wxsize/2.0f;
 		frameyloc[frame] = 175.0f;
 		// Random.Range with int arguments excludes the upper bound, so this jitter is a whole
-		// number from 0 to maxframes-1 and the drops don't line up.
-		frameyloc[frame] += UnityEngine.Random.Range(0,maxframes);
+		// number from 0 to 31 and the drops don't line up.
+		frameyloc[frame] += UnityEngine.Random.Range(0,32);
 		framezloc[frame] = framelayer-20.0f;
 		framexlocfinal[frame]=framexloc[frame];
 		// The frame comes to rest one swing length above its start. The anchor below is stored
@@ -78,7 +78,7 @@ private void initplaymenu(){
 		frameyloc[frame] = 325.0f;
 		// Side buttons jitter on x rather than y, so each column stays in its row while the rows
 		// stagger.
-		framexloc[frame] += UnityEngine.Random.Range(0,maxframes);
+		framexloc[frame] += UnityEngine.Random.Range(0,32);
 		framedroptime[frame] = framedroptimeset;
 		frametimer[frame] = framedroptimeset;
 		// The z offsets (+2, +4, +6, +8, +20) rise with screen row, so rows further down the
@@ -118,7 +118,7 @@ private void initplaymenu(){
 			framestatus [frame] = 1;
 			framexloc[frame] = wxsize/2.0f-400.0f;
 			frameyloc[frame] = 525.0f;
-			framexloc[frame] += UnityEngine.Random.Range(0,maxframes);
+			framexloc[frame] += UnityEngine.Random.Range(0,32);
 			framedroptime[frame] = framedroptimeset;
 			frametimer[frame] = framedroptimeset;
 			framezloc[frame] = framelayer+4.0f;
@@ -156,7 +156,7 @@ private void initplaymenu(){
 		framestatus [frame] = 1;
 		framexloc[frame] = wxsize/2.0f-400.0f;
 		frameyloc[frame] = 725.0f;
-		framexloc[frame] += UnityEngine.Random.Range(0,maxframes);
+		framexloc[frame] += UnityEngine.Random.Range(0,32);
 		framedroptime[frame] = framedroptimeset;
 		frametimer[frame] = framedroptimeset;
 		framezloc[frame] = framelayer+6.0f;
@@ -193,7 +193,7 @@ private void initplaymenu(){
 		framestatus [frame] = 1;
 		framexloc[frame] = wxsize/2.0f+400.0f;
 		frameyloc[frame] = 325.0f;
-		framexloc[frame] += UnityEngine.Random.Range(0,maxframes);
+		framexloc[frame] += UnityEngine.Random.Range(0,32);
 		framedroptime[frame] = framedroptimeset;
 		frametimer[frame] = framedroptimeset;
 		framezloc[frame] = framelayer+2.0f;
@@ -230,7 +230,7 @@ private void initplaymenu(){
 		framestatus [frame] = 1;
 		framexloc[frame] = wxsize/2.0f+400.0f;
 		frameyloc[frame] = 725.0f;
-		framexloc[frame] += UnityEngine.Random.Range(0,maxframes);
+		framexloc[frame] += UnityEngine.Random.Range(0,32);
 		framedroptime[frame] = framedroptimeset;
 		frametimer[frame] = framedroptimeset;
 		framezloc[frame] = framelayer+6.0f;
@@ -267,7 +267,7 @@ private void initplaymenu(){
 		framestatus [frame] = 1;
 		framexloc[frame] = wxsize/2.0f-400.0f;
 		frameyloc[frame] = 925.0f;
-		framexloc[frame] += UnityEngine.Random.Range(0,maxframes);
+		framexloc[frame] += UnityEngine.Random.Range(0,32);
 		framedroptime[frame] = framedroptimeset;
 		frametimer[frame] = framedroptimeset;
 		framezloc[frame] = framelayer+8.0f;

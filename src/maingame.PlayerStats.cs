@@ -101,9 +101,9 @@ public partial class maingame : MonoBehaviour, IStoreListener
         for (i = 0; i < dolltokens; i++)
         {
             // Tokens step 25 right from rightedge - 225, so five span x offsets -225 to -125; y
-            // uses gamestatefacebooklogin as a coordinate plus 0 to 4 of random jitter, since
+            // is 65 plus 0 to 4 of random jitter, since
             // Random.Range with ints excludes 5.
-            convertscreentodisplayxy(rightedge - (225) + i * 25, (float)gamestatefacebooklogin + (float)UnityEngine.Random.Range(0, 5), 1.0f);
+            convertscreentodisplayxy(rightedge - (225) + i * 25, 65 + UnityEngine.Random.Range(0, 5), 1.0f);
             // Each later token sits one unit further forward in z, so overlaps resolve in order.
             gobjDollToken[i].transform.position = new Vector3(convx, convy, touchlayer - i);
             gobjDollToken[i].SetActive(true);

@@ -156,7 +156,7 @@ public void reportsubscribed()
 
 		if (e.purchasedProduct.definition.id.Equals("triviavoodoo_coins_1000"))
 		{
-			purchasecoins(maxquestions);
+			purchasecoins(1000);
 		}
 
 
@@ -174,7 +174,7 @@ public void reportsubscribed()
 
 		if (e.purchasedProduct.definition.id.Equals("triviavoodoo_newcoins_200"))
 		{
-			purchasecoins(joyxoff);
+			purchasecoins(200);
 
 		}
 
@@ -330,7 +330,7 @@ public void reportsubscribed()
 		frametimer[index] = framedroptimeset;
 		framexloc[index] = wxsize / 2f;
 		frameyloc[index] = 175;
-		frameyloc[index] += Random.Range(0, maxframes);
+		frameyloc[index] += Random.Range(0, 32);
 		framezloc[index] = framelayer - 10;
 		framexlocfinal[index] = framexloc[index];
 		frameylocfinal[index] = frameyloc[index] - frameswinglength;
@@ -388,7 +388,7 @@ public void reportsubscribed()
 			framexloc[index] += Random.Range(0, 50);
 			frameyloc[index] = 325 + cy * 260;
 
-			frameyloc[index] += Random.Range(0, gamestatetransitionstore);
+			frameyloc[index] += Random.Range(0, 75);
 
 			framezloc[index] = framelayer + i * 2;
 			framexlocfinal[index] = framexloc[index];

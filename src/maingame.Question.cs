@@ -207,8 +207,8 @@ void convertscreentodisplayxy(float x, float y, float scale = 1f)
   {
   // Maps top-left pixel coordinates to a world space centred on the screen with y pointing up;
   // with scale 1 and wxsize 1080 for example, x=540 gives 0.
-  convx=0-(((float)wxsize/2)/scale)+(x/scale);
-  convy=0-(((float)wysize/2)/scale)+((wysize-y)/scale);  
+  convx=0-((wxsize/2)/scale)+(x/scale);
+  convy=0-((wysize/2)/scale)+((wysize-y)/scale);  
   }
 
 void initlogin()
@@ -232,7 +232,7 @@ void drawloginUI()
   gobjMyPictureDoll.SetActive(true);
   if (SALEactive==1) gobjSale.SetActive(true);
   drawtext("Enter Your Name",UnityEngine.Screen.width/2,UnityEngine.Screen.height/4,basefontsize,true,Color.white);
-  GUI.skin.textField.fontSize=(int)((float)basefontsize*scale);
+  GUI.skin.textField.fontSize=(int)(basefontsize*scale);
   GUI.SetNextControlName("focusname");
   // The name entry field is limited to 12 characters; font size is set only for this field, then
   // set back to 13 so other GUI text keeps its size.
@@ -491,9 +491,9 @@ void drawquestionUI()
           textwidth=gobjAnswerButtonText[i].GetComponent<Renderer>().bounds.size.x*aboxscale[i];
           xoff-=textwidth;
           xoff/=2;
-          // Vertical centring works the same way, except gamestatenetworking is taken off the
-          // texture height first.
-          yoff=((float)textureabox[0].height-gamestatenetworking)*aboxscale[i];
+          // Vertical centring works the same way, except 35 is taken off the texture height
+          // first.
+          yoff=(textureabox[0].height-35)*aboxscale[i];
           textheight=gobjAnswerButtonText[i].GetComponent<Renderer>().bounds.size.y*aboxscale[i];
           yoff-=textheight;
           yoff/=2;
@@ -509,11 +509,11 @@ void drawquestionUI()
   gobjTarot[2].SetActive(true);
   gobjTarot[3].SetActive(true);
   gobjTarot[4].SetActive(true);
-  gobjTarot[0].GetComponent<Renderer>().material.color = new Color(1,1,1,framedroptimeset);	
-  gobjTarot[1].GetComponent<Renderer>().material.color = new Color(1,1,1,framedroptimeset);	
-  gobjTarot[2].GetComponent<Renderer>().material.color = new Color(1,1,1,framedroptimeset);	
-  gobjTarot[3].GetComponent<Renderer>().material.color = new Color(1,1,1,framedroptimeset);	
-  gobjTarot[4].GetComponent<Renderer>().material.color = new Color(1,1,1,framedroptimeset);	
+  gobjTarot[0].GetComponent<Renderer>().material.color = new Color(1,1,1,0.3f);	
+  gobjTarot[1].GetComponent<Renderer>().material.color = new Color(1,1,1,0.3f);	
+  gobjTarot[2].GetComponent<Renderer>().material.color = new Color(1,1,1,0.3f);	
+  gobjTarot[3].GetComponent<Renderer>().material.color = new Color(1,1,1,0.3f);	
+  gobjTarot[4].GetComponent<Renderer>().material.color = new Color(1,1,1,0.3f);	
   // Each card is shown fully opaque only when usable: pass and skip/swap need no pass taken yet,
   // 50/50 needs more than 2 answers left, and time needs no bonus used yet.
   if ((PassQuestion==0)&&
@@ -627,7 +627,7 @@ void initquestion(int qnum)
    tm = gobjQuestionText.GetComponent<TextMesh>();
    {
    tm.fontSize = (int)OBJfont1questionsize;
-   tm.characterSize = (float)(int)OBJfont1basesize;
+   tm.characterSize = (int)OBJfont1basesize;
    tm.alignment = TextAlignment.Center;
    string formatstr=getformatstring(tm,questionstr,questionmaxwidth);
    tm.text = formatstr;
@@ -640,8 +640,8 @@ void initquestion(int qnum)
       aboxstate[i]=1;
       aboxfade[i]=0;
       aboxscale[i]=1;
-      answerxloc[i]=shelfxloc+130+UnityEngine.Random.Range(0,joyyoff);
-      answeryloc[i]=shelfyloc+365+(gamestatepromomsg*i);
+      answerxloc[i]=shelfxloc+130+UnityEngine.Random.Range(0,120);
+      answeryloc[i]=shelfyloc+365+(90*i);
       // Moves the answer column down 45 for 3 answers and up 45 for 5, keeping the group centred
       // against the 4-answer layout.
       if (tanswercount==3)
@@ -653,7 +653,7 @@ void initquestion(int qnum)
       tm=gobjAnswerButtonText[i].GetComponent<TextMesh>();
       {
       tm.fontSize = (int)OBJfont1answersize;
-      tm.characterSize = (float)(int)OBJfont1basesize;
+      tm.characterSize = (int)OBJfont1basesize;
       tm.alignment = TextAlignment.Center;
       // "X" marks a slot with no string and "Y" one with an empty string, so missing answer data
       // shows on the button.
@@ -730,7 +730,7 @@ void createtarotvalues()
 void createiconobjects()
   {
   int i; 
-  for (i=0;i<soundidsoul7;i++)
+  for (i=0;i<18;i++)
       {
       gobjIcon[i] = new GameObject();
       gobjIcon[i].name = "Icon "+i;

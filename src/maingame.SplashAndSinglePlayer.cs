@@ -300,9 +300,8 @@ public partial class maingame : MonoBehaviour, IStoreListener
 		tm.fontSize = (int)OBJfont1questionsize;
 		tm.characterSize = OBJfont1basesize;
 		tm.alignment = TextAlignment.Center;
-		// Wrap width is the hint texture width less maxframes and 191; with a width of 1000 and
-		// maxframes of 9, the width is 800.
-		t = getformatstring(tm,hintstringsdesc[hind],texturehint[0,0].width - maxframes - 96 - 95);
+		// Wrap width is the hint texture width less 32, 96 and 95.
+		t = getformatstring(tm,hintstringsdesc[hind],texturehint[0,0].width - 32 - 96 - 95);
 		
 		tm.text = t;
 		float ttx = hintxloc;
@@ -394,7 +393,7 @@ void inittransitionfrompasshint()
 		
 		tm.text = t;
 		
-		float ttx = (float)wxsize/2;
+		float ttx = wxsize/2;
 		// The text is set first, so its bounds height places it flush with the bottom of the
 		// screen.
 		float tty = wysize - gobjSplashText.GetComponent<Renderer>().bounds.size.y * 1.0f;
@@ -1129,7 +1128,7 @@ void inittransitionfrompasshint()
 		bgyloc[0] = 0f;
 		bgxloc[1] = wxsize + texturebgright.width;
 		bgyloc[1] = 0f;
-		bgxloc[2] = (float)wxsize/2;
+		bgxloc[2] = wxsize/2;
 		bgyloc[2] = wysize + texturebgmenu.height;
 	}
 
@@ -1139,10 +1138,10 @@ void inittransitionfrompasshint()
 	{
 		bgxlocfinal[0] = 0f;
 		bgylocfinal[0] = 0f;
-		bgxlocfinal[1] = (float)wxsize - texturebgright.width;
+		bgxlocfinal[1] = wxsize - texturebgright.width;
 		bgylocfinal[1] = 0f;
 		bgxlocfinal[2] = 0f;
-		bgylocfinal[2] = (float)wysize;
+		bgylocfinal[2] = wysize;
 		
 		
 		
@@ -1167,10 +1166,10 @@ void inittransitionfrompasshint()
 		
 		bgxlocfinal[0] = 0f;
 		bgylocfinal[0] = -200f;
-		bgxlocfinal[1] = (float)wxsize - texturebgright.width;
+		bgxlocfinal[1] = wxsize - texturebgright.width;
 		bgylocfinal[1] = -200f;
 		bgxlocfinal[2] = 0f;
-		bgylocfinal[2] = (float)wysize - texturebgmenu.height;
+		bgylocfinal[2] = wysize - texturebgmenu.height;
 		for(int i = 0 ; i < 3 ; i++)
 		{
 			bgxdist[i] = bgxlocfinal[i] - bgxloc[i];
@@ -1187,10 +1186,10 @@ void inittransitionfrompasshint()
 	{
 		bgxlocfinal[0] = 0f;
 		bgylocfinal[0] = 0f;
-		bgxlocfinal[1] = (float)wxsize - texturebgright.width;
+		bgxlocfinal[1] = wxsize - texturebgright.width;
 		bgylocfinal[1] = 0f;
 		bgxlocfinal[2] = 0f;
-		bgylocfinal[2] = (float)wysize;
+		bgylocfinal[2] = wysize;
 		for(int i = 0 ; i < 3 ; i++)
 		{
 			bgxdist[i] = bgxlocfinal[i] - bgxloc[i];
@@ -1207,10 +1206,10 @@ void inittransitionfrompasshint()
 		bgylocfinal[0] = -200f;
 		// Texture.width is an int, so this divides before multiplying: a width of 100 gives 33*2 =
 		// 66, not 66.67.
-		bgxlocfinal[1] = (float)wxsize - texturebgright.width/3*2;
+		bgxlocfinal[1] = wxsize - texturebgright.width/3*2;
 		bgylocfinal[1] = -200f;
 		bgxlocfinal[2] = 0f;
-		bgylocfinal[2] = (float)wysize;
+		bgylocfinal[2] = wysize;
 		for(int i = 0 ; i < 3 ; i++)
 		{
 			bgxdist[i] = bgxlocfinal[i] - bgxloc[i];
@@ -1226,10 +1225,10 @@ void inittransitionfrompasshint()
 	{
 		bgxlocfinal[0] = 0-texturebgleft.width/3;
 		bgylocfinal[0] = -200f;
-		bgxlocfinal[1] = (float)wxsize - texturebgright.width/3*2;
+		bgxlocfinal[1] = wxsize - texturebgright.width/3*2;
 		bgylocfinal[1] = -200f;
 		bgxlocfinal[2] = 0f;
-		bgylocfinal[2] = (float)wysize;
+		bgylocfinal[2] = wysize;
 		for(int i = 0 ; i < 3 ; i++)
 		{
 			bgxdist[i] = bgxlocfinal[i] - bgxloc[i];

@@ -24,7 +24,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
         frametimer[index] = framedroptimeset;
         framexloc[index] = wxsize/2;
         frameyloc[index] = 175;
-        frameyloc[index] += UnityEngine.Random.Range(0, maxframes);
+        frameyloc[index] += UnityEngine.Random.Range(0, 32);
         framezloc[index] = framelayer-10;
         framexlocfinal[index] = framexloc[index];
         frameylocfinal[index] = frameyloc[index]-frameswinglength;
@@ -453,8 +453,8 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 
     private void handlenotifcations() {
 
-        string[] push_command = new string[maxframes];
-        string[] push_msg =  new string[maxframes];
+        string[] push_command = new string[32];
+        string[] push_msg =  new string[32];
 
         if(m_receivedNotifications.Count < 1) {
             return;

@@ -22,8 +22,8 @@ public partial class maingame : MonoBehaviour, IStoreListener
         framexloc[findex] = wxsize/2f;
         frameyloc[findex] = 175;
         // Random.Range with two ints excludes the upper bound, so the title drops between 0 and
-        // maxframes - 1 units lower than 175.
-        frameyloc[findex] = frameyloc[findex] + UnityEngine.Random.Range(0, maxframes);
+        // 31 units lower than 175.
+        frameyloc[findex] = frameyloc[findex] + UnityEngine.Random.Range(0, 32);
         framezloc[findex] = framelayer - 20;
         framexlocfinal[findex] = framexloc[findex];
         // The card ends its swing frameswinglength above where it starts. With a y of 175 and a
