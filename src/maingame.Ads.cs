@@ -406,11 +406,11 @@ public partial class maingame : MonoBehaviour, IStoreListener
             resetvideoadtimer();
             reportvideowatched();
             removevideoplaque();
-            gamestate = 20;
+            gamestate = gamestatemainmenu;
         }
         // Ads come back for any callback that finds gamestate at 20, not only a finished video,
         // and never for subscribers.
-        if (gamestate == 20) {
+        if (gamestate == gamestatemainmenu) {
             if (!subscribed) {
                 turnADSon();
 
@@ -617,27 +617,27 @@ public partial class maingame : MonoBehaviour, IStoreListener
             coinslidetime = coinslidetimeset;
             if (coinslidecount >= 100) {
                 // Coins fly to a point offset from plaque 6, 20 right and 50 up.
-                initdigit(digittypecoin100, coinslidex, coinslidey, plaquexloc[6] + 20, plaqueyloc[6] - 50);
+                initdigit(digittypecoin100, coinslidex, coinslidey, plaquexloc[plaquestats] + 20, plaqueyloc[plaquestats] - 50);
                 coinslidecount -= 100;
                 createeffect(-1, "coin_explode", coinslidex, coinslidey, digitlayer);
                 playsound(soundidcoins);
                 return;
             }
             if (coinslidecount >= 25) {
-                initdigit(digittypecoin25, coinslidex, coinslidey, plaquexloc[6] + 20, plaqueyloc[6] - 50);
+                initdigit(digittypecoin25, coinslidex, coinslidey, plaquexloc[plaquestats] + 20, plaqueyloc[plaquestats] - 50);
                 coinslidecount -= 25;
                 createeffect(-1, "coin_explode", coinslidex, coinslidey, digitlayer);
                 playsound(soundidcoins);
                 return;
             }
             if (coinslidecount >= 5) {
-                initdigit(digittypecoin5, coinslidex, coinslidey, plaquexloc[6] + 20, plaqueyloc[6] - 50);
+                initdigit(digittypecoin5, coinslidex, coinslidey, plaquexloc[plaquestats] + 20, plaqueyloc[plaquestats] - 50);
                 coinslidecount -= 5;
                 createeffect(-1, "coin_explode", coinslidex, coinslidey, digitlayer);
                 playsound(soundidcoins);
                 return;
             }
-            initdigit(digittypecoin1, coinslidex, coinslidey, plaquexloc[6] + 20, plaqueyloc[6] - 50);
+            initdigit(digittypecoin1, coinslidex, coinslidey, plaquexloc[plaquestats] + 20, plaqueyloc[plaquestats] - 50);
             coinslidecount--;
             createeffect(-1, "coin_explode", coinslidex, coinslidey, digitlayer);
             playsound(soundidcoins);

@@ -585,7 +585,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 
 		pinheadstatus[i]=2;
 
-		playsound(9);
+		playsound(soundidpin);
 
 		if (wplr==0) {
 			// The start and end positions are the same, so the xdist and ydist values below come
@@ -646,7 +646,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 	void handleresultaction()
 	{
 		//stamp
-		playsound(8);
+		playsound(soundidpoof);
 		// 210 is the z depth given for the stamp effect.
 		createeffect(-1,"magic_puff_blue",shelfxloc+textureshelves.width/2,shelfyloc+textureshelves.height/2,210.0f);
 

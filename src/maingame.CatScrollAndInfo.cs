@@ -220,7 +220,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
     {
         // The alert only appears in state 20 or on the board. Outside those states challengeready
         // stays true and the alert waits until the game returns to one of them.
-        if ((gamestate == 20) || (gamestate == gamestateboard))
+        if ((gamestate == gamestatemainmenu) || (gamestate == gamestateboard))
         {
             if (challengeready == true)
             {
@@ -290,7 +290,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
 
     private void handledefeat()
     {
-        if ((gamestate == 20) || (gamestate == gamestateboard))
+        if ((gamestate == gamestatemainmenu) || (gamestate == gamestateboard))
         {
             if (defeatready == true)
             {
@@ -308,7 +308,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
 
     private void handlewinner()
     {
-        if ((gamestate == 20) || (gamestate == gamestateboard))
+        if ((gamestate == gamestatemainmenu) || (gamestate == gamestateboard))
         {
             if (winnerready == true)
             {

@@ -196,7 +196,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 					}
 				}
 				lastsoulsound = cdx;
-				playsound(11 + cdx);
+				playsound(soundidsoul0 + cdx);
 			}
 		}
 		if (gamestate == gamestatewinner) {

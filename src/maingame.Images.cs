@@ -906,13 +906,13 @@ public partial class maingame : MonoBehaviour, IStoreListener
                 gobjNetworkIcon[loop0].transform.localScale = new Vector3(1f, 1f, 0f);
                 gobjNetworkIcon[loop0].SetActive(false);
             }
-            textureplaque[0] = Resources.Load<Texture2D>("exitsign");
-            textureplaque[1] = Resources.Load<Texture2D>("fblog");
-            textureplaque[2] = Resources.Load<Texture2D>("fbinvite");
-            textureplaque[3] = Resources.Load<Texture2D>("freecoins");
-            textureplaque[4] = Resources.Load<Texture2D>("gameready");
-            textureplaque[5] = Resources.Load<Texture2D>("savegamesign");
-            textureplaque[6] = Resources.Load<Texture2D>("statussign");
+            textureplaque[plaqueexit] = Resources.Load<Texture2D>("exitsign");
+            textureplaque[plaquefblogin] = Resources.Load<Texture2D>("fblog");
+            textureplaque[plaquefbinvite] = Resources.Load<Texture2D>("fbinvite");
+            textureplaque[plaquevideo] = Resources.Load<Texture2D>("freecoins");
+            textureplaque[plaquegameready] = Resources.Load<Texture2D>("gameready");
+            textureplaque[plaquesavegame] = Resources.Load<Texture2D>("savegamesign");
+            textureplaque[plaquestats] = Resources.Load<Texture2D>("statussign");
             for (int loop0 = 0; loop0 < 7; loop0++)
             {
                 gobjPlaque[loop0] = new GameObject();

@@ -304,12 +304,12 @@ if (gamestate == gamestatequestionSP)
 		}
 
 
-		 if (gamestate == 20) {
+		 if (gamestate == gamestatemainmenu) {
 			checkpingserver();
 			drawmainmenuUI();
 		}
 
-		 if (gamestate == 50) {
+		 if (gamestate == gamestatelogin) {
 			drawloginUI();
 		}
 		 if (gamestate == gamestateboard) {
@@ -323,7 +323,7 @@ if (gamestate == gamestatequestionSP)
 			}
 		}
 
-		 if (gamestate == 100) {
+		 if (gamestate == gamestateboardSP) {
             drawboardSPUI ();
 		}
 
@@ -504,7 +504,7 @@ if (gamestate == gamestatequestionSP)
         // Shared frame controls are tested first on these screens, and then the screen's own
         // handler below still runs.
         if (gamestate == gamestateoptions || gamestate == gamestateplaymenu || gamestate == gamestatefriendlist || gamestate == gamestategamelist || gamestate == gamestatecatlist2
-            || gamestate == gamestatesplashscreen || gamestate == 20 || gamestate == gamestateboard || gamestate == gamestatestore || gamestate == gamestategenlist
+            || gamestate == gamestatesplashscreen || gamestate == gamestatemainmenu || gamestate == gamestateboard || gamestate == gamestatestore || gamestate == gamestategenlist
             || gamestate == gamestatedollshelf || gamestate == gamestatelist || gamestate == gamestatestats || gamestate == gamestategamelength)
         {
             checkframesclicked(mx, my);
@@ -534,14 +534,14 @@ if (gamestate == gamestatequestionSP)
             checkboardlinks(mx, my);
             return;
         }
-if (gamestate == 100)
+if (gamestate == gamestateboardSP)
         {
             checkboardSPlinks(mx, my);
             return;
         }
 
 
-        if (gamestate == 10)
+        if (gamestate == gamestatetestmenu)
         {
             checkmenulinks(mx, my);
             return;
@@ -565,12 +565,12 @@ if (gamestate == 100)
             return;
         }
 
-        if (gamestate == 20)
+        if (gamestate == gamestatemainmenu)
         {
             checkmenulinks(mx, my);
             return;
         }
-        if (gamestate == 50)
+        if (gamestate == gamestatelogin)
         {
             checkframesclicked(mx, my);
             return;

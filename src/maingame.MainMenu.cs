@@ -101,7 +101,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 		playmusic(0, 1.0f, false);
 		cleardolls();
 		clearmisc();
-		gamestate = 20;
+		gamestate = gamestatemainmenu;
 		initmainmenuplaques();
 
 		if (pingingserver == false) {
@@ -252,7 +252,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 					if (mx > potionxloc[temp1] && mx < potionxsize[temp1]
 					&& my > potionyloc[temp1] && my < potionysize[temp1]) {
 						gobjIcon[iconindex].SetActive(false);
-						playsound(4);
+						playsound(soundidselectitem);
 						initcatscrollout();
 						inittransitionquestion(temp1);
 						return;
@@ -264,33 +264,33 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 	void handleanswerquestion(int aind) {
 
 		if (aind == correctanswerind) {
-			playsound(6);
+			playsound(soundidcorrect);
 			checkremovepinhead();
 			if (checkinitpinhead(true) == true) {
 				initresult(resultactioncorrect);
 			}
 			createeffect(-1, "Correct_anim", wxsize / 2, wysize - (textureshelves.height / 2), resultlayer);
 			if (SpotType[questionindex] == questiontypecoin) {
-				initdigit(digittypecoin1, iconxloc, iconyloc, plaquexloc[6] + 20.0f, plaqueyloc[6] - 50.0f);
+				initdigit(digittypecoin1, iconxloc, iconyloc, plaquexloc[plaquestats] + 20.0f, plaqueyloc[plaquestats] - 50.0f);
 				createeffect(-1, "coin_explode", iconxloc, iconyloc, digitlayer);
 				playsound(soundidcoins);
 				return;
 			}
 			if (SpotType[questionindex] == questiontypecoins) {
-				initdigit(digittypecoin5, iconxloc, iconyloc, plaquexloc[6] + 20.0f, plaqueyloc[6] - 50.0f);
+				initdigit(digittypecoin5, iconxloc, iconyloc, plaquexloc[plaquestats] + 20.0f, plaqueyloc[plaquestats] - 50.0f);
 				createeffect(-1, "coin_explode", iconxloc, iconyloc, digitlayer);
 				playsound(soundidcoins);
 				return;
 			}
 			if (SpotType[questionindex] == questiontypegametoken) {
-				initdigit(digittypetoken, iconxloc, iconyloc, plaquexloc[6] + 20.0f, plaqueyloc[6] - 50.0f);
+				initdigit(digittypetoken, iconxloc, iconyloc, plaquexloc[plaquestats] + 20.0f, plaqueyloc[plaquestats] - 50.0f);
 				createeffect(-1, "token_explode", iconxloc, iconyloc, digitlayer);
 				playsound(soundidcoins);
 				return;
 			}
 			return;
 		} else {
-			playsound(5);
+			playsound(soundidwrong);
 			checkinitpinhead(false);
 			initresult(resultactionmistake);
 			createeffect(-1, "Wrong_anim", wxsize / 2, wysize - (textureshelves.height / 2), resultlayer);

@@ -639,7 +639,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 
 		initremoveframes();
 		initbgmainmenu();
-		gamestate = 20;
+		gamestate = gamestatemainmenu;
 		initmainmenuplaques();
 
 

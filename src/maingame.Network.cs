@@ -722,7 +722,7 @@ public partial class maingame : MonoBehaviour , IStoreListener {
     /// its link.
     /// </summary>
     private void registerpush() {
-        if (SentRegister || gamestate != 20 || websocketsending || PushID.Length < 2 || registerpushlink.Length < 2) {
+        if (SentRegister || gamestate != gamestatemainmenu || websocketsending || PushID.Length < 2 || registerpushlink.Length < 2) {
             return;
         }
         SentRegister = true;

@@ -373,50 +373,50 @@ public partial class maingame : MonoBehaviour, IStoreListener {
     /// has travel -200. Left-side badges mirror this, so their travel is positive.
     /// </summary>
     private void initplaques() {
-        plaquexloc[4] = leftedge - textureplaque[4].width / 2;
-        plaqueyloc[4] = 0 + textureplaque[4].height * 1.75f;
-        plaquexlocfinal[4] = leftedge + textureplaque[4].width / 2;
-        plaquexdist[4] = plaquexlocfinal[4] - plaquexloc[4];
-        plaquescreenside[4] = 0; //0=left side, 1=right side.
+        plaquexloc[plaquegameready] = leftedge - textureplaque[plaquegameready].width / 2;
+        plaqueyloc[plaquegameready] = 0 + textureplaque[plaquegameready].height * 1.75f;
+        plaquexlocfinal[plaquegameready] = leftedge + textureplaque[plaquegameready].width / 2;
+        plaquexdist[plaquegameready] = plaquexlocfinal[plaquegameready] - plaquexloc[plaquegameready];
+        plaquescreenside[plaquegameready] = 0; //0=left side, 1=right side.
 
-        plaquexloc[0] = rightedge + textureplaque[0].width / 2;
-        plaqueyloc[0] = wysize - textureplaque[0].height*0.75f;
-        plaquexlocfinal[0] = rightedge - textureplaque[0].width / 2;
-        plaquexdist[0] = plaquexlocfinal[0] - plaquexloc[0];
-        plaquescreenside[0] = 1;
+        plaquexloc[plaqueexit] = rightedge + textureplaque[plaqueexit].width / 2;
+        plaqueyloc[plaqueexit] = wysize - textureplaque[plaqueexit].height*0.75f;
+        plaquexlocfinal[plaqueexit] = rightedge - textureplaque[plaqueexit].width / 2;
+        plaquexdist[plaqueexit] = plaquexlocfinal[plaqueexit] - plaquexloc[plaqueexit];
+        plaquescreenside[plaqueexit] = 1;
 
-        plaquexloc[1] = rightedge + textureplaque[1].width / 2;
-        plaqueyloc[1] = 0 + textureplaque[1].height / 1;
-        plaquexlocfinal[1] = rightedge - textureplaque[1].width / 2;
-        plaquexdist[1] = plaquexlocfinal[1] - plaquexloc[1];
-        plaquescreenside[1] = 1;
+        plaquexloc[plaquefblogin] = rightedge + textureplaque[plaquefblogin].width / 2;
+        plaqueyloc[plaquefblogin] = 0 + textureplaque[plaquefblogin].height / 1;
+        plaquexlocfinal[plaquefblogin] = rightedge - textureplaque[plaquefblogin].width / 2;
+        plaquexdist[plaquefblogin] = plaquexlocfinal[plaquefblogin] - plaquexloc[plaquefblogin];
+        plaquescreenside[plaquefblogin] = 1;
 
-        plaquexloc[2] = rightedge + textureplaque[2].width / 2;
+        plaquexloc[plaquefbinvite] = rightedge + textureplaque[plaquefbinvite].width / 2;
         // Badges 1 and 2 use the same y because they swap in and out at the same spot, depending
         // on the social login.
-        plaqueyloc[2] = 0 + textureplaque[1].height / 1;
-        plaquexlocfinal[2] = rightedge - textureplaque[2].width / 2;
-        plaquexdist[2] = plaquexlocfinal[2] - plaquexloc[2];
-        plaquescreenside[2] = 1;
+        plaqueyloc[plaquefbinvite] = 0 + textureplaque[plaquefblogin].height / 1;
+        plaquexlocfinal[plaquefbinvite] = rightedge - textureplaque[plaquefbinvite].width / 2;
+        plaquexdist[plaquefbinvite] = plaquexlocfinal[plaquefbinvite] - plaquexloc[plaquefbinvite];
+        plaquescreenside[plaquefbinvite] = 1;
 
-        plaquexloc[3] = rightedge + textureplaque[3].width / 2;
+        plaquexloc[plaquevideo] = rightedge + textureplaque[plaquevideo].width / 2;
         // The video badge is stacked just above the row used by badges 1 and 2.
-        plaqueyloc[3] = 0 + textureplaque[1].height / 1 + textureplaque[3].height / 1;
-        plaquexlocfinal[3] = rightedge - textureplaque[3].width / 2;
-        plaquexdist[3] = plaquexlocfinal[3] - plaquexloc[3];
-        plaquescreenside[3] = 1;
+        plaqueyloc[plaquevideo] = 0 + textureplaque[plaquefblogin].height / 1 + textureplaque[plaquevideo].height / 1;
+        plaquexlocfinal[plaquevideo] = rightedge - textureplaque[plaquevideo].width / 2;
+        plaquexdist[plaquevideo] = plaquexlocfinal[plaquevideo] - plaquexloc[plaquevideo];
+        plaquescreenside[plaquevideo] = 1;
 
-        plaquexloc[5] = rightedge + textureplaque[5].width / 2;
-        plaqueyloc[5] = 0 + textureplaque[5].height / 2;
-        plaquexlocfinal[5] = rightedge - textureplaque[5].width / 2;
-        plaquexdist[5] = plaquexlocfinal[5] - plaquexloc[5];
-        plaquescreenside[5] = 1;
+        plaquexloc[plaquesavegame] = rightedge + textureplaque[plaquesavegame].width / 2;
+        plaqueyloc[plaquesavegame] = 0 + textureplaque[plaquesavegame].height / 2;
+        plaquexlocfinal[plaquesavegame] = rightedge - textureplaque[plaquesavegame].width / 2;
+        plaquexdist[plaquesavegame] = plaquexlocfinal[plaquesavegame] - plaquexloc[plaquesavegame];
+        plaquescreenside[plaquesavegame] = 1;
 
-        plaquexloc[6] = leftedge - textureplaque[6].width / 2;
-        plaqueyloc[6] = 0 + (textureplaque[6].height / 2 - 45);
-        plaquexlocfinal[6] = leftedge + textureplaque[6].width / 2;
-        plaquexdist[6] = plaquexlocfinal[6] - plaquexloc[6];
-        plaquescreenside[6] = 0; //0=left side, 1=right side.
+        plaquexloc[plaquestats] = leftedge - textureplaque[plaquestats].width / 2;
+        plaqueyloc[plaquestats] = 0 + (textureplaque[plaquestats].height / 2 - 45);
+        plaquexlocfinal[plaquestats] = leftedge + textureplaque[plaquestats].width / 2;
+        plaquexdist[plaquestats] = plaquexlocfinal[plaquestats] - plaquexloc[plaquestats];
+        plaquescreenside[plaquestats] = 0; //0=left side, 1=right side.
     }
 
     /// <summary>
@@ -432,7 +432,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
     }
 
     private void removevideoplaque() {
-        initplaqueout(3);
+        initplaqueout(plaquevideo);
     }
 
     /// <summary>
@@ -440,42 +440,42 @@ public partial class maingame : MonoBehaviour, IStoreListener {
     /// sliding in or already shown does not replay it.
     /// </summary>
     private void initgameready() {
-        if (plaquestatus[4] == 0 || plaquestatus[4] == 4) {
-            playsound(25);
+        if (plaquestatus[plaquegameready] == 0 || plaquestatus[plaquegameready] == 4) {
+            playsound(soundidgameready);
         }
-        initplaquein(4);
+        initplaquein(plaquegameready);
     }
 
     private void removegameready() {
-        initplaqueout(4);
+        initplaqueout(plaquegameready);
     }
 
     private void initsavegame() {
-        initplaquein(5);
+        initplaquein(plaquesavegame);
     }
 
     private void removesavegame() {
-        initplaqueout(5);
+        initplaqueout(plaquesavegame);
     }
 
     private void initplaquestats() {
-        initplaquein(6);
+        initplaquein(plaquestats);
     }
 
     private void removeplaquestats() {
-        initplaqueout(6);
+        initplaqueout(plaquestats);
     }
 
     /// <summary>
     /// The stats badge (6) is left in place.
     /// </summary>
     private void removeplaques() {
-        initplaqueout(2);
-        initplaqueout(1);
-        initplaqueout(3);
-        initplaqueout(0);
-        initplaqueout(4);
-        initplaqueout(5);
+        initplaqueout(plaquefbinvite);
+        initplaqueout(plaquefblogin);
+        initplaqueout(plaquevideo);
+        initplaqueout(plaqueexit);
+        initplaqueout(plaquegameready);
+        initplaqueout(plaquesavegame);
     }
 
     /// <summary>
@@ -483,14 +483,14 @@ public partial class maingame : MonoBehaviour, IStoreListener {
     /// </summary>
     private void initsplashplaques() {
         if (!UnitySource.Equals("WEB") && !UnitySource.Equals("FB") && !UnitySource.Equals("KONG")) {
-            initplaquein(0);
+            initplaquein(plaqueexit);
         }
 
     }
 
     private void swapFBplaques() {
-        initplaquein(2);
-        initplaqueout(1);
+        initplaquein(plaquefbinvite);
+        initplaqueout(plaquefblogin);
     }
 
     /// <summary>
@@ -499,19 +499,19 @@ public partial class maingame : MonoBehaviour, IStoreListener {
     /// </summary>
     private void initmainmenuplaques() {
         if (gamedata.FBLoggedIn) {
-            initplaquein(2);
-            initplaqueout(1);
+            initplaquein(plaquefbinvite);
+            initplaqueout(plaquefblogin);
         }
         else {
-            initplaqueout(2);
-            initplaquein(1);
+            initplaqueout(plaquefbinvite);
+            initplaquein(plaquefblogin);
         }
         if (!UnitySource.Equals("WEB") && !UnitySource.Equals("FB") && !UnitySource.Equals("KONG")) {
-            initplaquein(0);
+            initplaquein(plaqueexit);
         }
 
         if (videoadstimer == 0) {
-            initplaquein(3);
+            initplaquein(plaquevideo);
         }
         if (gamesready != 0) {
             initgameready();
@@ -530,10 +530,10 @@ public partial class maingame : MonoBehaviour, IStoreListener {
         // The stats badge is raised by 75 while ads are on. Otherwise it
         // sits 45 units lower than half its height, which is the same y that initplaques sets.
         if (ADSon) {
-            plaqueyloc[6] = 0 + textureplaque[6].height / 2 + 75;
+            plaqueyloc[plaquestats] = 0 + textureplaque[plaquestats].height / 2 + 75;
         }
         else {
-            plaqueyloc[6] = 0 + (textureplaque[6].height / 2 - 45);
+            plaqueyloc[plaquestats] = 0 + (textureplaque[plaquestats].height / 2 - 45);
         }
         int i;
         float fv;
@@ -643,11 +643,11 @@ public partial class maingame : MonoBehaviour, IStoreListener {
                 convertscreentodisplayxy(plaquexloc[i], plaqueyloc[i], 1.0f);
                 // The stats badge sits on its own layer and redraws the player stats on every
                 // frame it is placed.
-                if (i == 6) {
+                if (i == plaquestats) {
                     gobjPlaque[i].transform.position = new Vector3(convx, convy, statslayer);
                     drawplayerstats();
                 }
-                else if (i == 4) {
+                else if (i == plaquegameready) {
                     gobjPlaque[i].transform.position = new Vector3(convx, convy, plaquelayer);
                     // The glow's scale and colour alpha both follow GRglowalpha, so it grows and
                     // fades together and vanishes at 0.
@@ -684,7 +684,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
                     float qy1 = plaqueyloc[i] - textureplaque[i].height / 2;
                     float qy2 = plaqueyloc[i] + textureplaque[i].height / 2;
                     if (mx > qx1 && mx < qx2 && my > qy1 && my < qy2) {
-                        if (i == 0) {
+                        if (i == plaqueexit) {
                             //REPORT LOGOUT
                             if (logoutcount1 > 0 && logoutcount2 < 1) {
                                 logoutcount2 += 1;
@@ -694,21 +694,21 @@ public partial class maingame : MonoBehaviour, IStoreListener {
                                 processlogout();
                             }
                         }
-                        else if (i == 1) {
+                        else if (i == plaquefblogin) {
                             initFBadd();
                         }
-                        else if (i == 2) {
+                        else if (i == plaquefbinvite) {
                             FBrecommend();
                         }
-                        else if (i == 3) {
+                        else if (i == plaquevideo) {
                             InitVideoAd();
                         }
-                        else if (i == 4) {
+                        else if (i == plaquegameready) {
                             // All badges except stats (6) slide away before the ready games load.
                             removeplaques();
                             loadgamesready();
                         }
-                        else if (i == 5) {
+                        else if (i == plaquesavegame) {
                             initcatscrollout();
                             removesavegame();
                             inittransitionsavegame();

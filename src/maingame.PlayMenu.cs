@@ -802,14 +802,14 @@ private void checkframesclicked(float x, float y){
 private void inittransitionoptionstomainmenu(){
 		initremoveframes();
 		initbgmainmenu();
-		gamestate=20;
+		gamestate=gamestatemainmenu;
 		initmainmenuplaques();
 	}
 
 private void inittransitionstatstomainmenu(){
 		initremoveframes();
 		initbgmainmenu();
-		gamestate=20;
+		gamestate=gamestatemainmenu;
 		initmainmenuplaques();
 	}
 
@@ -828,7 +828,7 @@ private void clearplaymenu(){
 private void inittransitionplaytomainmenu(){
 		initremoveframes();
 		initbgmainmenu();
-		gamestate=20;
+		gamestate=gamestatemainmenu;
 		initmainmenuplaques();
 	}
 

@@ -14,22 +14,22 @@ public partial class maingame : MonoBehaviour, IStoreListener
     private void drawplayerstats()
     {
 
-        convertscreentodisplayxy(plaquexloc[6] + 20, plaqueyloc[6] - 50, 1.0f);
+        convertscreentodisplayxy(plaquexloc[plaquestats] + 20, plaqueyloc[plaquestats] - 50, 1.0f);
         gobjStatsText1.transform.position = new Vector3(convx, convy, statslayer - 0.1f);
         gobjStatsText1.transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
         gobjStatsText1.GetComponent<Renderer>().material.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
 
-        convertscreentodisplayxy(plaquexloc[6] + 20, plaqueyloc[6], 1.0f);
+        convertscreentodisplayxy(plaquexloc[plaquestats] + 20, plaqueyloc[plaquestats], 1.0f);
         gobjStatsText2.transform.position = new Vector3(convx, convy, statslayer - 0.1f);
         gobjStatsText2.transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
         gobjStatsText2.GetComponent<Renderer>().material.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
 
-        convertscreentodisplayxy(plaquexloc[6] + 20, plaqueyloc[6] + 50, 1.0f);
+        convertscreentodisplayxy(plaquexloc[plaquestats] + 20, plaqueyloc[plaquestats] + 50, 1.0f);
         gobjStatsText3.transform.position = new Vector3(convx, convy, statslayer - 0.1f);
         gobjStatsText3.transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
         gobjStatsText3.GetComponent<Renderer>().material.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
 
-        convertscreentodisplayxy(plaquexloc[6] + 20, plaqueyloc[6] + 100, 1.0f);
+        convertscreentodisplayxy(plaquexloc[plaquestats] + 20, plaqueyloc[plaquestats] + 100, 1.0f);
         gobjStatsText4.transform.position = new Vector3(convx, convy, statslayer - 0.1f);
         gobjStatsText4.transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
         gobjStatsText4.GetComponent<Renderer>().material.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
@@ -39,7 +39,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
         // fourth line's row, 40 to the left of the text column.
         if (subscribed)
         {
-            convertscreentodisplayxy(plaquexloc[6] - 20, plaqueyloc[6] + 102, 1.0f);
+            convertscreentodisplayxy(plaquexloc[plaquestats] - 20, plaqueyloc[plaquestats] + 102, 1.0f);
             gobjSubscribed.transform.position = new Vector3(convx, convy, statslayer - 0.2f);
             gobjSubscribed.transform.localScale = new Vector3(1.0f, 1.0f, 0.0f);
             gobjSubscribed.GetComponent<Renderer>().material.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);

@@ -181,7 +181,7 @@ void checktimeexpired()
       timeleft-=1;
       timeleftscale=1;
       if (timeleft<=5)
-          playsound(10);
+          playsound(soundidheartbeat);
       }
   // Runs every frame while timeleft is 0 or below; the caller is expected to leave the question
   // state through initresult so it does not fire again.
@@ -189,7 +189,7 @@ void checktimeexpired()
       {
       initresult(resultactiontimeout);
       createeffect(-1,"Timer_anim",wxsize/2f,wysize-textureshelves.height/2,resultlayer);
-      playsound(5);
+      playsound(soundidwrong);
       if (SpotType[questionindex]==questiontypespiritpin)    // last question is spirit pin
           checkinitpinhead(false);
       }  
@@ -213,7 +213,7 @@ void convertscreentodisplayxy(float x, float y, float scale = 1f)
 
 void initlogin()
   {
-  gamestate=50;
+  gamestate=gamestatelogin;
 
   strinputname=gamedata.UserName;
   inittestlogin2();
@@ -557,7 +557,7 @@ void initquestion(int qnum)
    if ((SpotType[questionindex]==questiontypecursedpin)&&(numsquareswon<=threshold)&&(youpins<currentgamewinpins-1)) 
        {
        initresult(resultactionloseturn);
-       playsound(7);
+       playsound(soundidloseturn);
        createeffect(-1,"Loseturn_anim",wxsize/2f,wysize-textureshelves.height/2,resultlayer);
        checkinitpinhead(false);
        return;
@@ -672,7 +672,7 @@ void initquestion(int qnum)
           
       }
       }
-   playsound(8);
+   playsound(soundidpoof);
    createeffect(-1,"magic_puff_blue",shelfxloc+textureshelves.width/2,shelfyloc+textureshelves.height/2,210);   
    }
 

@@ -495,7 +495,7 @@ void inittransitionfrompasshint()
 		if(gamedata.LoginType == LoginTypeFBadd)
 		{
 			gamedata.LoginType = LoginTypeRM;
-			gamestate = 20;
+			gamestate = gamestatemainmenu;
 			initmainmenuplaques();
 			return;
 		}
@@ -715,7 +715,7 @@ void inittransitionfrompasshint()
 	
 	void initsingleplayer()
 	{
-		gamestate = 100;
+		gamestate = gamestateboardSP;
 	}
 	
 	
@@ -864,7 +864,7 @@ void inittransitionfrompasshint()
 		if(timeleft > 0) {return;}
 		initresultSP(resultactiontimeoutSP);
 		
-		playsound(5);
+		playsound(soundidwrong);
 		createeffect(-1,"Timer_anim",wxsize/2f,wysize - textureshelves.height/2,resultlayer);
 		
 	}
@@ -961,13 +961,13 @@ void inittransitionfrompasshint()
 			checkremovepinheadSP();
 			checkinitpinheadSP(true);
 			initresultSP(resultactioncorrectSP);
-			playsound(6);
+			playsound(soundidcorrect);
 			createeffect(-1,"Correct_anim",wxsize/2f,wysize - textureshelves.height/2,resultlayer);
 		}
 		else
 		{
 			
-			playsound(5);
+			playsound(soundidwrong);
 			checkinitpinheadSP(false);
 			initresultSP(resultactionmistakeSP);
 			createeffect(-1,"Wrong_anim",wxsize/2f,wysize - textureshelves.height/2,resultlayer);

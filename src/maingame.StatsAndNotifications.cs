@@ -496,7 +496,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
             pinginterval = pingintervalslow;
         } else if(command.Equals("gameready")) {
             gamesready = parselong(msg);
-            if(gamestate == 20) {
+            if(gamestate == gamestatemainmenu) {
                 initgameready();
             }
         } else if(command.Equals("challenge")) {
