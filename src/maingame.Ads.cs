@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.IO.Compression;
 using System.Security.Cryptography;
@@ -7,7 +6,6 @@ using System.Security.Cryptography;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.Advertisements;
-using System.Runtime.CompilerServices;
 
 public partial class maingame : MonoBehaviour, IStoreListener
 {

@@ -1,7 +1,5 @@
 using UnityEngine;
-using System;
 using UnityEngine.Purchasing;
-using UnityEngine.Advertisements;
 
 
 public partial class maingame : MonoBehaviour, IStoreListener

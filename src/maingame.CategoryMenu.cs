@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Purchasing; 
-using System;
 
 
 public partial class maingame : MonoBehaviour, IStoreListener {

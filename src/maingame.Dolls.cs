@@ -1,7 +1,6 @@
 using UnityEngine;
 
 #if(UNITY_ANDROID || UNITY_IPHONE)
-using UnityEngine.Advertisements;
 #endif
 
 #if(UNITY_ANDROID || UNITY_IPHONE || BLACKBERRY || UNITY_METRO || UNITY_WINRT)

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using UnityEngine.Advertisements;
 using UnityEngine.Purchasing;
 
 public partial class maingame : MonoBehaviour, IStoreListener{

@@ -1,9 +1,7 @@
 using UnityEngine;
-using System;
 using System.IO;
 using System.Security.Cryptography;
 using UnityEngine.Purchasing;
-using UnityEngine.Advertisements;
 
 public partial class maingame : MonoBehaviour, IStoreListener
 {

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using UnityEngine;
-using UnityEngine.Advertisements;
 
 using UnityEngine.Purchasing;
 #pragma warning disable 618

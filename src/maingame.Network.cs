@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using System.Security.Cryptography;
 using BestHTTP.WebSocket;
 using UnityEngine.Purchasing;
 public partial class maingame : MonoBehaviour , IStoreListener {

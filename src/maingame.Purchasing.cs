@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Purchasing;
-using UnityEngine.Advertisements;
 
 public partial class maingame : MonoBehaviour, IStoreListener {
 

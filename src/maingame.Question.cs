@@ -1,7 +1,6 @@
 using System;
 using UnityEngine; 
 using UnityEngine.Purchasing;
-using UnityEngine.Advertisements; 
 
 public partial class maingame  : MonoBehaviour, IStoreListener
 {

@@ -1,9 +1,7 @@
 using System;
-using System.IO;
 using System.Net.NetworkInformation;
 using UnityEngine;
 using UnityEngine.Purchasing;
-using UnityEngine.Advertisements;
 
 
 public partial class maingame : MonoBehaviour, IStoreListener

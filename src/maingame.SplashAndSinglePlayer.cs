@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using UnityEngine.Purchasing;
 using Facebook.Unity;
-using UnityEngine.Advertisements;
 
 public partial class maingame : MonoBehaviour, IStoreListener
 

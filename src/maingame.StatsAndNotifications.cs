@@ -1,11 +1,9 @@
 #if (!UNITY_5_3_OR_NEWER || UNITY_5_5_OR_NEWER)
 #define NEW_SCENE_MANAGER_AVAILABLE
 #endif
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using System.IO;
 using UnityEngine.Purchasing;
 
 

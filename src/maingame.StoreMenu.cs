@@ -1,7 +1,5 @@
-using System;
 using UnityEngine;
 using UnityEngine.Purchasing;
-using UnityEngine.Advertisements;
 using System.IO;
 public partial class maingame : MonoBehaviour, IStoreListener
 {

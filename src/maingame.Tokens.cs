@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Linq;
 using UnityEngine.Advertisements;
 using UnityEngine.Purchasing;
 

@@ -1,12 +1,9 @@
-using System;
-
 using BestHTTP.WebSocket;
 
 using UnityEngine;
 using UnityEngine.Purchasing;
 
 
-using UnityEngine.Advertisements;
 
 public partial class maingame : MonoBehaviour, IStoreListener
 {
