@@ -97,7 +97,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 		}
 
 		initplaquestats();
-		playmusic(0, 1.0f, false);
+		playmusic(soundidintrotheme, 1.0f, false);
 		cleardolls();
 		clearmisc();
 		gamestate = gamestatemainmenu;
@@ -228,7 +228,7 @@ public partial class maingame : MonoBehaviour, IStoreListener {
 		initcandles();
 		initcatscrollin(currentgamecategory);
 		initsavegame();
-		playmusic(1, 1.0f, false);
+		playmusic(soundidboard, 1.0f, false);
 		turnonopponentname();
 		dollsxloc[0] = leftedge + (texturedolls[0].width / 2) - 40.0f;
 		dollsyloc[0] = (wysize / 2) + 25.0f;

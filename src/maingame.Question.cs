@@ -543,7 +543,7 @@ void initquestion(int qnum)
    inittarotHL();
    turnADSoff();
    hintshown=0;
-   playmusic(2,1.0f,false);
+   playmusic(soundidquestion,1.0f,false);
    questionindex=qnum;
    int numsquareswon=countboardspots();   
    // A cursed pin only costs the turn while 20 or fewer spots are won (8 in a 5-pin game), and
