@@ -171,7 +171,7 @@ public partial class maingame : MonoBehaviour,IStoreListener
 				// clutteroffsets and the size of textureclutter.
 				sel=Random.Range(0,8);
    			 	pv=new Vector2(clutteroffsets[sel,0],clutteroffsets[sel,1]);
-   			 	loc=new Rect(0,0,(float)textureclutter[sel].width,(float)textureclutter[sel].height);
+   			 	loc=new Rect(0,0,textureclutter[sel].width,textureclutter[sel].height);
    			 	// A new sprite is built each time with a pixels-per-unit of 1 and the chosen pivot
    			 	// offsets.
    			 	gobjFrames[index].GetComponent<SpriteRenderer>().sprite=Sprite.Create(textureclutter[sel],loc,pv,1.0f);
@@ -232,7 +232,7 @@ public partial class maingame : MonoBehaviour,IStoreListener
 
 		netalertxloc=wxsize/2.0f;
 		// The alert starts two frame-heights above the top of the screen and slides to the center.
-		netalertyloc=(float)(0-textureframes[frametypenetalert].height*2);
+		netalertyloc=0-textureframes[frametypenetalert].height*2;
 		netalertxlocfinal=wxsize/2.0f;
 		netalertylocfinal=wysize/2.0f;
 		netalertxdist=netalertxlocfinal-netalertxloc;

@@ -80,7 +80,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             // frametypenetalert must index one of the slots actually filled, or width throws on a
             // null texture.
             Rect SpriteRect = new Rect(0, 0, textureframes[frametypenetalert].width, textureframes[frametypenetalert].height);
-            gobjNetAlert.GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureframes[frametypenetalert] as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjNetAlert.GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureframes[frametypenetalert], SpriteRect, SpritePivot, 1f);
             // convertscreentodisplayxy reports its result through the convx and convy fields
             // rather than a return value. Each position below must be read right after its own
             // call, before another conversion overwrites them.
@@ -107,7 +107,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
                 gobjNetAlertButton[loop].name = "Alert Button"; gobjNetAlertButton[loop].AddComponent<SpriteRenderer>(); gobjNetAlertButton[loop].GetComponent<SpriteRenderer>().sprite = new Sprite();
                 SpritePivot = new Vector2(0.5f, 0.5f);
                 SpriteRect = new Rect(0, 0, texturealertbutton.width, texturealertbutton.height);
-                gobjNetAlertButton[loop].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturealertbutton as Texture2D, SpriteRect, SpritePivot, 1f);
+                gobjNetAlertButton[loop].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturealertbutton, SpriteRect, SpritePivot, 1f);
                 gobjNetAlertButton[loop].transform.localScale = new Vector3(1f, 1f, 0f);
                 gobjNetAlertButton[loop].SetActive(false);
                 gobjNetAlertButtonText[loop] = new GameObject();
@@ -122,7 +122,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             // The same ordering rule holds for frametypealert: the board textures must already be
             // loaded before this size lookup.
             SpriteRect = new Rect(0, 0, textureframes[frametypealert].width, textureframes[frametypealert].height);
-            gobjAlert.GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureframes[frametypealert] as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjAlert.GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureframes[frametypealert], SpriteRect, SpritePivot, 1f);
             convertscreentodisplayxy(0, 0, 1f);
             gobjAlert.transform.position = new Vector3(convx, convy, alertlayer);
             gobjAlert.transform.localScale = new Vector3(1f, 1f, 0f);
@@ -145,7 +145,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjPromo.name = "Promo"; gobjPromo.AddComponent<SpriteRenderer>(); gobjPromo.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(0.5f, 0.5f);
             SpriteRect = new Rect(0, 0, texturepromo.width, texturepromo.height);
-            gobjPromo.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturepromo as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjPromo.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturepromo, SpriteRect, SpritePivot, 1f);
             convertscreentodisplayxy(0, 0, 1f);
             gobjPromo.transform.position = new Vector3(convx, convy, promolayer);
             gobjPromo.transform.localScale = new Vector3(1f, 1f, 0f);
@@ -156,7 +156,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjPromoButton[0].name = "Promo Button"; gobjPromoButton[0].AddComponent<SpriteRenderer>(); gobjPromoButton[0].GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(0.5f, 0.5f);
             SpriteRect = new Rect(0, 0, texturepromobutton[0].width, texturepromobutton[0].height);
-            gobjPromoButton[0].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturepromobutton[0] as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjPromoButton[0].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturepromobutton[0], SpriteRect, SpritePivot, 1f);
             convertscreentodisplayxy(0, 0, 1f);
             // The promo buttons sit 0.1 off promolayer, so they never share depth with the promo
             // panel.
@@ -167,7 +167,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjPromoButton[1].name = "Promo Button"; gobjPromoButton[1].AddComponent<SpriteRenderer>(); gobjPromoButton[1].GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(0.5f, 0.5f);
             SpriteRect = new Rect(0, 0, texturepromobutton[1].width, texturepromobutton[1].height);
-            gobjPromoButton[1].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturepromobutton[1] as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjPromoButton[1].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturepromobutton[1], SpriteRect, SpritePivot, 1f);
             convertscreentodisplayxy(0, 0, 1f);
             gobjPromoButton[1].transform.position = new Vector3(convx, convy, promolayer - .1f);
             gobjPromoButton[1].transform.localScale = new Vector3(1f, 1f, 0f);
@@ -204,7 +204,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             // The info panel reads textureframes[frametypeinfo], so it also depends on the board
             // loading at the top of the method having run first.
             SpriteRect = new Rect(0, 0, textureframes[frametypeinfo].width, textureframes[frametypeinfo].height);
-            gobjInfo.GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureframes[frametypeinfo] as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjInfo.GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureframes[frametypeinfo], SpriteRect, SpritePivot, 1f);
             convertscreentodisplayxy(0, 0, 1f);
             // The info panel shares alertlayer with the alert panel, so showing both at once
             // leaves their draw order undecided.
@@ -230,7 +230,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
                 // boxes are laid out from their top-left corners rather than their centres.
                 SpritePivot = new Vector2(.0f, 1f);
                 SpriteRect = new Rect(0, 0, textureabox[0].width, textureabox[0].height);
-                gobjAnswerButton[0, loop].GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureabox[0] as Texture2D, SpriteRect, SpritePivot, 1f);
+                gobjAnswerButton[0, loop].GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureabox[0], SpriteRect, SpritePivot, 1f);
                 convertscreentodisplayxy(0, 0, 1f);
                 gobjAnswerButton[0, loop].transform.position = new Vector3(convx, convy, answerlayer);
                 gobjAnswerButton[0, loop].transform.localScale = new Vector3(1f, 1f, 0f);
@@ -242,7 +242,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
                 gobjAnswerButton[1, loop].name = "Answer Button " + loop; gobjAnswerButton[1, loop].AddComponent<SpriteRenderer>(); gobjAnswerButton[1, loop].GetComponent<SpriteRenderer>().sprite = new Sprite();
                 SpritePivot = new Vector2(.0f, 1f);
                 SpriteRect = new Rect(0, 0, textureabox[1].width, textureabox[1].height);
-                gobjAnswerButton[1, loop].GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureabox[1] as Texture2D, SpriteRect, SpritePivot, 1f);
+                gobjAnswerButton[1, loop].GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureabox[1], SpriteRect, SpritePivot, 1f);
                 convertscreentodisplayxy(0, 0, 1f);
                 gobjAnswerButton[1, loop].transform.position = new Vector3(convx, convy, answerlayer);
                 gobjAnswerButton[1, loop].transform.localScale = new Vector3(1f, 1f, 0f);
@@ -260,7 +260,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjShadow.name = "Shadow"; gobjShadow.AddComponent<SpriteRenderer>(); gobjShadow.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.5f, 1f);
             SpriteRect = new Rect(0, 0, textureshadow.width, textureshadow.height);
-            gobjShadow.GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureshadow as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjShadow.GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureshadow, SpriteRect, SpritePivot, 1f);
             // The shadow is anchored at its top centre, placed at the horizontal screen middle on
             // y = 0, and sits just off bglayer so it is never drawn at the same depth as the
             // background.
@@ -325,7 +325,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjWinBanner.name = "Win Banner"; gobjWinBanner.AddComponent<SpriteRenderer>(); gobjWinBanner.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.5f, .5f);
             SpriteRect = new Rect(0, 0, texturewinbanner.width, texturewinbanner.height);
-            gobjWinBanner.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturewinbanner as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjWinBanner.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturewinbanner, SpriteRect, SpritePivot, 1f);
             convertscreentodisplayxy(0, 0, 1f);
             gobjWinBanner.transform.position = new Vector3(convx, convy, bglayer);
             gobjWinBanner.transform.localScale = new Vector3(1f, 1f, 0f);
@@ -335,7 +335,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjLoseBanner.name = "Lose Banner"; gobjLoseBanner.AddComponent<SpriteRenderer>(); gobjLoseBanner.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.5f, .5f);
             SpriteRect = new Rect(0, 0, texturelosebanner.width, texturelosebanner.height);
-            gobjLoseBanner.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturelosebanner as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjLoseBanner.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturelosebanner, SpriteRect, SpritePivot, 1f);
             convertscreentodisplayxy(0, 0, 1f);
             gobjLoseBanner.transform.position = new Vector3(convx, convy, bglayer);
             gobjLoseBanner.transform.localScale = new Vector3(1f, 1f, 0f);
@@ -351,7 +351,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
                 gobjBuffs[loop, 0].name = "Buff"; gobjBuffs[loop, 0].AddComponent<SpriteRenderer>(); gobjBuffs[loop, 0].GetComponent<SpriteRenderer>().sprite = new Sprite();
                 SpritePivot = new Vector2(.5f, .5f);
                 SpriteRect = new Rect(0, 0, texturebuffs[loop, 0].width, texturebuffs[loop, 0].height);
-                gobjBuffs[loop, 0].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturebuffs[loop, 0] as Texture2D, SpriteRect, SpritePivot, 1f);
+                gobjBuffs[loop, 0].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturebuffs[loop, 0], SpriteRect, SpritePivot, 1f);
                 // Buff slots sit side by side from x = 550, one panel width apart. With a
                 // bonusboard 200 wide, slot 0 is at 550 and slot 1 at 750. The y value is half the
                 // panel height, so the panel lies flush against the screen edge that y counts
@@ -384,7 +384,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjNamePlate[0].name = "Name Plate"; gobjNamePlate[0].AddComponent<SpriteRenderer>(); gobjNamePlate[0].GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.5f, .5f);
             SpriteRect = new Rect(0, 0, texturenameplate[0].width, texturenameplate[0].height);
-            gobjNamePlate[0].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturenameplate[0] as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjNamePlate[0].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturenameplate[0], SpriteRect, SpritePivot, 1f);
             convertscreentodisplayxy(nameplate0xloc, nameplate0yloc, 1f);
             gobjNamePlate[0].transform.position = new Vector3(convx, convy, nameplatelayer);
             gobjNamePlate[0].transform.localScale = new Vector3(nameplatescale, nameplatescale, 0f);
@@ -410,7 +410,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjNamePlate[1].name = "Name Plate"; gobjNamePlate[1].AddComponent<SpriteRenderer>(); gobjNamePlate[1].GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.5f, .5f);
             SpriteRect = new Rect(0, 0, texturenameplate[1].width, texturenameplate[1].height);
-            gobjNamePlate[1].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturenameplate[1] as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjNamePlate[1].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturenameplate[1], SpriteRect, SpritePivot, 1f);
             convertscreentodisplayxy(nameplate1xloc, nameplate1yloc, 1f);
             gobjNamePlate[1].transform.position = new Vector3(convx, convy, nameplatelayer);
             gobjNamePlate[1].transform.localScale = new Vector3(nameplatescale, nameplatescale, 0f);
@@ -432,7 +432,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjBG.name = "Background"; gobjBG.AddComponent<SpriteRenderer>(); gobjBG.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.5f, .5f);
             SpriteRect = new Rect(0, 0, texturebg.width, texturebg.height);
-            gobjBG.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturebg as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjBG.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturebg, SpriteRect, SpritePivot, 1f);
             // The background is centred on the screen at bglayer. The side frames, menu and shadow
             // are set a little off this depth, so they draw separately from it.
             convertscreentodisplayxy(wxsize / 2, wysize / 2, 1f);
@@ -444,7 +444,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjBGLeft.name = "Background"; gobjBGLeft.AddComponent<SpriteRenderer>(); gobjBGLeft.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(0f, 1f);
             SpriteRect = new Rect(0, 0, texturebgleft.width, texturebgleft.height);
-            gobjBGLeft.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturebgleft as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjBGLeft.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturebgleft, SpriteRect, SpritePivot, 1f);
             convertscreentodisplayxy(0, 0, 1f);
             // The left frames use a top-left pivot at screen (0, 0) and are one unit off bglayer.
             gobjBGLeft.transform.position = new Vector3(convx, convy, bglayer - 1f);
@@ -455,7 +455,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjBGRight.name = "Background"; gobjBGRight.AddComponent<SpriteRenderer>(); gobjBGRight.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(0f, 1f);
             SpriteRect = new Rect(0, 0, texturebgright.width, texturebgright.height);
-            gobjBGRight.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturebgright as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjBGRight.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturebgright, SpriteRect, SpritePivot, 1f);
             // With a left-edge pivot, starting at wxsize minus the texture width puts the right
             // frames' right edge exactly on wxsize. For example, a 300-wide frame on a 1920 screen
             // starts at 1620.
@@ -468,7 +468,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjBGWebs.name = "Background Dolls"; gobjBGWebs.AddComponent<SpriteRenderer>(); gobjBGWebs.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(0f, 1f);
             SpriteRect = new Rect(0, 0, texturebgwebs.width, texturebgwebs.height);
-            gobjBGWebs.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturebgwebs as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjBGWebs.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturebgwebs, SpriteRect, SpritePivot, 1f);
             // The webs, sale sign and dolls text are built without any position; later code must
             // place them before showing them.
             gobjBGWebs.transform.localScale = new Vector3(1f, 1f, 0f);
@@ -478,7 +478,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjSale.name = "Sale Sign"; gobjSale.AddComponent<SpriteRenderer>(); gobjSale.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(0f, 1f);
             SpriteRect = new Rect(0, 0, texturesale.width, texturesale.height);
-            gobjSale.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturesale as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjSale.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturesale, SpriteRect, SpritePivot, 1f);
             gobjSale.transform.localScale = new Vector3(1f, 1f, 0f);
             gobjSale.SetActive(false);
             texturedolltxt = Resources.Load<Texture2D>("splash_dolls");
@@ -486,7 +486,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjBGDollTxt.name = "Background Webs"; gobjBGDollTxt.AddComponent<SpriteRenderer>(); gobjBGDollTxt.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(0f, 1f);
             SpriteRect = new Rect(0, 0, texturedolltxt.width, texturedolltxt.height);
-            gobjBGDollTxt.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturedolltxt as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjBGDollTxt.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturedolltxt, SpriteRect, SpritePivot, 1f);
             gobjBGDollTxt.transform.localScale = new Vector3(1f, 1f, 0f);
             gobjBGDollTxt.SetActive(false);
             texturebgmenu = Resources.Load<Texture2D>("splashscreen_foreground");
@@ -494,7 +494,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjBGMenu.name = "Background"; gobjBGMenu.AddComponent<SpriteRenderer>(); gobjBGMenu.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.5f, 1f);
             SpriteRect = new Rect(0, 0, texturebgmenu.width, texturebgmenu.height);
-            gobjBGMenu.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturebgmenu as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjBGMenu.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturebgmenu, SpriteRect, SpritePivot, 1f);
             // The menu foreground hangs from its top centre at y = wysize minus its own height,
             // the same rule the cabinet parts below use. It is two units off bglayer.
             convertscreentodisplayxy(wxsize / 2, wysize - texturebgmenu.height, 1f);
@@ -510,7 +510,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjPlacePin.name = "Place pin"; gobjPlacePin.AddComponent<SpriteRenderer>(); gobjPlacePin.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.5f, .5f);
             SpriteRect = new Rect(0, 0, textureplacepin.width, textureplacepin.height);
-            gobjPlacePin.GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureplacepin as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjPlacePin.GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureplacepin, SpriteRect, SpritePivot, 1f);
             // The place-pin marker goes two thirds across and four tenths down. On a 1920 x 1080
             // screen that is (1280, 432).
             convertscreentodisplayxy(wxsize / 3f * 2f, wysize / 10f * 4f, 1f);
@@ -522,7 +522,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjLogo.name = "Background"; gobjLogo.AddComponent<SpriteRenderer>(); gobjLogo.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.5f, .5f);
             SpriteRect = new Rect(0, 0, texturelogo.width, texturelogo.height);
-            gobjLogo.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturelogo as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjLogo.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturelogo, SpriteRect, SpritePivot, 1f);
             // The logo is centred horizontally, a third of the way along y. With wysize 1080 that
             // is y = 360.
             convertscreentodisplayxy(wxsize / 2, wysize / 3, 1f);
@@ -542,7 +542,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjMyDollFrame.name = "My Doll Shelf"; gobjMyDollFrame.AddComponent<SpriteRenderer>(); gobjMyDollFrame.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.5f, .5f);
             SpriteRect = new Rect(0, 0, texturemydollframe.width, texturemydollframe.height);
-            gobjMyDollFrame.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturemydollframe as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjMyDollFrame.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturemydollframe, SpriteRect, SpritePivot, 1f);
             gobjMyDollFrame.transform.localScale = new Vector3(1f, 1f, 0f);
             gobjMyDollFrame.SetActive(false);
             texturedollbuttons[0] = Resources.Load<Texture2D>("shelf_paper_left");
@@ -554,7 +554,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
                 gobjDollButton[loop].name = "Doll Button"; gobjDollButton[loop].AddComponent<SpriteRenderer>(); gobjDollButton[loop].GetComponent<SpriteRenderer>().sprite = new Sprite();
                 SpritePivot = new Vector2(.5f, .5f);
                 SpriteRect = new Rect(0, 0, texturedollbuttons[loop].width, texturedollbuttons[loop].height);
-                gobjDollButton[loop].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturedollbuttons[loop] as Texture2D, SpriteRect, SpritePivot, 1f);
+                gobjDollButton[loop].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturedollbuttons[loop], SpriteRect, SpritePivot, 1f);
                 gobjDollButton[loop].transform.localScale = new Vector3(1f, 1f, 0f);
                 gobjDollButton[loop].SetActive(false);
                 gobjDollButtonText[loop] = new GameObject();
@@ -584,7 +584,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjMyPictureDoll.name = "My Picture Doll"; gobjMyPictureDoll.AddComponent<SpriteRenderer>(); gobjMyPictureDoll.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.5f, .5f);
             SpriteRect = new Rect(0, 0, texturemyshelfdoll.width, texturemyshelfdoll.height);
-            gobjMyPictureDoll.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturemyshelfdoll as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjMyPictureDoll.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturemyshelfdoll, SpriteRect, SpritePivot, 1f);
             convertscreentodisplayxy(0, 0, 1f);
             gobjMyPictureDoll.transform.position = new Vector3(convx, convy, picturedolllayer);
             // The small tilt about x and y gives the framed picture doll a slanted look. It is
@@ -605,7 +605,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjQuestionBox[0].name = "Question Box 0"; gobjQuestionBox[0].AddComponent<SpriteRenderer>(); gobjQuestionBox[0].GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.5f, .5f);
             SpriteRect = new Rect(0, 0, textureqbox[0].width, textureqbox[0].height);
-            gobjQuestionBox[0].GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureqbox[0] as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjQuestionBox[0].GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureqbox[0], SpriteRect, SpritePivot, 1f);
             convertscreentodisplayxy(0, 0, 1f);
             gobjQuestionBox[0].transform.position = new Vector3(convx, convy, questionboxlayer);
             gobjQuestionBox[0].transform.localScale = new Vector3(1f, 1f, 0f);
@@ -614,7 +614,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjQuestionBox[1].name = "Question Box 1"; gobjQuestionBox[1].AddComponent<SpriteRenderer>(); gobjQuestionBox[1].GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.5f, .5f);
             SpriteRect = new Rect(0, 0, textureqbox[1].width, textureqbox[1].height);
-            gobjQuestionBox[1].GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureqbox[1] as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjQuestionBox[1].GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureqbox[1], SpriteRect, SpritePivot, 1f);
             convertscreentodisplayxy(0, 0, 1f);
             gobjQuestionBox[1].transform.position = new Vector3(convx, convy, questionboxlayer);
             gobjQuestionBox[1].transform.localScale = new Vector3(1f, 1f, 0f);
@@ -629,7 +629,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjIntroSplash.name = "Intro"; gobjIntroSplash.AddComponent<SpriteRenderer>(); gobjIntroSplash.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.5f, .5f);
             SpriteRect = new Rect(0, 0, textureintrosplash.width, textureintrosplash.height);
-            gobjIntroSplash.GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureintrosplash as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjIntroSplash.GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureintrosplash, SpriteRect, SpritePivot, 1f);
             convertscreentodisplayxy(wxsize / 2, wysize / 2, 1f);
             gobjIntroSplash.transform.position = new Vector3(convx, convy, touchlayer);
             gobjIntroSplash.transform.localScale = new Vector3(1f, 1f, 0f);
@@ -640,7 +640,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjShelves.name = "Shelves"; gobjShelves.AddComponent<SpriteRenderer>(); gobjShelves.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.0f, 1f);
             SpriteRect = new Rect(0, 0, textureshelves.width, textureshelves.height);
-            gobjShelves.GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureshelves as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjShelves.GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureshelves, SpriteRect, SpritePivot, 1f);
             // The shelves are centred horizontally and set at wysize minus their height. For
             // example, 1200 wide and 900 tall on 1920 x 1080 gives (360, 180). The results are
             // kept in shelfxloc and shelfyloc for later code.
@@ -654,7 +654,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjCabinet.name = "Cabinet"; gobjCabinet.AddComponent<SpriteRenderer>(); gobjCabinet.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.0f, 1f);
             SpriteRect = new Rect(0, 0, texturecabinet.width, texturecabinet.height);
-            gobjCabinet.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturecabinet as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjCabinet.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturecabinet, SpriteRect, SpritePivot, 1f);
             // The cabinet, bottom, top and webs each use this same rule with their own texture
             // size. ctxloc and ctyloc are reused, so each pair must be computed just before its
             // own conversion.
@@ -668,7 +668,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjBottom.name = "Shelf Bottom"; gobjBottom.AddComponent<SpriteRenderer>(); gobjBottom.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.0f, 1f);
             SpriteRect = new Rect(0, 0, texturebottom.width, texturebottom.height);
-            gobjBottom.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturebottom as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjBottom.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturebottom, SpriteRect, SpritePivot, 1f);
             ctxloc = wxsize / 2 - texturebottom.width / 2; ctyloc = wysize - texturebottom.height;
             convertscreentodisplayxy(ctxloc, ctyloc, 1f);
             gobjBottom.transform.position = new Vector3(convx, convy, bottomlayer);
@@ -679,7 +679,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjTop.name = "Cabinet Top"; gobjTop.AddComponent<SpriteRenderer>(); gobjTop.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.0f, 1f);
             SpriteRect = new Rect(0, 0, texturetop.width, texturetop.height);
-            gobjTop.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturetop as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjTop.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturetop, SpriteRect, SpritePivot, 1f);
             ctxloc = wxsize / 2 - texturetop.width / 2; ctyloc = wysize - texturetop.height;
             convertscreentodisplayxy(ctxloc, ctyloc, 1f);
             gobjTop.transform.position = new Vector3(convx, convy, toplayer);
@@ -690,7 +690,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjWebs.name = "Webs"; gobjWebs.AddComponent<SpriteRenderer>(); gobjWebs.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.0f, 1f);
             SpriteRect = new Rect(0, 0, texturewebs.width, texturewebs.height);
-            gobjWebs.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturewebs as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjWebs.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturewebs, SpriteRect, SpritePivot, 1f);
             ctxloc = wxsize / 2 - texturewebs.width / 2; ctyloc = wysize - texturewebs.height;
             convertscreentodisplayxy(ctxloc, ctyloc, 1f);
             gobjWebs.transform.position = new Vector3(convx, convy, webslayer);
@@ -701,7 +701,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjHeadPiece.name = "Cabinet Head Piece"; gobjHeadPiece.AddComponent<SpriteRenderer>(); gobjHeadPiece.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.0f, 1f);
             SpriteRect = new Rect(0, 0, textureheadpiece.width, textureheadpiece.height);
-            gobjHeadPiece.GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureheadpiece as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjHeadPiece.GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureheadpiece, SpriteRect, SpritePivot, 1f);
             // The head piece is centred 30 units right of screen middle. It sits one head-piece
             // height above the cabinet's top line but 14 units lower, so it overlaps the cabinet
             // slightly. For example, a cabinet 800 tall, a head piece 150 tall and wysize 1080
@@ -718,7 +718,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjTimerCover.name = "Timer Cover"; gobjTimerCover.AddComponent<SpriteRenderer>(); gobjTimerCover.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.5f, .5f);
             SpriteRect = new Rect(0, 0, texturetimercover.width, texturetimercover.height);
-            gobjTimerCover.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturetimercover as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjTimerCover.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturetimercover, SpriteRect, SpritePivot, 1f);
             // The timer cover is fixed at 427 across and 95 down from the head piece's corner
             // point. Moving the head piece without moving this offset leaves the cover off its
             // window.
@@ -731,7 +731,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjDolls[0].name = "Doll 0"; gobjDolls[0].AddComponent<SpriteRenderer>(); gobjDolls[0].GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.5f, .5f);
             SpriteRect = new Rect(0, 0, texturedolls[0].width, texturedolls[0].height);
-            gobjDolls[0].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturedolls[0] as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjDolls[0].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturedolls[0], SpriteRect, SpritePivot, 1f);
             convertscreentodisplayxy(0, 0, 1f);
             gobjDolls[0].transform.position = new Vector3(convx, convy, dollslayer);
             // An x scale of -1 mirrors doll 0, so the left doll faces the right doll, which keeps
@@ -742,7 +742,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjDolls[1].name = "Doll 1"; gobjDolls[1].AddComponent<SpriteRenderer>(); gobjDolls[1].GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.5f, .5f);
             SpriteRect = new Rect(0, 0, texturedolls[1].width, texturedolls[1].height);
-            gobjDolls[1].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturedolls[1] as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjDolls[1].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturedolls[1], SpriteRect, SpritePivot, 1f);
             convertscreentodisplayxy(0, 0, 1f);
             gobjDolls[1].transform.position = new Vector3(convx, convy, dollslayer);
             gobjDolls[1].transform.localScale = new Vector3(1f, 1f, 0f);
@@ -803,7 +803,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
                 gobjDollToken[loop0].name = "Doll Token"; gobjDollToken[loop0].AddComponent<SpriteRenderer>(); gobjDollToken[loop0].GetComponent<SpriteRenderer>().sprite = new Sprite();
                 SpritePivot = new Vector2(.5f, .5f);
                 SpriteRect = new Rect(0, 0, texturedolltoken.width, texturedolltoken.height);
-                gobjDollToken[loop0].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturedolltoken as Texture2D, SpriteRect, SpritePivot, 1f);
+                gobjDollToken[loop0].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturedolltoken, SpriteRect, SpritePivot, 1f);
                 gobjDollToken[loop0].transform.localRotation = Quaternion.identity;
                 // Random.Range with int arguments excludes the upper bound, giving 0 to 19. Each
                 // token is therefore turned between +10 and -9 degrees.
@@ -824,7 +824,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
                 gobjIntro[loop0].name = "Intro"; gobjIntro[loop0].AddComponent<SpriteRenderer>(); gobjIntro[loop0].GetComponent<SpriteRenderer>().sprite = new Sprite();
                 SpritePivot = new Vector2(.5f, .5f);
                 SpriteRect = new Rect(0, 0, textureintro[loop0].width, textureintro[loop0].height);
-                gobjIntro[loop0].GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureintro[loop0] as Texture2D, SpriteRect, SpritePivot, 1f);
+                gobjIntro[loop0].GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureintro[loop0], SpriteRect, SpritePivot, 1f);
                 if (loop0 == 0)
                 {
                     // The scroll, index 0, is centred on screen. The login buttons are placed
@@ -869,7 +869,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjSubscribed.name = "Subscribed"; gobjSubscribed.AddComponent<SpriteRenderer>(); gobjSubscribed.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.5f, .5f);
             SpriteRect = new Rect(0, 0, texturesubscribed.width, texturesubscribed.height);
-            gobjSubscribed.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturesubscribed as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjSubscribed.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturesubscribed, SpriteRect, SpritePivot, 1f);
             gobjSubscribed.transform.localScale = new Vector3(1f, 1f, 0f);
             gobjSubscribed.SetActive(false);
 
@@ -878,7 +878,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjGRglow.name = "Plaques"; gobjGRglow.AddComponent<SpriteRenderer>(); gobjGRglow.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.5f, .5f);
             SpriteRect = new Rect(0, 0, textureGRglow.width, textureGRglow.height);
-            gobjGRglow.GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureGRglow as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjGRglow.GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureGRglow, SpriteRect, SpritePivot, 1f);
             // The glow also reuses the convx and convy left by the previous conversion, which is
             // the last intro sprite's point (index 4, wxsize / 2 + 20 across, wysize / 2 down).
             // Inserting a conversion after the intro loop would silently move the glow.
@@ -896,7 +896,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
                 gobjNetworkIcon[loop0].name = "Network Icon"; gobjNetworkIcon[loop0].AddComponent<SpriteRenderer>(); gobjNetworkIcon[loop0].GetComponent<SpriteRenderer>().sprite = new Sprite();
                 SpritePivot = new Vector2(.5f, .5f);
                 SpriteRect = new Rect(0, 0, texturenetworkicon[loop0].width, texturenetworkicon[loop0].height);
-                gobjNetworkIcon[loop0].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturenetworkicon[loop0] as Texture2D, SpriteRect, SpritePivot, 1f);
+                gobjNetworkIcon[loop0].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturenetworkicon[loop0], SpriteRect, SpritePivot, 1f);
                 // All four network icons share one corner spot, 10 units in from leftedge and from
                 // the wysize edge. Presumably only one shows at a time.
                 convertscreentodisplayxy(leftedge + 10 + texturenetworkicon[loop0].width / 2, wysize - 10 - texturenetworkicon[loop0].height / 2, 1f);
@@ -917,7 +917,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
                 gobjPlaque[loop0].name = "Plaques"; gobjPlaque[loop0].AddComponent<SpriteRenderer>(); gobjPlaque[loop0].GetComponent<SpriteRenderer>().sprite = new Sprite();
                 SpritePivot = new Vector2(.5f, .5f);
                 SpriteRect = new Rect(0, 0, textureplaque[loop0].width, textureplaque[loop0].height);
-                gobjPlaque[loop0].GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureplaque[loop0] as Texture2D, SpriteRect, SpritePivot, 1f);
+                gobjPlaque[loop0].GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureplaque[loop0], SpriteRect, SpritePivot, 1f);
                 // Every plaque starts on the convx and convy left by the network icon loop, which
                 // is the last icon's corner point. The plaques sit one depth unit apart from
                 // hintlayer downward, just like the intro sprites, so plaque 0 and intro 0 share a
@@ -939,7 +939,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
                     gobjPinLife[loop0, loop1].name = "Life Pin"; gobjPinLife[loop0, loop1].AddComponent<SpriteRenderer>(); gobjPinLife[loop0, loop1].GetComponent<SpriteRenderer>().sprite = new Sprite();
                     SpritePivot = new Vector2(.5f, .5f);
                     SpriteRect = new Rect(0, 0, texturepinlife.width, texturepinlife.height);
-                    gobjPinLife[loop0, loop1].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturepinlife as Texture2D, SpriteRect, SpritePivot, 1f);
+                    gobjPinLife[loop0, loop1].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturepinlife, SpriteRect, SpritePivot, 1f);
                     if (loop1 == 0)
                     {
                         // The left column of life pins starts 700 left of screen middle and steps
@@ -988,7 +988,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
                 gobjFrames[loop].name = "Frame"; gobjFrames[loop].AddComponent<SpriteRenderer>(); gobjFrames[loop].GetComponent<SpriteRenderer>().sprite = new Sprite();
                 SpritePivot = new Vector2(.5f, .5f);
                 SpriteRect = new Rect(0, 0, textureframes[0].width, textureframes[0].height);
-                gobjFrames[loop].GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureframes[0] as Texture2D, SpriteRect, SpritePivot, 1f);
+                gobjFrames[loop].GetComponent<SpriteRenderer>().sprite = Sprite.Create(textureframes[0], SpriteRect, SpritePivot, 1f);
                 gobjFrames[loop].transform.localScale = new Vector3(1f, 1f, 0f);
                 gobjFrames[loop].SetActive(false);
                 gobjFramesExtra[loop] = new GameObject();
@@ -1018,7 +1018,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
                 gobjRope[loop].name = "Rope"; gobjRope[loop].AddComponent<SpriteRenderer>(); gobjRope[loop].GetComponent<SpriteRenderer>().sprite = new Sprite();
                 SpritePivot = new Vector2(.5f, 1f);
                 SpriteRect = new Rect(0, 0, texturerope.width, texturerope.height);
-                gobjRope[loop].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturerope as Texture2D, SpriteRect, SpritePivot, 1f);
+                gobjRope[loop].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturerope, SpriteRect, SpritePivot, 1f);
                 gobjRope[loop].transform.localScale = new Vector3(1f, 1f, 0f);
                 gobjRope[loop].SetActive(false);
             }
@@ -1028,7 +1028,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjCatScroll.name = "Cat Scroll"; gobjCatScroll.AddComponent<SpriteRenderer>(); gobjCatScroll.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.5f, .5f);
             SpriteRect = new Rect(0, 0, texturecatscroll.width, texturecatscroll.height);
-            gobjCatScroll.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturecatscroll as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjCatScroll.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturecatscroll, SpriteRect, SpritePivot, 1f);
             gobjCatScroll.transform.localScale = new Vector3(1f, 1f, 0f);
             gobjCatScroll.SetActive(false);
             gobjCatScrollText = new GameObject();
@@ -1061,7 +1061,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
                 gobjHintButton[loop].name = "Hint Button"; gobjHintButton[loop].AddComponent<SpriteRenderer>(); gobjHintButton[loop].GetComponent<SpriteRenderer>().sprite = new Sprite();
                 SpritePivot = new Vector2(.5f, .5f);
                 SpriteRect = new Rect(0, 0, texturehintbutton[loop].width, texturehintbutton[loop].height);
-                gobjHintButton[loop].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturehintbutton[loop] as Texture2D, SpriteRect, SpritePivot, 1f);
+                gobjHintButton[loop].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturehintbutton[loop], SpriteRect, SpritePivot, 1f);
                 gobjHintButton[loop].transform.localScale = new Vector3(1f, 1f, 0f);
                 gobjHintButton[loop].SetActive(false);
                 gobjHintButtonText[loop] = new GameObject();
@@ -1089,7 +1089,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
                 gobjHintPopupButton[loop].name = "Hint Popup Button"; gobjHintPopupButton[loop].AddComponent<SpriteRenderer>(); gobjHintPopupButton[loop].GetComponent<SpriteRenderer>().sprite = new Sprite();
                 SpritePivot = new Vector2(.5f, .5f);
                 SpriteRect = new Rect(0, 0, texturehintpopupbutton[loop].width, texturehintpopupbutton[loop].height);
-                gobjHintPopupButton[loop].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturehintpopupbutton[loop] as Texture2D, SpriteRect, SpritePivot, 1f);
+                gobjHintPopupButton[loop].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturehintpopupbutton[loop], SpriteRect, SpritePivot, 1f);
                 gobjHintPopupButton[loop].transform.localScale = new Vector3(1f, 1f, 0f);
                 gobjHintPopupButton[loop].SetActive(false);
             }
@@ -1102,7 +1102,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
                 gobjInfoButton[loop].name = "Info Button"; gobjInfoButton[loop].AddComponent<SpriteRenderer>(); gobjInfoButton[loop].GetComponent<SpriteRenderer>().sprite = new Sprite();
                 SpritePivot = new Vector2(.5f, .5f);
                 SpriteRect = new Rect(0, 0, texturehintbutton[loop].width, texturehintbutton[loop].height);
-                gobjInfoButton[loop].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturehintbutton[loop] as Texture2D, SpriteRect, SpritePivot, 1f);
+                gobjInfoButton[loop].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturehintbutton[loop], SpriteRect, SpritePivot, 1f);
                 gobjInfoButton[loop].transform.localScale = new Vector3(1f, 1f, 0f);
                 gobjInfoButton[loop].SetActive(false);
                 gobjInfoButtonText[loop] = new GameObject();
@@ -1128,7 +1128,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
                 gobjHint[0, loop0].name = "Hint"; gobjHint[0, loop0].AddComponent<SpriteRenderer>(); gobjHint[0, loop0].GetComponent<SpriteRenderer>().sprite = new Sprite();
                 SpritePivot = new Vector2(.5f, .5f);
                 SpriteRect = new Rect(0, 0, texturehint[0, loop0].width, texturehint[0, loop0].height);
-                gobjHint[0, loop0].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturehint[0, loop0] as Texture2D, SpriteRect, SpritePivot, 1f);
+                gobjHint[0, loop0].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturehint[0, loop0], SpriteRect, SpritePivot, 1f);
                 // Each hint scroll is centred horizontally, 60 units past the cabinet's half
                 // height from wysize. With wysize 1080 and a cabinet 800 tall, that is 1080 - 400
                 // - 60 = 620.
@@ -1142,7 +1142,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
                 gobjHint[1, loop0].name = "Hint"; gobjHint[1, loop0].AddComponent<SpriteRenderer>(); gobjHint[1, loop0].GetComponent<SpriteRenderer>().sprite = new Sprite();
                 SpritePivot = new Vector2(.5f, .5f);
                 SpriteRect = new Rect(0, 0, texturehint[1, loop0].width, texturehint[1, loop0].height);
-                gobjHint[1, loop0].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturehint[1, loop0] as Texture2D, SpriteRect, SpritePivot, 1f);
+                gobjHint[1, loop0].GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturehint[1, loop0], SpriteRect, SpritePivot, 1f);
                 hintxloc = wxsize / 2;
                 hintyloc = wysize - texturecabinet.height / 2 - 60;
                 convertscreentodisplayxy(hintxloc, hintyloc, 1f);
@@ -1170,7 +1170,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjHintPopup.name = "Hint Popup"; gobjHintPopup.AddComponent<SpriteRenderer>(); gobjHintPopup.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.5f, .5f);
             SpriteRect = new Rect(0, 0, texturehintpopup.width, texturehintpopup.height);
-            gobjHintPopup.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturehintpopup as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjHintPopup.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturehintpopup, SpriteRect, SpritePivot, 1f);
             // The two popups use the same centre point as the hint scrolls, so they replace a
             // scroll in place rather than beside it.
             hintxloc = wxsize / 2;
@@ -1184,7 +1184,7 @@ public partial class maingame : MonoBehaviour, IStoreListener
             gobjHintPopup2.name = "Hint Popup"; gobjHintPopup2.AddComponent<SpriteRenderer>(); gobjHintPopup2.GetComponent<SpriteRenderer>().sprite = new Sprite();
             SpritePivot = new Vector2(.5f, .5f);
             SpriteRect = new Rect(0, 0, texturehintpopup2.width, texturehintpopup2.height);
-            gobjHintPopup2.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturehintpopup2 as Texture2D, SpriteRect, SpritePivot, 1f);
+            gobjHintPopup2.GetComponent<SpriteRenderer>().sprite = Sprite.Create(texturehintpopup2, SpriteRect, SpritePivot, 1f);
             hintxloc = wxsize / 2;
             hintyloc = wysize - texturecabinet.height / 2 - 60;
             convertscreentodisplayxy(hintxloc, hintyloc, 1f);

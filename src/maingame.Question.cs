@@ -486,7 +486,7 @@ void drawquestionUI()
           }
       if (aboxstate[i]!=0)
           {
-          xoff=((float)textureabox[0].width*aboxscale[i]);
+          xoff=textureabox[0].width*aboxscale[i];
           textwidth=gobjAnswerButtonText[i].GetComponent<Renderer>().bounds.size.x*aboxscale[i];
           xoff-=textwidth;
           xoff/=2;
